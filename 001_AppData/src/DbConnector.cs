@@ -1,6 +1,6 @@
 using System.IO;
 using Mono.Data.Sqlite;
-using u;
+using App.Core; using IValue = App.Core.TextValue; using IScalarSource = App.Core.PathInfo; using DbContext = App.Data.DbConnector;
 
 namespace App.Data {
   public class DbConnector {

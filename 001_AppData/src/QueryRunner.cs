@@ -1,5 +1,5 @@
 using System;
-using u;
+using App.Core; using IValue = App.Core.TextValue; using IScalarSource = App.Core.PathInfo; using DbContext = App.Data.DbConnector;
 namespace App.Data
 {
 public class QueryRunner
@@ -89,7 +89,7 @@ lock (this)
 // Stays -1 when the table has no rows; with several rows the last one read wins.
 int version = -1;
 IValue query = DataReaderWrapper.WrapString<string>(QueryRunner2.JoinStrings(new string[] { QueryRunner2.TextHelpers.StringDecoder.DecodeString(null, 0, 1732449083), columnName, QueryRunner2.TextHelpers.StringDecoder.DecodeString(null, 0, 1732449057), tableName, QueryRunner2.TextHelpers.StringDecoder.DecodeString(null, 7, 1732449105) }, 887, 790), 924, 1011);
-ResultSet rows = runner.ExecuteForEach(query, null);
+ResultSet rows = runner.ExecuteForEach<ResultSet>(query, null);
 rows.Reset();
 while (!rows.IsPastEnd())
 {

@@ -7,7 +7,7 @@ using System.Security;
 using System.Text;
 using System.Threading;
 
-using u;
+using App.Core; using IValue = App.Core.TextValue; using IScalarSource = App.Core.PathInfo; using DbContext = App.Data.DbConnector;
 
 namespace App.Data
 {
@@ -107,7 +107,7 @@ namespace App.Data
 
         public void Disconnect()
         {
-            Connection.Open();
+            Connection.Close();
         }
 
         public int ExecuteNonQuery(IValue query)
@@ -120,7 +120,7 @@ namespace App.Data
         {
             connectionString = Utility.ToStringValue<IValue>(source, 574, 584);
             Connection = new DbConnector(connectionString);
-            Connection.Close();
+            Connection.Open();
         }
 
         [SecuritySafeCritical]

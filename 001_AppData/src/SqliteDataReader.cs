@@ -1,7 +1,7 @@
 using Mono.Data.Sqlite;
 using System;
 using System.Collections.Generic;
-using u;
+using App.Core; using IValue = App.Core.TextValue; using IScalarSource = App.Core.PathInfo; using DbContext = App.Data.DbConnector;
 
 namespace App.Data {
     public class DataReaderWrapper {
@@ -37,6 +37,14 @@ namespace App.Data {
     
       internal object	GetValue(int index)
       { object ret = netreader.GetValue(index);    return ret; }
+
+      [System.Security.SecuritySafeCritical]
+      internal static IValue WrapString<T0>(T0 text, int key1, int key2) where T0 : class
+      { return new IValue((string)(object)text); }
+
+      [System.Security.SecuritySafeCritical]
+      internal static IValue Combine<T0, T1>(T0 value, T1 text, int key1, int key2) where T0 : IValue where T1 : class
+      { return (IValue)value + (string)(object)text; }
     }
     
     public class ResultSet {

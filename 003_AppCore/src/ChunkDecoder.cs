@@ -6,6 +6,15 @@ namespace App.Core
     /// </summary>
     public class ChunkDecoder
     {
+        /// <summary>
+        /// Stand-in for the missing decoder: a stable token built from the arguments, never the
+        /// hidden text.
+        /// </summary>
+        internal static string DecodeChunk(int id, int offset, System.Type type, long length)
+        {
+            return string.Join("_", "DecodeChunk", id, offset, type.Name, length);
+        }
+
         public static void Connect(TextValue first, TextValue second)
         {
         }

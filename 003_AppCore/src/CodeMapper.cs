@@ -9,8 +9,8 @@ namespace App.Core {
 		/// 0.
 		/// </summary>
 		public static int MapExitCode(int code, int mode, Marker marker) {
-			if (mode == RecordReader.ModeWrite) return 64;
-			if (mode == RecordReader.ModeRead) return 48;
+			if (mode == StatusCodes2.WriteMode) return 64;
+			if (mode == StatusCodes2.ReadMode) return 48;
 			return 0;
 		}
 	}

@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 
 namespace App.Core
 {
-	public class ItemList2<T> : TrackedList<T>
+	public class ItemList2<T> : ItemList<T>
 	{
 	}
 }
@@ -50,7 +50,7 @@ namespace App.Core
 		{
 			if (key == null)
 			{
-				throw new ComparisonException(Timestamp.DecodeText(typeof(StatusCodes), null, 145800609, 2));
+				throw new ComparisonException(Timestamp.DecodeText(typeof(StatusCodes2), null, 145800609, 2));
 			}
 			this.items.Add(key, value);
 		}
@@ -73,9 +73,9 @@ namespace App.Core
 		/// <summary>
 		/// Each call builds a new collection, so later changes to the table do not affect it.
 		/// </summary>
-		public Cursor<TKey> GetKeys()
+		public ItemList<TKey> GetKeys()
 		{
-            Cursor<TKey> cursor = new Cursor<TKey>();
+            ItemList<TKey> cursor = new ItemList<TKey>();
             using (Dictionary<TKey, TValue>.KeyCollection.Enumerator enumerator = this.items.Keys.GetEnumerator())
             {
                 while (enumerator.MoveNext())
@@ -87,9 +87,9 @@ namespace App.Core
             return cursor;
 		}
 
-		public TrackedList<TKey> SnapshotKeys()
+		public ItemList<TKey> SnapshotKeys()
 		{
-            TrackedList<TKey> list = new TrackedList<TKey>();
+            ItemList<TKey> list = new ItemList<TKey>();
             using (Dictionary<TKey, TValue>.KeyCollection.Enumerator enumerator = this.items.Keys.GetEnumerator())
             {
                 while (enumerator.MoveNext())

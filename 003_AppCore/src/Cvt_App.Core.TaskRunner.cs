@@ -78,7 +78,7 @@ namespace App.Core
 				WorkerThread.InvokeOnMainThread(new Action(closure.InvokeFirst));
 				return;
 			}
-			new WorkerThread(new ActionRunner(new Action(closure.InvokeSecond))).Run();
+			new WorkerThread(new ActionRunner(new Action(closure.InvokeSecond))).Start();
 		}
 
 		public void ScheduleDelayed(Action work, long delay)
@@ -89,7 +89,7 @@ namespace App.Core
 				owner = this,
 				delay = delay,
 				work = work
-			}.RunDelayed))).Run();
+			}.RunDelayed))).Start();
 		}
 
 		public void ScheduleWork(Action work)
@@ -101,7 +101,7 @@ namespace App.Core
 				WorkerThread.InvokeOnMainThread(new Action(closure.RunAction));
 				return;
 			}
-			new WorkerThread(new ActionRunner(new Action(closure.RunDeferred))).Run();
+			new WorkerThread(new ActionRunner(new Action(closure.RunDeferred))).Start();
 		}
 
 		[SecuritySafeCritical]

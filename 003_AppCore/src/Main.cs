@@ -55,6 +55,14 @@ namespace App.Core {
     }
 
     public class CodecException : Exception {
+        /// <summary>
+        /// Stand-in for the missing decoder: a stable token built from the arguments, never the
+        /// hidden text.
+        /// </summary>
+        internal static string Decode(int id, int offset, int length) {
+            return string.Join("_", "Decode", id, offset, length);
+        }
+
         internal static FieldInfo[] ReadFieldInfos<T0>(T0 type, short tag, int seed) where T0 : Type {
             return type.GetFields();
         }
@@ -65,6 +73,19 @@ namespace App.Core {
     }
 
     public class TokenDecoder {
+        /// <summary>
+        /// Stand-in for the missing decoder: a stable token built from the arguments, never the
+        /// hidden text.
+        /// </summary>
+        internal static string DecodeSegment(int id, int offset, int length) {
+            return string.Join("_", "DecodeSegment", id, offset, length);
+        }
+
+        [System.Security.SecuritySafeCritical]
+        internal static void SetBackground<T0>(T0 thread, int tag, int seed) where T0 : class {
+            ((Thread)(object)thread).IsBackground = true;
+        }
+
         internal static void NotifyWaiter<T0>(T0 target, int tag, int seed) {
             // The caller must already hold the lock on this same target reference, or Pulse throws
             // SynchronizationLockException. A value-type target is boxed into a new object that no

@@ -11,6 +11,12 @@ namespace App.Core
 	/// </summary>
 	public  class NumericWrapper
 	{
+		[SecuritySafeCritical]
+		internal static void SetThreadName<T0, T1>( T1 thread, T0 name, int e, int f ) where T0 : class where T1 : class
+		{
+			( ( Thread ) ( object ) thread ).Name = ( string ) ( object ) name;
+		}
+
 		 public int32 Value;
 
 		public static int32 ParseName( TextValue c )

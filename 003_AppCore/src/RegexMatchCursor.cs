@@ -4,6 +4,12 @@ namespace App.Core
 {
     public class RegexMatchCursor
     {
+        [System.Security.SecuritySafeCritical]
+        internal static string SafeSubstring<T0>(T0 text, int start, int length, int key, int check) where T0 : class
+        {
+            return ((string)(object)text).Substring(start, length);
+        }
+
         public TextValue Input;
         public MatchCollection Matches;
         private TextValue pattern;

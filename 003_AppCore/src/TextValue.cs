@@ -29,6 +29,18 @@ namespace App.Core {
 			if (null == text) return null;
 			else return new TextValue(text);
 		}
+		/// <summary>
+		/// Parses the text as a decimal long.
+		/// </summary>
+		public static explicit operator long(TextValue text) {
+			return ValueReader.ParseLong<string>(text.Value, 0, 0);
+		}
+		/// <summary>
+		/// True when the text starts with the given prefix.
+		/// </summary>
+		public bool c(string prefix) {
+			return this.Value.StartsWith(prefix);
+		}
 		public static CharBuffer[] ToRawArray(ItemList<TextValue> items) {
 			CharBuffer[] result = new CharBuffer[items.Count];
 			for (int index = 0; index < result.Length; index++)

@@ -6,6 +6,12 @@ namespace App.Core
 {
 	internal sealed class TimeoutFaultException : Exception
 	{
+		[SecuritySafeCritical]
+		internal static void SetThreadPriority<TThread>(TThread thread, System.Threading.ThreadPriority priority, int keyA, int keyB) where TThread : class
+		{
+			((System.Threading.Thread)(object)thread).Priority = priority;
+		}
+
 		public TimeoutFaultException()
 		{
 		}

@@ -69,6 +69,9 @@ namespace App.Core {
             Key = "YOUR_KEY".ToCharArray();
             Cache = new string[15];
         }
+        public class yk {
+            public class ye { }
+        }
         public static class StreamHelpers {
             [System.Security.SecuritySafeCriticalAttribute]
             internal static void SetWriteTimeout<T0>(T0 a, int b, int c, short h) where T0: System.IO.Stream {
@@ -166,14 +169,14 @@ namespace App.Core {
         public void Start() {
             WorkerThread a = new WorkerThread(new ActionRunner(new System.Action(this.Execute)));
             a.SetName(ChunkDecoder.DecodeChunk(1225587612, 2, typeof(TaskState), 15L));
-            a.Suspend(); }
+            a.Suspend(); a.Start(); }
         /// <summary>
-        /// Overrides of ProcessItems must accept an empty array and overrides of HandleItem must
-        /// accept null. ProcessItems' result is not passed on.
+        /// Overrides of ProcessItems must accept an empty array. HandleItem gets its result on the
+        /// main thread.
         /// </summary>
         private void Execute() {
-            ProcessItems(new RegionProvider[0]);
-            HandleItem((RegionProvider)null); }
+            RegionProvider a = ProcessItems(new RegionProvider[0]);
+            WorkerThread.InvokeOnMainThread(() => HandleItem(a)); }
     }
     public class TextSplitter {
         public TextSplitter() { }
@@ -190,6 +193,10 @@ namespace App.Core {
     }
     public class AttributeReader {
         public AttributeReader() { }
+        [System.Security.SecuritySafeCriticalAttribute]
+        internal static void InvokeAction<T0>(T0 a, int b, int c) where T0: class {
+            ((System.Action)(object)a)();
+        }
         [System.Security.SecuritySafeCriticalAttribute]
         internal static object[] GetCustomAttributeArray<T0, T1>(T1 a, T0 b, bool c, char d, short e)
         where T0: System.Type where T1: System.Reflection.Assembly {

@@ -6,3 +6,4 @@ using System.Reflection;
 [assembly: AssemblyTrademark("")]
 
 [assembly: AssemblyVersion("0.90.0.0")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("App.Tests")]
