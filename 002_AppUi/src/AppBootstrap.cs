@@ -1,5 +1,5 @@
 using System;
-using Core;
+using App.Core;
 
 namespace App.Ui
 {
@@ -31,7 +31,7 @@ namespace App.Ui
         {
             // UI work is marshalled through an event-handler delegate so that callers on any
             // thread can queue an action for the main loop.
-            AppContext.UiInvoker = action => WidgetHelpers2.InvokeOnMainThread<EventHandler>(delegate(object d, EventArgs g) {
+            App.Core.AppContext.UiInvoker = action => WidgetHelpers2.InvokeOnMainThread<EventHandler>(delegate(object d, EventArgs g) {
                 PageItem.EventForwarder.Invoke<Action>(action, 548, 531);
             }, 794, 840);
             // GTK is initialised after the invoker is installed, so the invoker exists before any

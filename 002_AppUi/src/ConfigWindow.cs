@@ -16,7 +16,7 @@ public class ConfigWindow: DialogWindow
     {
         private RadioItem[] radioItems;
         private CheckButtonView[] checkButtons;
-        private Core.Comparable[] states;
+        private Core.Flag[] states;
         private GLib.SList radioGroup;
         private ImageTreeView theme;
         private string caption;
@@ -31,11 +31,20 @@ public class ConfigWindow: DialogWindow
         }
 
         /// <summary>
+        /// Stand-in for the missing decoder: a stable token built from the arguments, never the
+        /// hidden text.
+        /// </summary>
+        internal static string LookupString(int id, int offset, int length)
+        {
+            return string.Join("_", "LookupString", id, offset, length);
+        }
+
+        /// <summary>
         /// The states array is kept by reference and rewritten on every check click, so the caller
         /// reads the current choices from the array it passed in. It must be at least as long as
         /// items.
         /// </summary>
-        public void BuildRows(Core.ItemSpec[] items, Core.Comparable[] states, EditorHelpers.ScreenCallbackHolder callback)
+        public void BuildRows(Core.TextValue[] items, Core.Flag[] states, EditorHelpers.ScreenCallbackHolder callback)
         {
             theme = new ImageTreeView(context);
             checkButtons = new CheckButtonView[items.Length];
@@ -57,7 +66,7 @@ public class ConfigWindow: DialogWindow
                 }
                 // The handler is added before the button is stored in checkButtons. OnCheckClicked
                 // walks the whole array, so it must not run until the loop has filled every slot.
-                SettingsSnapshot.AddClickedHandler<System.EventHandler, Gtk.Button>(button, new System.EventHandler(OnCheckClicked), 'Ȱ', 524);
+                SettingsStore.SettingsSnapshot.AddClickedHandler<System.EventHandler, Gtk.Button>(button, new System.EventHandler(OnCheckClicked), 'Ȱ', 524);
                 button.ApplyState(index);
                 checkButtons[index] = button;
             }
@@ -67,7 +76,7 @@ public class ConfigWindow: DialogWindow
         /// A selected value of -1, or any value outside the range of items, leaves every radio item
         /// inactive.
         /// </summary>
-        public void BuildButtons(Core.ItemSpec[] items, int selected, EditorHelpers.ButtonCallbackHolder callback)
+        public void BuildButtons(Core.TextValue[] items, int selected, EditorHelpers.ButtonCallbackHolder callback)
         {
             radioItems = new RadioItem[items.Length];
             // Starts as an empty list. It is replaced by the group of the first item, so with no
@@ -83,14 +92,14 @@ public class ConfigWindow: DialogWindow
                 if (index == 0)
                 {
                     item = new RadioItem(null, items[index]);
-                    radioGroup = Layout.GetGroup<Gtk.RadioButton>(item, 1010, 914);
+                    radioGroup = App.Ui.Layout.GetGroup<Gtk.RadioButton>(item, 1010, 914);
                 }
                 else
                 {
                     item = new RadioItem(radioItems[0], items[index]);
                 }
                 ImageView2.ConfigureWidget<Gtk.Widget>(item, true, 322, 344);
-                RowEventHandler.SetWidgetName<string, Gtk.Widget>(item, EditorHelpers.EventHandlerHolder.GetSourceText<Core.ItemSpec>(items[index], 'ò', 231), 1023, 970);
+                RowEventHandler.SetWidgetName<string, Gtk.Widget>(item, EditorHelpers.EventHandlerHolder.GetSourceText<Core.TextValue>(items[index], 'ò', 231), 1023, 970);
                 RoutedTable.SetDrawIndicator<Gtk.ToggleButton>(item, true, 871, 850);
                 WidgetBuilder.SetUseUnderline<Gtk.Button>(item, true, 793, '\u036A');
                 // The item is set active before the click handler is attached, so the initial
@@ -257,13 +266,13 @@ public class ConfigWindow: DialogWindow
         // The main pane is created before any handler is attached, because every later call in
         // this constructor targets it.
         MainPane = new MainWindow3(this);
-        ImageTreeView.FlagState.WidgetHelper.SetWindowPosition<Gtk.Window>(MainPane, Gtk.WindowPosition.Center, 86, 'X');
+        ImageTreeView.FlagState.WidgetHelper.SetWindowPosition<Gtk.Window>(MainPane, Gtk.WindowPosition.Center, 85, 'X');
         buttons = new ValueButton[3];
         ImageView2.AttachDeleteHandler<Gtk.Widget, Gtk.DeleteEventHandler>(MainPane, new Gtk.DeleteEventHandler(OnDelete), 'ʖ', '˵');
         SettingsStore.ConnectKeyPress<Gtk.KeyPressEventHandler, Gtk.Widget>(MainPane, new Gtk.KeyPressEventHandler(OnKeyPress), 'ǟ', 417);
         box = new Gtk.VBox();
         infoTable = new GridTable(1, 1, false);
-        CustomTextView.Packer.PackStart<Gtk.Widget, Gtk.Box>(box, infoTable, false, false, 10u, 170, 132);
+        PageItem.EventForwarder.PackWidget<Gtk.Widget, Gtk.Box>(box, infoTable, false, false, 10u, 170, 132);
         contentTable = new GridTable(1, 1, false);
         // infoTable is packed at the start and contentTable at the end of box, so the button row
         // from ShowContents sits above the content.
@@ -400,12 +409,12 @@ public class ConfigWindow: DialogWindow
         if (index == 0)
         {
             confirmCallback = callback;
-            SettingsSnapshot.AddClickedHandler<System.EventHandler, Gtk.Button>(buttons[index], new System.EventHandler(OnConfirmClicked), 'ʯ', 659);
+            SettingsStore.SettingsSnapshot.AddClickedHandler<System.EventHandler, Gtk.Button>(buttons[index], new System.EventHandler(OnConfirmClicked), 'ʯ', 659);
         }
         else if (index == 1)
         {
             cancelCallback = callback;
-            SettingsSnapshot.AddClickedHandler<System.EventHandler, Gtk.Button>(buttons[index], new System.EventHandler(OnCancelClicked), 'ć', 315);
+            SettingsStore.SettingsSnapshot.AddClickedHandler<System.EventHandler, Gtk.Button>(buttons[index], new System.EventHandler(OnCancelClicked), 'ć', 315);
         }
         else if (index == 2)
         {
@@ -461,7 +470,7 @@ public class ConfigWindow: DialogWindow
         {
             return;
         }
-        SettingsSnapshot.AddClickedHandler<System.EventHandler, Gtk.Button>(buttons[0], new System.EventHandler(OnConfirmClicked), '\u034E', 882);
+        SettingsStore.SettingsSnapshot.AddClickedHandler<System.EventHandler, Gtk.Button>(buttons[0], new System.EventHandler(OnConfirmClicked), '\u034E', 882);
         buttons[0].Clicked += new System.EventHandler(OnButtonClicked);
     }
     public void BindCancel(Core.TextValue text, EditorHelpers.ButtonCallbackHolder callback)
@@ -476,7 +485,7 @@ public class ConfigWindow: DialogWindow
         {
             return;
         }
-        SettingsSnapshot.AddClickedHandler<System.EventHandler, Gtk.Button>(buttons[1], new System.EventHandler(OnCancelClicked), 'ʲ', 654);
+        SettingsStore.SettingsSnapshot.AddClickedHandler<System.EventHandler, Gtk.Button>(buttons[1], new System.EventHandler(OnCancelClicked), 'ʲ', 654);
         buttons[1].Clicked += new System.EventHandler(OnButtonClicked);
     }
     /// <summary>

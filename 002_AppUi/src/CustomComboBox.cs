@@ -1,5 +1,5 @@
 using Gtk;
-using Core;
+using App.Core;
 
 namespace App.Ui {
 	public class CustomComboBox:ComboBox {

@@ -1,6 +1,6 @@
 using System;
 using Gtk;
-using Core;
+using App.Core;
 namespace App.Ui {
     public class CustomWidget : Widget  {
         public static int Idle = 0;

@@ -10,11 +10,11 @@ namespace App.Ui {
         public void Notify(int value) {
         }
         
-        public virtual void Process(Core.ItemSpec item, int index) {
+        public virtual void Process(Core.TextValue item, int index) {
         }
         
         [System.Security.SecuritySafeCritical]
-        internal static Core.Comparable Combine(Core.Comparable first, Core.Comparable second, int key1, int key2) {
+        internal static Core.Flag Combine(Core.Flag first, Core.Flag second, int key1, int key2) {
             // The result is the bitwise OR of both values, so the order of the arguments does not
             // change it.
             return (first | second);

@@ -1,4 +1,4 @@
-using Core;
+using App.Core;
 
 namespace App.Ui
 {
@@ -25,6 +25,11 @@ namespace App.Ui
         }
         public ImageHolder(System.Drawing.Bitmap b) {
             Bitmap = b;
+        }
+        /// <summary>
+        /// The flag tells a picture loaded from a file; the holder keeps the bitmap either way.
+        /// </summary>
+        public ImageHolder(System.Drawing.Bitmap b, bool c) : this(b) {
         }
         public static implicit operator ImageHolder(System.Drawing.Bitmap b)
         {
@@ -64,7 +69,7 @@ namespace App.Ui
 
             // Values that fail this match are prefixed with the base path, so relative names
             // resolve against it.
-            if (!CustomTextView.TextMatcher.Matches<TextValue, string>(b, SettingsStore.WidgetHelpers.DecodeEntry(null, 4, 1417214715), 'ǥ', 'Ə'))
+            if (!ViewHelpers.ControlHelpers.Matches<TextValue, string>(b, SettingsStore.WidgetHelpers.DecodeEntry(null, 4, 1417214715), 'ǥ', 'Ə'))
             {
                 b = EventBinder.ConcatValues<string, TextValue>(ResourceItem.BasePath, b, '̭', 793);
             }

@@ -6,7 +6,7 @@ namespace App.Ui {
 	/// <summary>
 	/// A GTK Widget class to display an image Widget.
 	/// </summary>
-	public class ImageView2 : Image {
+	public class ImageView2 : Gtk.Image {
 
 		//
 		// Block: VALUE REFERENCES

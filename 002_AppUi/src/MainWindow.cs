@@ -1,5 +1,5 @@
 using System;
-using Core;
+using App.Core;
 using Gtk;
 
 namespace App.Ui
@@ -91,7 +91,7 @@ namespace App.Ui
         [System.Security.SecuritySafeCritical]
         internal static void ConnectPair<T0, T1>(T0 first, T1 second, short salt, int key) where T0 : TextValue where T1 : TextValue
         {
-            Binder.y((TextValue) first, (TextValue) second);
+            ChunkDecoder.Connect((TextValue) first, (TextValue) second);
         }
 
         public static class drawable
@@ -194,7 +194,7 @@ namespace App.Ui
         /// Passing null as group starts a new radio group; passing an existing item joins its
         /// group, so only one of them can be active.
         /// </summary>
-        public RadioItem(App.Ui.RadioItem group, ItemSpec item) : base((Gtk.RadioButton) group, EditorHelpers.EventHandlerHolder.GetSourceText<ItemSpec>(item, 'ʀ', 661))
+        public RadioItem(App.Ui.RadioItem group, TextValue item) : base((Gtk.RadioButton) group, EditorHelpers.EventHandlerHolder.GetSourceText<TextValue>(item, 'ʀ', 661))
         {
             // Overwrites the label given to the base constructor with the item's string
             // conversion.
@@ -207,9 +207,9 @@ namespace App.Ui
         }
 
         [System.Security.SecuritySafeCritical]
-        internal static bool IsFalsy(Comparable value, char salt, int key)
+        internal static bool IsFalsy(Flag value, char salt, int key)
         {
-            // Relies on Comparable converting to bool; true gives false and false gives true.
+            // Relies on Flag converting to bool; true gives false and false gives true.
             return value ? false : true;
         }
 
@@ -239,7 +239,7 @@ namespace App.Ui
         internal static void Combine<T0, T1>(T0 first, T1 second, short salt, short key) where T0 : TextValue
             where T1 : TextValue
         {
-            Binder.g((TextValue) first, (TextValue) second);
+            ChunkDecoder.Link((TextValue) first, (TextValue) second);
         }
 
         [System.Security.SecuritySafeCritical]
@@ -307,7 +307,7 @@ namespace App.Ui
 
         public class Spacing
         {
-            public Comparable Anchor;
+            public Flag Anchor;
             public int X;
             public int Y;
             public float Scale;
@@ -363,11 +363,11 @@ namespace App.Ui
         {
         }
 
-        public void Draw(int first, int second, int third, Comparable value)
+        public void Draw(int first, int second, int third, Flag value)
         {
         }
 
-        public void Apply(int n, ItemSpec item)
+        public void Apply(int n, TextValue item)
         {
         }
 

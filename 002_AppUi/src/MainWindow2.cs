@@ -2,7 +2,7 @@ using System;
 
 using Gtk;
 using Gdk;
-using Core;
+using App.Core;
 
 namespace App.Ui
 {
@@ -32,9 +32,9 @@ namespace App.Ui
         public static MainWindow2.PopupWindow MainPopup = null;
         private CustomTextView textView;
         public Gtk.Image Image;
-        private Comparable widthAdjusted = null;
+        private Flag widthAdjusted;
 
-        public Comparable IsReady = (Comparable)false;
+        public Flag IsReady = (Flag)false;
 
         public double Speed = 5.0d;
         public double Factor = 10.0d;
@@ -111,21 +111,21 @@ namespace App.Ui
             return created;
         }
 
-        private Comparable IsApplicationActive()
+        private Flag IsApplicationActive()
         {
             // The main pane is checked first; the global main window is the fallback, and with
             // neither present the app counts as inactive.
             if(this.context != null && WidgetException.IsWindowActive<Gtk.Window>(((MainWindow4)this.context).MainPane, 652, 715))
             {
-                return (Comparable)true;
+                return (Flag)true;
             }
 
-            if(global::Core.AppContext.MainWindow != null)
+            if(App.Core.AppContext.MainWindow != null)
             {
-                return (Comparable)((Gtk.Window)global::Core.AppContext.MainWindow).IsActive;
+                return (Flag)((Gtk.Window)App.Core.AppContext.MainWindow).IsActive;
             }
 
-            return (Comparable)false;
+            return (Flag)false;
         }
 
         private void BuildLayout()
@@ -193,14 +193,14 @@ namespace App.Ui
                 WidgetBase.ShowWidget<Gtk.Widget>(box, '\u0301', 835);
                 ItemMenu.SetResizeMode<Gtk.Container>(this.textView, Gtk.ResizeMode.Parent, 859, 810);
 
-                Gtk.Window target = this.window;
+                Gtk.Window target = this.IsLocked ? MainPopup : this.window;
 
                 // The image row is used only when locked and an image is set; a locked instance
-                // without an image adds its box to this.window instead.
+                // without an image adds its box to the shared popup directly.
                 if(this.IsLocked && this.Image != null)
                 {
                     target = MainPopup;
-                    this.IsReady = (Comparable)false;
+                    this.IsReady = (Flag)false;
 
                     Gtk.HBox row = new Gtk.HBox(false, 0);
                     SettingsStore.WidgetHelpers.SetWidthRequest<Gtk.Widget>(row, 320, 376, 272);
@@ -255,9 +255,9 @@ namespace App.Ui
             // The width is widened at most once and only for the unlocked window: widthAdjusted
             // flips to true here, and the text must measure under 600, the unlocked window's
             // starting width request.
-            if ((bool)((Comparable)!this.IsLocked && CustomTextView.NegateFlag(this.widthAdjusted, 265, 337) && (Comparable)(this.textView.SizeRequest().Width < 600)))
+            if ((bool)((Flag)!this.IsLocked && CustomTextView.NegateFlag(this.widthAdjusted, 265, 337) && (Flag)(this.textView.SizeRequest().Width < 600)))
             {
-                this.widthAdjusted = (Comparable)true;
+                this.widthAdjusted = (Flag)true;
                 // Adds 20 to the text width so the 10-pixel left and right margins still fit; a
                 // 300-wide text gives a 320-wide window.
                 this.window.WidthRequest = this.textView.SizeRequest().Width + 20;
@@ -281,7 +281,7 @@ namespace App.Ui
                 HostContainer.HideWidget<Gtk.Widget>(MainPopup, 712, 685);
                 // Raises the main window 100 ms after the popup hides, so the hide is processed
                 // first.
-                new Scheduler(TreeModelBuilder.CreateInstance(55, 'D')).Schedule(() => { WidgetActions.PresentWindow<Gtk.Window>((Gtk.Window)global::Core.AppContext.MainWindow, 301, 305); }, 100L);
+                new Scheduler(TreeModelBuilder.CreateInstance(55, 'D')).Schedule(() => { WidgetActions.PresentWindow<Gtk.Window>((Gtk.Window)App.Core.AppContext.MainWindow, 301, 305); }, 100L);
             }
         }
 
@@ -289,7 +289,7 @@ namespace App.Ui
         {
             lock(this.SyncRoot)
             {
-                Comparable shown = (Comparable)this.IsLocked;
+                Flag shown = (Flag)this.IsLocked;
 
                 // A locked popup is never destroyed here, because it is shared; only the unlocked
                 // window closes on the timer.
@@ -330,7 +330,7 @@ namespace App.Ui
                     ImageTreeView.FlagState.SetWindowDecorated<Gtk.Window>(target, false, 420, 436);
                     // IsReady is set before Show, while BuildLayout clears it for the locked popup
                     // until it is shown again.
-                    this.IsReady = (Comparable)true;
+                    this.IsReady = (Flag)true;
 
                     target.Show();
 
@@ -342,11 +342,11 @@ namespace App.Ui
 
         private void ShowIfActive()
         {
-            Comparable active = this.IsApplicationActive();
+            Flag active = this.IsApplicationActive();
 
             // A locked popup is shown even when the app is not focused; an unlocked one only
             // appears while the app is active.
-            if((bool)(active || (Comparable)this.IsLocked))
+            if((bool)(active || (Flag)this.IsLocked))
             {
                 this.Initialize();
             }

@@ -1,5 +1,5 @@
 using Gtk;
-using Core;
+using App.Core;
 using Action = System.Action;
 
 namespace App.Ui
@@ -8,7 +8,7 @@ namespace App.Ui
 	{
 		private static int pendingIndex, currentIndex;
 		public MainWindow3 MainPane;
-		public Comparable Brush = EntryHelpers.PickValue(false, 973, 'ϧ');
+		public Flag Brush = EntryHelpers.PickValue(false, 973, 'ϧ');
 		public bool Enabled = true;
 		public bool Dirty;
 
@@ -19,7 +19,7 @@ namespace App.Ui
 		public static readonly TextValue DefaultTitle;
 		public DialogWindow Details;
 		private RecordMap<int, Gtk.Widget> widgets = new RecordMap<int, Gtk.Widget>();
-		public static Comparable DefaultColor;
+		public static Flag DefaultColor;
 		public bool IsPending;
 		public bool CanClose()
 		{
@@ -170,11 +170,11 @@ namespace App.Ui
 		{
 			return this.Enabled;
 		}
-		public virtual Comparable GetToolbarBrush(ItemMenu menu)
+		public virtual Flag GetToolbarBrush(ItemMenu menu)
 		{
 			return EntryHelpers.PickValue(true, 359, 'ō');
 		}
-		public virtual Comparable GetPageBrush(MenuEntry entry)
+		public virtual Flag GetPageBrush(MenuEntry entry)
 		{
 			return EntryHelpers.PickValue(true, 158, '´');
 		}
@@ -187,7 +187,7 @@ namespace App.Ui
 		public virtual void OnResize(int width, int height, DefaultModel model)
 		{
 		}
-		public virtual Comparable GetCellBrush(MenuEntry entry)
+		public virtual Flag GetCellBrush(MenuEntry entry)
 		{
 			return EntryHelpers.PickValue(true, 926, 'δ');
 		}
@@ -215,8 +215,8 @@ namespace App.Ui
 				return;
 			}
 			Gtk.TreeIter iter = default(Gtk.TreeIter);
-			Comparable selected = EntryHelpers.PickValue(WidgetUtilities.TryGetSelected<Gtk.TreeSelection>(ScrollHost.SelectionOf<Gtk.TreeView>(view, 858, 776), ref iter, 'c', 32), 814, '\u0304');
-			Comparable hasRow;
+			Flag selected = EntryHelpers.PickValue(WidgetUtilities.TryGetSelected<Gtk.TreeSelection>(ScrollHost.SelectionOf<Gtk.TreeView>(view, 858, 776), ref iter, 'c', 32), 814, '\u0304');
+			Flag hasRow;
 			if (RadioItem.IsFalsy(selected, 'r', 109))
 			{
 				hasRow = selected;
@@ -472,7 +472,7 @@ namespace App.Ui
 			pendingIndex = -1;
 			currentIndex = -1;
 			DefaultTitle = CheckButtonView.ReadText<string>(ImageTreeView.ResolveString(null, 1363255110, null, 2), 903, 998);
-			DefaultColor = (Comparable)false;
+			DefaultColor = (Flag)false;
 		}
 		private void ApplyMenuColor()
 		{

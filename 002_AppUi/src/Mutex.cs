@@ -1,4 +1,4 @@
-using Core;
+using App.Core;
 using Gtk;
 
 namespace App.Ui {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Core;
+using App.Core;
 namespace App.Ui {
 	using Gtk;
 	public class PageEditorWindow : MainWindow4 {
@@ -71,7 +71,7 @@ namespace App.Ui {
 				CheckButtonView check = (CheckButtonView)sender;
 				value = check.IsActive();
 				key = (string)check.GetPayload();
-				snapshot.StoreFlag((TextValue)key, (FlagValue)(bool)value);
+				snapshot.StoreFlag((TextValue)key, (Flag)(bool)value);
 				snapshot.SaveToStorage();
 			}
 			// Runs after the snapshot has been saved, so overrides see the updated store.
@@ -181,7 +181,7 @@ namespace App.Ui {
 					bool isDefault = string.Equals(tn.Template, ImageTreeView.ResolveString(null, 1363255047, lat, 6));
 					// When no flag is stored yet, the check box starts active only if the entry's
 					// template equals the resolved string.
-					bool active = (bool)store.GetFlag(tn.Id, (FlagValue)isDefault);
+					bool active = (bool)store.GetFlag(tn.Id, (Flag)isDefault);
 					CheckButtonView bm = new CheckButtonView(this);
 					bm.SetActive(active);
 					bm.ApplyState(bm.GetHashCode());
@@ -218,5 +218,9 @@ namespace App.Ui {
 			ShowPage((string)b.Context);
 		}
 		public void ClearLayout() { }
+		[System.Security.SecuritySafeCritical]
+		internal static void SetHeight<T0>(T0 widget, int height, int key1, int key2) where T0 : Widget {
+			widget.HeightRequest = height;
+		}
 	}
 }

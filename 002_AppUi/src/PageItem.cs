@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Gtk;
 
-using Core;
+using App.Core;
 
 namespace App.Ui
 {
@@ -37,7 +37,7 @@ namespace App.Ui
 			if (Address == null || Content == null)
 				return;
 			
-			Lines = ResourceItem.Parser.SplitLines (ParseException.ReplaceText<string, string, string> (Address, WidgetHelpers.DecodeEntry (null, 5, 1417214623), ToggleCell.ConcatStrings<string, string> (suffix, WidgetHelpers.DecodeEntry (null, 4, 1417214715), 579, 533), '\u0350', 840));
+			Lines = ResourceItem.Parser.SplitLines (ParseException.ReplaceText<string, string, string> (Address, SettingsStore.WidgetHelpers.DecodeEntry (null, 5, 1417214623), ImageTreeView.ToggleCell.ConcatStrings<string, string> (suffix, SettingsStore.WidgetHelpers.DecodeEntry (null, 4, 1417214715), 579, 533), '\u0350', 840));
 			
 			// Lines that start with the marker prefix are replaced by the value looked up under
 			// the key; all other lines are kept as they are.
@@ -46,7 +46,7 @@ namespace App.Ui
 					Lines[index] = SettingsPanel.ReadText<TextValue> (RowBinding.FindByKey<ResourceItem, string, TextValue> (ImageView.ResolveAs<AppContext2> (new MainWindow4 (), '\u0176', 354), Lines[index], CheckButtonView.ReadText<string> (key, 459, 426), 165, '\u00A7'), 590, 566);
 			}
 			
-			Items = ResourceItem.Parser.SplitLines (Content.Replace (WidgetHelpers.DecodeEntry (null, 4, 1417214622), suffix + WidgetHelpers.DecodeEntry (null, 0, 1417214719)));
+			Items = ResourceItem.Parser.SplitLines (Content.Replace (SettingsStore.WidgetHelpers.DecodeEntry (null, 4, 1417214622), suffix + SettingsStore.WidgetHelpers.DecodeEntry (null, 0, 1417214719)));
 		}
 		
 		public PageItem (RecordLoader.RecordKind source, string id, string title, string location, string template, string address, string content, string key, string suffix)
@@ -147,6 +147,18 @@ namespace App.Ui
 			public EventForwarder (EventHandler handler)
 			{
 				Handler = handler;
+			}
+			
+			[System.Security.SecuritySafeCritical]
+			internal static void Invoke<T0> (T0 action, int check, int seed) where T0 : class
+			{
+				((System.Action)(object)action) ();
+			}
+			
+			[System.Security.SecuritySafeCritical]
+			internal static void h<T0, T1> (T1 button, T0 handler, int check, int seed) where T0 : class where T1 : Button
+			{
+				button.Clicked += (EventHandler)(object)handler;
 			}
 			
 			[System.Security.SecuritySafeCritical]

@@ -1,7 +1,8 @@
 using System;
 using Gtk;
 
-using Core;
+using App.Core;
+using Action = System.Action;
 
 namespace App.Ui
 {
@@ -41,7 +42,7 @@ namespace App.Ui
 		
 		void ShowTextOutput (ResolveResult result, PageInfo info, string reason)
 		{
-			string number = SettingsSnapshot.ConvertToString (info.Number, '\u016D', 337);
+			string number = SettingsStore.SettingsSnapshot.ConvertToString (info.Number, '\u016D', 337);
 			// A null result gives a null text, which ShowImage does not use anyway.
 			string text = result != null ? SettingsPanel.ReadText<TextValue> (result.Value, 118, 14) : null;
 			ShowImage (text, (string)info.Content, number);
@@ -71,7 +72,7 @@ namespace App.Ui
 					window.Data = CheckButtonView.ReadText<string> (message, 737, 640);
 				
 				// The icon path is the image folder joined with the application icon name.
-				var compat_img = new Gdk.Pixbuf (SettingsPanel.ReadText<TextValue> (CheckButtonView.ReadText<string> (ToggleCell.ConcatStrings<string, string> (ResourceItem.ImageFolder, AppContext.IconName, 498, 420), 472, 441), 711, 703));
+				var compat_img = new Gdk.Pixbuf (SettingsPanel.ReadText<TextValue> (CheckButtonView.ReadText<string> (ImageTreeView.ToggleCell.ConcatStrings<string, string> (ResourceItem.ImageFolder, App.Core.AppContext.IconName, 498, 420), 472, 441), 711, 703));
 				
 				var compat_img_widget = new Gtk.Image ();
 				// The icon is scaled to 32 by 32 pixels with bilinear filtering before it is

@@ -10,6 +10,7 @@ using Gtk;
 using Gdk;
 using Pango;
 using pbr=Pango.Rectangle;
+using App.Core;
 
 
 namespace App.Ui
@@ -19,7 +20,7 @@ namespace App.Ui
     /// only when the host is a MainWindow4.
     /// </summary>
     public class RoutedTable : Gtk.Table     {
-        public HostState Target;
+        public AppContext2 Target;
         public int LastValue;
         /// <summary>
         /// Records the value before the type check, so LastValue updates even when Target is null
@@ -56,7 +57,7 @@ namespace App.Ui
         /// Starts as a 1x1 non-homogeneous table; Target may be null, which makes Dispatch only
         /// record the value.
         /// </summary>
-        public RoutedTable(HostState b):base(1,1,false)
+        public RoutedTable(AppContext2 b):base(1,1,false)
         {
        
             Target=b; 
@@ -71,7 +72,7 @@ namespace App.Ui
         /// </summary>
         public void InitializeChild(Gtk.Widget b,ListPanel.Spacing e) {this.Add(b);}    
 
-        internal static string ResolveName<T0>(T0 b, short e, short g) where T0 : HostState
+        internal static string ResolveName<T0>(T0 b, short e, short g) where T0 : AppContext2
         {
             return b.w() as string;
         }

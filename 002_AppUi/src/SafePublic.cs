@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Xml;
 using Gtk;
-using Core;
+using App.Core;
 
 namespace App.Ui {
 	
@@ -71,21 +71,21 @@ namespace App.Ui {
 				if (Tree == null)
 					return;
 				// Without the tree's model there are no rows to resolve, so nothing is done.
-				if (Tree.ei == null)
+				if (Tree.store == null)
 					return;
 			
 				TreeModel model;
-				Tree.Selection.GetSelectedRows (out model);
+				((TreeView) Tree).Selection.GetSelectedRows (out model);
 				int iRow = Tree.Model.IterNChildren ();
 			
 				Gtk.TreeIter iter;
 				for (; iRow > 0; iRow--) {
-					EntryHelpers.PickValue (Tree.ei.GetIterFromString (out iter, (iRow - 1).ToString ()), 580, 'ɮ');
+					EntryHelpers.PickValue (Tree.store.GetIterFromString (out iter, (iRow - 1).ToString ()), 580, 'ɮ');
 				
 					// With no list to compare against, every row is kept.
 					if (Items == null)
 						continue;
-					ItemRecord o = (ItemRecord) Tree.uv (iter);
+					ItemRecord o = (ItemRecord) Tree.GetRowItem (iter);
 					// Rows with no record attached are kept rather than treated as stale.
 					if (o == null)
 						continue;
@@ -96,13 +96,13 @@ namespace App.Ui {
 					// the iterator.
 					IntPtr data = iter.UserData;
 					int handle = WidgetHelpers2.WidgetExtensions.GetHandleValue (ref data, 952, 'ϒ');
-					SearchBar.RemoveRow (Tree.ei, ref iter, 297, 326);
-					Tree.eh.r (handle);
+					SearchBar.RemoveRow (Tree.store, ref iter, 297, 326);
+					Tree.rowMap.Remove (handle);
 					}
 			
 				// These run once after the loop, not per removed row.
-				Tree.ef.u ();
-				Tree.d ();
+				((TreeView) Tree).Selection.UnselectAll ();
+				Tree.ResizeColumns ();
 			
 			} catch (Exception ex) {
 				ErrorLogger.q (ex);
@@ -215,6 +215,10 @@ namespace App.Ui {
 		
 		internal static string GetEntryText<T0> (T0 entry, char seed, int check) where T0 : Entry {
 			return entry.Text;
+			}
+		
+		internal static void RaiseEvent<T0, T1, T2> (T2 handler, T0 sender, T1 args, int seed, int check) where T1 : EventArgs where T2 : class {
+			((EventHandler) (object) handler) (sender, args);
 			}
 		}
 	

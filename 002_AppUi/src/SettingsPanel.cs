@@ -4,9 +4,9 @@ namespace App.Ui {
   /// thin typed wrappers over GTK members.
   /// </summary>
   public class SettingsPanel : CustomWidget {
-    private Core.HostState state;
+    private Core.AppContext2 state;
 
-    public SettingsPanel(Core.HostState hostState) : base(hostState)
+    public SettingsPanel(Core.AppContext2 hostState) : base(hostState)
     {
       state = hostState;
     }

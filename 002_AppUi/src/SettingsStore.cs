@@ -7,7 +7,7 @@ using System.Security;
 using System.Text;
 using System.Threading;
 using Gtk;
-using Core;
+using App.Core;
 
 namespace App.Ui {
     [DataContract]
@@ -81,7 +81,7 @@ namespace App.Ui {
             return d3;
         }
 
-        public Comparable GetFlag(string a, Comparable b) {
+        public Flag GetFlag(string a, Flag b) {
             if (a == null) {
                 throw new WidgetException(ConfigWindow.WindowBuilder.LookupString(620636009, 8, 2));
             }
@@ -107,13 +107,13 @@ namespace App.Ui {
         }
 
         [SecuritySafeCritical]
-        internal static Comparable BitwiseAnd(Comparable a, Comparable b, char c, short d) {
+        internal static Flag BitwiseAnd(Flag a, Flag b, char c, short d) {
             // Acts only when the XOR of the last two arguments equals the constant. Otherwise it
             // returns the default value.
             if ((d ^ c) == 106) {
                 return a & b;
             }
-            return default(Comparable);
+            return default(Flag);
         }
 
         [SecuritySafeCritical]
@@ -134,6 +134,14 @@ namespace App.Ui {
 
         public class WidgetHelpers {
             public WidgetHelpers() {}
+
+            /// <summary>
+            /// Stand-in for the missing decoder: a stable token built from the arguments, never
+            /// the hidden text.
+            /// </summary>
+            internal static string DecodeEntry(System.Reflection.Assembly a, int b, int c) {
+                return string.Join("_", "DecodeEntry", b, c);
+            }
 
             [SecuritySafeCritical]
             internal static bool IsWidgetVisible<T0>(T0 a, short b, int c) where T0 : Widget {
@@ -191,7 +199,7 @@ namespace App.Ui {
                 dataStr[c] = d;
             }
 
-            public void StoreFlag(TextValue a, Comparable b) {
+            public void StoreFlag(TextValue a, Flag b) {
                 string c = SettingsPanel.ReadText<TextValue>(a, 965, 957) ;
                 bool d = WidgetBase.CastToBool(b, 882, '\u0358');
                 if (c == null) {
@@ -223,6 +231,11 @@ namespace App.Ui {
             }
 
             public SettingsSnapshot() {}
+
+            [SecuritySafeCritical]
+            internal static void AddClickedHandler<T0, T1>(T1 a, T0 b, int c, int d) where T0 : class where T1 : Button {
+                a.Clicked += (EventHandler)(object)b;
+            }
 
             [SecuritySafeCritical]
             internal static string ConvertToString(int a, char b, int c) {

@@ -2,7 +2,7 @@ namespace App.Ui {
     public class SharedState {
         private static SharedState instance;
         
-        private Core.Comparable current;
+        private Core.Flag current;
         
         internal static char[] Table;
         
@@ -23,13 +23,13 @@ namespace App.Ui {
         public SharedState() {
         }
         
-        public void SetCurrent(Core.Comparable value) {
+        public void SetCurrent(Core.Flag value) {
             // This writes to the shared instance, not to this object, so it needs GetInstance to
             // have run first or instance is null.
             instance.current = value;
         }
         
-        public void Apply(ImageView view, Core.Comparable value) {
+        public void Apply(ImageView view, Core.Flag value) {
         }
         
         public void Handle(object value) {

@@ -6,7 +6,7 @@ namespace App.Ui
   public class ToolHost : Gtk.HBox
   {
     public Core.HostContext Content;
-    Core.HostState hostState;
+    Core.AppContext2 hostState;
     bool readOnly;
     SearchBar child;
     bool expanded;
@@ -35,7 +35,7 @@ namespace App.Ui
       return this.child;
     }
 
-    internal ToolHost(Core.HostState state)
+    internal ToolHost(Core.AppContext2 state)
     {
       hostState = state;
       Initialize();

@@ -1,6 +1,6 @@
 using System;
 using System.Security;
-using Core;
+using App.Core;
 
 namespace App.Ui
 {

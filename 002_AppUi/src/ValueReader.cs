@@ -1,7 +1,7 @@
 using System;
 using Gtk;
 using Gdk;
-using Core;
+using App.Core;
 
 namespace App.Ui
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Security;
-using Core;
+using App.Core;
 
 namespace App.Ui
 {
@@ -17,7 +17,7 @@ namespace App.Ui
         }
 
         [SecuritySafeCritical]
-        internal static bool CastToBool(Comparable e, int h, char o)
+        internal static bool CastToBool(Flag e, int h, char o)
         {
             bool v = false;
             // Unboxing cast: throws if the value is not a boxed bool.

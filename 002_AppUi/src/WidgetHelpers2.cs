@@ -3,7 +3,7 @@ using System.Collections;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Xml;
-using Core;
+using App.Core;
 using Gtk;
 
 namespace App.Ui
@@ -11,6 +11,13 @@ namespace App.Ui
 	public class WidgetHelpers2
 	{
 		#region Methods
+		[System.Security.SecuritySafeCritical]
+		internal static void InvokeOnMainThread<T>(T handler, int keyA, int keyB)
+		    where T : class
+		{
+			Gtk.Application.Invoke((EventHandler)(object)handler);
+		}
+
 		[System.Security.SecuritySafeCritical]
 		internal static void ApplyWidgetState<T>(T widget, bool value, char keyA, int keyB)
 		    where T : Widget
@@ -97,10 +104,10 @@ namespace App.Ui
 			[System.Security.SecuritySafeCritical]
 			internal static int GetHandleValue(ref IntPtr handle, int keyA, char keyB)
 			{
-				// ToInt32 throws OverflowException on a 64-bit process when the handle does not
-				// fit in 32 bits.
+				// The low 32 bits, as ImageTreeView keys its rows; a 64-bit handle does not fit
+				// ToInt32.
 				if ((keyB ^ keyA) - 106 == 0)
-					return handle.ToInt32();
+					return (int)handle.ToInt64();
 
 				return default(int);
 			}

@@ -4,6 +4,15 @@ namespace App.Ui
 {
     public class WidgetUtilities
     {
+        /// <summary>
+        /// Stand-in for the missing decoder: a stable token built from the arguments, never the
+        /// hidden text.
+        /// </summary>
+        internal static string ReadCachedString(System.Reflection.Assembly e, int t, int o)
+        {
+            return string.Join("_", "ReadCachedString", t, o);
+        }
+
         [SecuritySafeCritical]
         internal static bool TryGetSelected<T>(T e, ref Gtk.TreeIter t, char o, int s)
             where T : Gtk.TreeSelection

@@ -1,5 +1,5 @@
 using System;
-namespace App.Ui {using System.Collections.Generic;using System.IO;using System.Text;using Gtk;using Core;using D = System.Object;
+namespace App.Ui {using System.Collections.Generic;using System.IO;using System.Text;using Gtk;using App.Core;using D = System.Object;
 public class ImageTreeView : TreeView { public new RowEventHandler Selection; int currentIndex; public TreeModelBuilder dataModel; public AppContext2 owner; public EventHandler activated, toggled; public TreeStore store; public D tag;
 private bool allChecked;
 private static readonly char[] stringData;
@@ -56,7 +56,7 @@ public void NotifyIndex(int index)
 }
 
 public int DefaultIndex() { return 0; }
-public void HandleSelectionChanged(Comparable _) { }
+public void HandleSelectionChanged(Flag _) { }
 public void HandleSortChanged(bool _) { }
 public void CountChildren(int _) { }
 public void HandleEditingChanged(bool _) { }
@@ -134,7 +134,7 @@ public void AppendRow(object key, params object[] values)
     TreeIter iter = store.AppendValues(row);
     // The key is recorded only after AppendValues returns, because the iter's UserData is what
     // GetRowItem looks up.
-    rowMap.Add(iter.UserData.ToInt32(), key);
+    rowMap.Add((int)iter.UserData.ToInt64(), key);
 }
 
 public void RemoveRow(int index)
@@ -153,7 +153,7 @@ public virtual void ResizeColumns() { }
 public virtual object GetRowItem(object item)
 {
     TreeIter iter = (TreeIter)item;
-    return rowMap.Get(iter.UserData.ToInt32());
+    return rowMap.Get((int)iter.UserData.ToInt64());
 }
 
 /// <summary>
@@ -347,7 +347,7 @@ private void OnColumnClicked(object sender, EventArgs args)
     while (hasRow)
     {
         store.SetValue(iter, Array.IndexOf<TreeViewColumn>(Columns, column), allChecked);
-        dataModel.Apply(row, (Comparable)allChecked);
+        dataModel.Apply(row, (Flag)allChecked);
         hasRow = store.IterNext(ref iter);
         row++;
     }
@@ -366,7 +366,7 @@ private void OnCellToggled(object sender, ToggledArgs args)
         bool active = (bool)store.GetValue(iter, column);
         store.SetValue(iter, column, !active);
         // The data model receives the new value, which is the negation of the one that was read.
-        dataModel.Apply(row, (Comparable)!active);
+        dataModel.Apply(row, (Flag)!active);
     }
 }
 
@@ -378,7 +378,7 @@ public CustomWidget GetChild(int index)
 /// <summary>
 /// Does nothing unless tag holds a CheckButtonView array. The value must be a bool.
 /// </summary>
-public void SetItemValue(int index, Comparable value)
+public void SetItemValue(int index, Flag value)
 {
     if (tag is CheckButtonView[])
     {

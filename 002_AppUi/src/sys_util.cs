@@ -33,16 +33,31 @@ namespace App.Ui
 	{
 	}
 
+	[System.Security.SecuritySafeCritical]
+	internal static void InvokeOnMainThread<T0>(T0 action, int key1, int key2) where T0 : class
+	{
+		Gtk.Application.Invoke (delegate { ((System.Action)(object)action) (); });
+	}
+
+	/// <summary>
+	/// Runs the action at once; the caller is already on the GTK thread.
+	/// </summary>
+	[System.Security.SecuritySafeCritical]
+	internal static void Invoke<T0>(T0 action, int key1, int key2) where T0 : class
+	{
+		((System.Action)(object)action) ();
+	}
+
 	internal static string ReadElementName<T0>(T0 reader, short key1, char key2) where T0 : System.Xml.XmlReader
 	{
 		return reader.Name;
 	}
 
-	public static Core.EventValue CombineValues(Core.ObjectValue a, Core.ObjectValue b)
+	public static Core.TextValue CombineValues(Core.TextValue a, Core.TextValue b)
 	{
         	// Both arguments must be TextValue instances, otherwise the casts throw
         	// InvalidCastException.
-        	return new Core.EventValue(ImageTreeView.ToggleCell.ConcatStrings<string, string>(((Core.TextValue)a).u, ((Core.TextValue)b).u, 24, 78));
+        	return new Core.TextValue(ImageTreeView.ToggleCell.ConcatStrings<string, string>(((Core.TextValue)a).u, ((Core.TextValue)b).u, 24, 78));
 	}
 
         public class ControlHelpers
@@ -82,12 +97,12 @@ namespace App.Ui
 
 	internal static bool Validate<T0>(T0 value, int key1, int key2) where T0 : class
 	{
-		return global::Core.ValueValidator.f ((string)(object)value);
+		return App.Core.ValueValidator.f ((string)(object)value);
 	}
 
 	internal static void LogException<T0>(T0 exception, char key1, int key2) where T0 : System.Exception
 	{
-		global::Core.ErrorLogger.q (exception);
+		App.Core.ErrorLogger.q (exception);
 	}
 
 	internal static void PackEnd<T0, T1>(T1 box, T0 child, bool expand, bool fill, uint padding, int key1, int key2) where T0 : Gtk.Widget where T1 : Gtk.Box
@@ -101,7 +116,7 @@ namespace App.Ui
         private Core.ViewLayout layout;
         private object storedValue;
         public int Position;
-        private Core.HostState host;
+        private Core.AppContext2 host;
 
         public void SetStoredValue(object a)
         {
@@ -166,7 +181,7 @@ namespace App.Ui
             base.ModifyFont(Pango.FontDescription.FromString(WidgetHelpers2.WidgetExtensions.ConcatenateText<object, object>(ConfigWindow.WindowBuilder.LookupString(620636146, a, 8), (object)a, 572, 520)));
         }
 
-        public CustomTextView(Core.HostState a) : base()
+        public CustomTextView(Core.AppContext2 a) : base()
         {
             this.host = a;
             this.InitializeColors();
@@ -238,19 +253,19 @@ namespace App.Ui
             this.SetText(a);
         }
 
-        public void ForwardValue(Core.EventValue a, ViewHelpers.ControlHelpers c1)
+        public void ForwardValue(Core.TextValue a, ViewHelpers.ControlHelpers c1)
         {
-            this.SetText((Core.TextValue)EditorHelpers.EventHandlerHolder.GetSourceText<Core.EventValue>(a, '\u00E4', 241));
+            this.SetText((Core.TextValue)EditorHelpers.EventHandlerHolder.GetSourceText<Core.TextValue>(a, '\u00E4', 241));
         }
 
-        public void SetTextFromObject(Core.ObjectValue a)
+        public void SetTextFromObject(Core.TextValue a)
         {
             this.SetText((Core.TextValue)SettingsPanel.ReadText<Core.TextValue>(a, 719, 695));
         }
 
-	internal static Core.FlagValue NegateFlag(Core.FlagValue a, int key1, int key2)
+	internal static Core.Flag NegateFlag(Core.Flag a, int key1, int key2)
 	{
-		// Relies on FlagValue defining the ! operator.
+		// Relies on Flag defining the ! operator.
 		return !a;
 	}
 

@@ -41,6 +41,30 @@ namespace App.Core {
 		public bool c(string prefix) {
 			return this.Value.StartsWith(prefix);
 		}
+		/// <summary>
+		/// The length of the text.
+		/// </summary>
+		public int c() {
+			return this.Value.Length;
+		}
+		/// <summary>
+		/// The text with every oldText replaced by newText.
+		/// </summary>
+		public TextValue c(string oldText, string newText) {
+			return this.ReplaceText(oldText, newText);
+		}
+		/// <summary>
+		/// This value as a comparable.
+		/// </summary>
+		public IComparable<TextValue> g() {
+			return this;
+		}
+		/// <summary>
+		/// The plain text.
+		/// </summary>
+		public string u {
+			get { return this.Value; }
+		}
 		public static CharBuffer[] ToRawArray(ItemList<TextValue> items) {
 			CharBuffer[] result = new CharBuffer[items.Count];
 			for (int index = 0; index < result.Length; index++)
