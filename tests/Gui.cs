@@ -10,6 +10,8 @@ static class Gui
 {
     static Thread loop;
 
+    public static readonly System.Collections.Generic.List<string> Errors = new System.Collections.Generic.List<string>();
+
     public static Thread LoopThread
     {
         get { Start(); return loop; }
@@ -21,7 +23,10 @@ static class Gui
         {
             if (loop != null) return;
             var ready = new ManualResetEventSlim();
-            loop = new Thread(() => { Gtk.Application.Init(); ready.Set(); Gtk.Application.Run(); }) { IsBackground = true };
+            // The program's own GTK life cycle: the UI invoker and GTK init, then the main loop.
+            loop = new Thread(() => { App.Ui.AppBootstrap.HookCloseHandler(); ready.Set(); App.Ui.AppBootstrap.InitializeHost(); }) { IsBackground = true };
+            // An exception in a GTK callback is kept for the test instead of ending the run.
+            GLib.ExceptionManager.UnhandledException += args => { args.ExitApplication = false; Errors.Add(args.ExceptionObject.ToString()); };
             loop.Start();
             ready.Wait();
             // A loop still running in native code keeps Mono from exiting.
@@ -67,5 +72,64 @@ static class Gui
             Thread.Sleep(20);
         }
         return false;
+    }
+
+    [System.Runtime.InteropServices.DllImport("libgtk-x11-2.0.so.0")]
+    static extern bool gtk_test_widget_send_key(IntPtr widget, uint keyval, int modifiers);
+
+    [System.Runtime.InteropServices.DllImport("libgtk-x11-2.0.so.0")]
+    static extern bool gtk_test_widget_click(IntPtr widget, uint button, int modifiers);
+
+    /// <summary>
+    /// Lets X deliver what is pending to the shown widgets.
+    /// </summary>
+    public static void Settle()
+    {
+        Thread.Sleep(150);
+        Run(() => { while (Gtk.Application.EventsPending()) Gtk.Application.RunIteration(); });
+    }
+
+    /// <summary>
+    /// A real key press and release sent through X to the widget, as a user types it.
+    /// </summary>
+    public static void Key(Gtk.Widget widget, Gdk.Key key)
+    {
+        // A user types into the focused widget of the window that has the focus.
+        Run(() => { ((Gtk.Window)widget.Toplevel).Present(); if (widget.CanFocus) widget.GrabFocus(); });
+        Settle();
+        Run(() => gtk_test_widget_send_key(widget.Handle, (uint)key, 0));
+        Settle();
+    }
+
+    /// <summary>
+    /// A real click (button 1 left, 3 right, 4 wheel up) sent through X to the widget.
+    /// </summary>
+    public static void Click(Gtk.Widget widget, uint button)
+    {
+        Settle();
+        Run(() => gtk_test_widget_click(widget.Handle, button, 0));
+        Settle();
+    }
+
+    [System.Runtime.InteropServices.DllImport("libgdk-x11-2.0.so.0")]
+    static extern bool gdk_test_simulate_button(IntPtr window, int x, int y, uint button, int modifiers, int type);
+
+    /// <summary>
+    /// A real press and release of a mouse button at a point of a GDK window.
+    /// </summary>
+    public static void ClickAt(Func<Gdk.Window> window, int x, int y, uint button)
+    {
+        Settle();
+        Run(() => { var w = window(); gdk_test_simulate_button(w.Handle, x, y, button, 0, 4); gdk_test_simulate_button(w.Handle, x, y, button, 0, 7); });
+        Settle();
+    }
+
+    /// <summary>
+    /// Hides every window that an earlier test left on the screen.
+    /// </summary>
+    public static void HideAll()
+    {
+        Run(() => { foreach (Gtk.Window window in Gtk.Window.ListToplevels()) if (window.Visible) window.Hide(); });
+        Settle();
     }
 }
