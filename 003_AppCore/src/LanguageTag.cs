@@ -2,7 +2,7 @@ using System.Globalization;
 
 namespace App.Core
 {
-    public class LanguageTag
+    public partial class LanguageTag
     {
         public string Code;
 

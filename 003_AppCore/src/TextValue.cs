@@ -6,7 +6,7 @@ namespace App.Core {
 	/// Mutable wrapper around a string. Value is public and can be reassigned or set to null, so
 	/// helpers that read Value directly may see null.
 	/// </summary>
-	public class TextValue : IComparable<TextValue> {
+	public partial class TextValue : IComparable<TextValue> {
 		public string Value = "";
 		public TextValue() {
 			Value = "";

@@ -4,13 +4,13 @@ using Interop;
 
 namespace App.Pages
 {
-    internal class AdapterScanner : WebFetcher
+    internal partial class AdapterScanner : WebFetcher
     {
 
         /// <summary>
         /// Pairs an interface holder with the resource locator that owns it.
         /// </summary>
-        internal sealed class InterfaceBinding
+        internal sealed partial class InterfaceBinding
         {
 
             public ResourceLocator Owner;
@@ -41,7 +41,7 @@ namespace App.Pages
         /// <summary>
         /// One listed adapter with its address, id, name, kind and link text.
         /// </summary>
-        public sealed class AdapterInfo
+        public sealed partial class AdapterInfo
         {
 
             public string Address;

@@ -6,7 +6,7 @@ namespace App.Pages {
 	/// Startup configuration that fills static settings tables once per process; later code reads
 	/// those tables, so nothing here should run before InitializeSettings has completed.
 	/// </summary>
-	public class AppBootstrap {
+	public partial class AppBootstrap {
 		public static Flag IsEnabled;
 
 		private static readonly Resource SharedKey;

@@ -6,7 +6,7 @@ namespace App.Pages
 	/// Holds a rectangle as four edges plus a mode and index; edges are stored as given, with no
 	/// ordering between them enforced.
 	/// </summary>
-	internal sealed class Bounds
+	internal sealed partial class Bounds
 	{
 		internal long Left;
 
@@ -35,6 +35,6 @@ namespace App.Pages
 		{
 		}
 
-		internal static Interop.Resource Table = EndpointParser.ConvertFromString<string>(Dispatcher.StringTable.DecodeLabel(4, '\u0001', 3, 1054164769), 94, '\u000F');
+		internal static Resource Table = EndpointParser.ConvertFromString<string>(Dispatcher.StringTable.DecodeLabel(4, '\u0001', 3, 1054164769), 94, '\u000F');
 	}
 }

@@ -3,7 +3,7 @@ using System;
 namespace App.Pages
 {
 
-	internal sealed class LabelFactory
+	internal sealed partial class LabelFactory
 	{
 
 		/// <summary>
@@ -31,7 +31,7 @@ namespace App.Pages
 			return factory;
 		}
 
-		internal int MeasureText(Interop.Resource text)
+		internal int MeasureText(Resource text)
 		{
 			return Canvas.v(StringHelper.ToText(text, 161, 'â'));
 		}
@@ -52,7 +52,7 @@ namespace App.Pages
 		internal static int StateFailed = 1;
 	}
 
-	internal sealed class VertexWriter
+	internal sealed partial class VertexWriter
 	{
 		internal static readonly int SmallSize = 32;
 		internal static readonly int MediumSize = 48;
@@ -124,7 +124,7 @@ namespace App.Pages
 			}
 		}
 
-		internal void DrawSprite(Interop.Resource image, int x, int y, int size)
+		internal void DrawSprite(Resource image, int x, int y, int size)
 		{
 			try
 			{

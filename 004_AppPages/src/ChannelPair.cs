@@ -8,7 +8,7 @@ using Interop;
 
 namespace App.Pages
 {
-	internal sealed class ChannelPair
+	internal sealed partial class ChannelPair
 	{
 		internal Resource Secondary;
 		internal Resource Primary;

@@ -1,7 +1,7 @@
 using System;
 namespace App.Pages
 {
-internal sealed class CharTable:System.Exception
+internal sealed partial class CharTable:System.Exception
 {
 internal string Text;
 /// <summary>

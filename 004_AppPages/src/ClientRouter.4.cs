@@ -10,7 +10,7 @@ namespace App.Pages
 				/// Builds the menu from the refreshable before the base handler runs, so the base
 				/// handler sees a menu that is already current.
 				/// </summary>
-				public override Interop.Flag HandleRequest (Contracts.IRefreshable refreshable)
+				public override Flag HandleRequest (Contracts.IRefreshable refreshable)
 				{
 						this.BuildMenu (refreshable);
 						return base.HandleRequest (refreshable);
@@ -21,7 +21,7 @@ namespace App.Pages
 				/// matched; an unknown code falls through every test and returns false without side
 				/// effects.
 				/// </summary>
-				internal Interop.Flag BuildRequest (Contracts.Argument argument)
+				internal Flag BuildRequest (Contracts.Argument argument)
 				{
 						bool handled = false;
 						// The first matching branch wins, so each command code must appear in only
@@ -32,7 +32,7 @@ namespace App.Pages
 								this.SaveState (ActiveContext, footer);
 								handled = true;
 						} else if (DataLoadException.ComputeValue<Contracts.Argument> (argument, 116, 48) == Dispatcher.ObjectComparer.ExtractEnumValue<System.Enum> (CodeConstants.ErrorCode.Code5, 674, 728)) {
-								Interop.Resource text;
+								Resource text;
 								// The label shown depends on whether ClientPool.IsCanceled is set,
 								// so the same command reads differently depending on session
 								// state.
@@ -44,7 +44,7 @@ namespace App.Pages
 								BuildWidget (ActiveContext, act, CodeConstants.ErrorCode.Code5, text, null);
 								handled = true;
 						} else if (DataLoadException.ComputeValue<Contracts.Argument> (argument, 468, 400) == Dispatcher.ObjectComparer.ExtractEnumValue<System.Enum> (CodeConstants.ErrorCode.Code8, 5, 127)) {
-								Interop.Resource text;
+								Resource text;
 								if (MiscUtilities.ConvertToBool (ProtocolHelpers.SelectByFlag (ClientPool.IsCanceled, 36, '.'), '˫', 739)) {
 										text = Dispatcher.EndpointComparer.ResolveValue<Interop.Binding> (StateMachineHelpers.ResolveHandle<Interop.Context2> (ActiveContext, 700, 723), StringTable.Keys.qh, 449, 451);
 								} else {
@@ -85,7 +85,7 @@ namespace App.Pages
 								BuildWidget (ActiveContext, act, CodeConstants.ErrorCode.Code105, Dispatcher.EndpointComparer.ResolveValue<Interop.Binding> (StateMachineHelpers.ResolveHandle<Interop.Context2> (ActiveContext, 653, 738), StringTable.Keys.aj, 564, 566), null);
 								handled = true;
 						} else if (DataLoadException.ComputeValue<Contracts.Argument> (argument, 207, 139) == Interop.Converter2.k (CodeConstants.ErrorCode.Code20)) {
-								Interop.Resource label;
+								Resource label;
 								// The cast of the negated flag to bool picks the first key when
 								// IsCanceled is false.
 								if ((bool)!ClientPool.IsCanceled) {
@@ -93,7 +93,7 @@ namespace App.Pages
 								} else {
 										label = ((Interop.Context2)ActiveContext).q ().x (StringTable.Keys.cl);
 								}
-								Interop.Resource extra = null;
+								Resource extra = null;
 								// The extra resource stays null unless StringTable2.IsLocal is
 								// set, so BuildWidget must accept a null extra.
 								if (StringTable2.IsLocal) {
@@ -105,7 +105,7 @@ namespace App.Pages
 								BuildWidget (ActiveContext, act, CodeConstants.ErrorCode.Code71, ((Interop.Context2)ActiveContext).q ().x (StringTable.Keys.co), null);
 								handled = true;
 						} else if (argument.tt () == Interop.Converter2.k (CodeConstants.ErrorCode.Code15)) {
-								Interop.Resource title;
+								Resource title;
 								if ((bool)!ClientPool.IsCanceled) {
 										title = ((Interop.Context2)ActiveContext).q ().x (StringTable.Keys.bc);
 								} else {
@@ -119,7 +119,7 @@ namespace App.Pages
 						}
 						// The flag is created from the bool, so callers get a value that reflects
 						// only whether a branch ran, not whether the action succeeded.
-						return (Interop.Flag)handled;
+						return (Flag)handled;
 				}
 
 				/// <summary>
@@ -134,8 +134,8 @@ namespace App.Pages
 								return;
 						}
 						Interop.ConfigSource config = CreateContext2 ();
-						ControlHelpers.BindObject<Interop.Resource, Interop.ConfigSource> (config, Interop.ConfigSource.g, 167, 'É');
-						MainWindow.Attach<Interop.Resource, Interop.ConfigSource> (config, EndpointParser.ConvertFromString<string> (StringDecoder2.DecodeString (1479466998, 7, typeof(HelperBase)), 56, 'i'), 234, 221);
+						ControlHelpers.BindObject<Resource, Interop.ConfigSource> (config, Interop.ConfigSource.g, 167, 'É');
+						MainWindow.Attach<Resource, Interop.ConfigSource> (config, EndpointParser.ConvertFromString<string> (StringDecoder2.DecodeString (1479466998, 7, typeof(HelperBase)), 56, 'i'), 234, 221);
 						ControlHost.WriteMessage<object, string, Interop.ConfigSource> (config, Interop.ConfigSource.v, DefaultKey, 720, 737);
 						ControlHost.WriteMessage<object, string, Interop.ConfigSource> (config, Interop.ConfigSource.m, DefaultKey, 728, 745);
 						// The second argument false is passed to config.v before the config is
@@ -154,9 +154,9 @@ namespace App.Pages
 				/// LedgerWriter.entries exists, so the loop below runs only when entries is
 				/// non-null.
 				/// </summary>
-				private static void ApplyFlags (Interop.Flag flag, Interop.Flag refresh)
+				private static void ApplyFlags (Flag flag, Flag refresh)
 				{
-						Interop.Flag combined;
+						Flag combined;
 						if (PageWindow.HasFlag (flag, '˛', 683)) {
 								combined = flag;
 						} else {
@@ -168,13 +168,13 @@ namespace App.Pages
 								}
 						}
 						// The queue call runs whether or not any entries were enabled.
-						CodeEmitter.Enqueue ((Interop.Context2)ActiveContext, (Interop.Flag)false, refresh);
+						CodeEmitter.Enqueue ((Interop.Context2)ActiveContext, (Flag)false, refresh);
 				}
 
-				internal virtual void Initialize (Contracts.Context context, Interop.Flag flag)
+				internal virtual void Initialize (Contracts.Context context, Flag flag)
 				{
 						CodeEmitter emitter = new CodeEmitter ();
-						emitter.Dispatch (context, flag, Dispatcher.EndpointComparer.ResolveValue<Interop.Binding> (StateMachineHelpers.ResolveHandle<Interop.Context2> (context, 224, 143), StringTable.Keys.be, 478, 476), (Interop.Flag)false);
+						emitter.Dispatch (context, flag, Dispatcher.EndpointComparer.ResolveValue<Interop.Binding> (StateMachineHelpers.ResolveHandle<Interop.Context2> (context, 224, 143), StringTable.Keys.be, 478, 476), (Flag)false);
 				}
 
 				/// <summary>
@@ -202,7 +202,7 @@ namespace App.Pages
 								return;
 						}
 						for (int index = 0; index < Clients.j (); index++) {
-								ArchiveReader entry = (ArchiveReader)((Interop.Accessor<Interop.Resource, object>)(Interop.PropertyBag)EndpointParser.ComputeResult<Contracts.ICalculator> (ClientPool, index, 868, 820)).c (EndpointParser.ConvertFromString<string> (Dispatcher.StringTable.DecodeLabel (6, '\u0095', 11, 1054164684), 321, 'Đ'));
+								ArchiveReader entry = (ArchiveReader)((Interop.Accessor<Resource, object>)(Interop.PropertyBag)EndpointParser.ComputeResult<Contracts.ICalculator> (ClientPool, index, 868, 820)).c (EndpointParser.ConvertFromString<string> (Dispatcher.StringTable.DecodeLabel (6, '\u0095', 11, 1054164684), 321, 'Đ'));
 								// The null test is made for each entry; if ClientPool is null, the
 								// entry is skipped rather than added.
 								if (ClientPool != null && !ClientPool.Pending.d (entry.Index)) {

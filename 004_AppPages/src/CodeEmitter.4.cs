@@ -22,7 +22,7 @@ namespace App.Pages
 		/// Holder for one deferred call: the fields are filled before Run is invoked, and Run reads
 		/// them without null checks.
 		/// </summary>
-		private sealed class StepRunner
+		private sealed partial class StepRunner
 		{
 			public Context Source;
 			public Flag Callback;
@@ -41,7 +41,7 @@ namespace App.Pages
 			}
 		}
 
-		private sealed class Fetcher
+		private sealed partial class Fetcher
 		{
 			public Context Owner;
 
@@ -56,7 +56,7 @@ namespace App.Pages
 			}
 		}
 
-		private sealed class ChannelWriter
+		private sealed partial class ChannelWriter
 		{
 			public Context Session;
 			public ArchiveReader Payload;
@@ -82,7 +82,7 @@ namespace App.Pages
 			}
 		}
 
-		private sealed class ChannelFlusher
+		private sealed partial class ChannelFlusher
 		{
 			public Context Context;
 			public ArchiveReader Sink;
@@ -105,7 +105,7 @@ namespace App.Pages
 			}
 		}
 
-		private sealed class StatusPublisher
+		private sealed partial class StatusPublisher
 		{
 			public Context2 Host;
 			public Flag Message;
@@ -130,7 +130,7 @@ namespace App.Pages
 			}
 		}
 
-		private sealed class ResultWriter
+		private sealed partial class ResultWriter
 		{
 			public ArchiveReader Connection;
 			public Flag Output;
@@ -154,7 +154,7 @@ namespace App.Pages
 			}
 		}
 
-		private sealed class ErrorReporter
+		private sealed partial class ErrorReporter
 		{
 			public Context2 Host;
 			public ArchiveReader Transport;
@@ -180,7 +180,7 @@ namespace App.Pages
 			}
 		}
 
-		private sealed class ChangeWatcher
+		private sealed partial class ChangeWatcher
 		{
 			public Context Subject;
 			public IWidgetHost Handler;
@@ -208,7 +208,7 @@ namespace App.Pages
 			}
 		}
 
-		private sealed class WorkflowController
+		private sealed partial class WorkflowController
 		{
 			public CheckControl Monitor;
 			public ArchiveReader Context;
@@ -381,7 +381,7 @@ namespace App.Pages
 			}
 		}
 
-		private sealed class ViewBinder
+		private sealed partial class ViewBinder
 		{
 			public Context Subject;
 
@@ -399,7 +399,7 @@ namespace App.Pages
 			}
 		}
 
-		private sealed class Disposer
+		private sealed partial class Disposer
 		{
 			public Interop.Dispatcher Host;
 			public IWidgetHost Handler;
@@ -449,7 +449,7 @@ namespace App.Pages
 			}
 		}
 
-		private sealed class Unsubscriber
+		private sealed partial class Unsubscriber
 		{
 			public Interop.Dispatcher Host;
 			public IWidgetHost Handler;
@@ -488,7 +488,7 @@ namespace App.Pages
 			}
 		}
 
-		private sealed class Navigator
+		private sealed partial class Navigator
 		{
 			public Context2 Target;
 			public ArchiveReader Context;
@@ -503,7 +503,7 @@ namespace App.Pages
 			}
 		}
 
-		private sealed class EventRegistrar
+		private sealed partial class EventRegistrar
 		{
 			public Context2 Subject;
 			public ArchiveReader Context;

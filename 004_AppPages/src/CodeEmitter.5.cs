@@ -47,7 +47,7 @@ namespace App.Pages
         /// <summary>
         /// Holds the widget that a click closes; Button must be assigned before the click arrives.
         /// </summary>
-        private sealed class CloseOnClickHandler
+        private sealed partial class CloseOnClickHandler
         {
             public IWidgetHost Button;
 
@@ -65,7 +65,7 @@ namespace App.Pages
         /// Holds the widget that a refresh click processes; RefreshButton must be assigned before
         /// the click arrives.
         /// </summary>
-        private sealed class RefreshClickHandler
+        private sealed partial class RefreshClickHandler
         {
             public IWidgetHost RefreshButton;
 
@@ -83,7 +83,7 @@ namespace App.Pages
         /// Record, Request and Control must be assigned before the handlers fire; only Control is
         /// checked for null.
         /// </summary>
-        private sealed class EventState
+        private sealed partial class EventState
         {
             public ChangeNotifiable Record;
             public ArchiveReader Request;
@@ -117,7 +117,7 @@ namespace App.Pages
             }
         }
 
-        private sealed class ConnectHandler
+        private sealed partial class ConnectHandler
         {
             public Contracts.Context Session;
             public string Url;
@@ -132,7 +132,7 @@ namespace App.Pages
             }
         }
 
-        private sealed class DismissHandler
+        private sealed partial class DismissHandler
         {
             public IWidgetHost Dialog;
 
@@ -146,7 +146,7 @@ namespace App.Pages
             }
         }
 
-        private sealed class ContentLoader
+        private sealed partial class ContentLoader
         {
             public Contracts.Context Connection;
             public Resource Payload;

@@ -2,7 +2,7 @@ using Interop;
 
 namespace App.Pages
 {
-    internal sealed class ControlHost : LedgerWriter
+    internal sealed partial class ControlHost : LedgerWriter
     {
         public override void Initialize()
         {

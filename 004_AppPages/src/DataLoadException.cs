@@ -5,7 +5,7 @@ using System.Security;
 namespace App.Pages
 {
 	///<summary>exception class</summary>
-	internal sealed class DataLoadException : Exception
+	internal sealed partial class DataLoadException : Exception
 	{
 		/// <summary>
 		/// Takes no message or inner exception, so an instance carries only the base Exception
@@ -51,11 +51,11 @@ namespace App.Pages
 		}
 
 		[SecuritySafeCritical]
-		internal static void CloseResource<T>(T context, short key, int check) where T : Interop.Context
+		internal static void CloseResource<T>(T context, short key, int check) where T : App.Core.LanguageTag
 		{
 			if ((key ^ check) != 3)
 				return;
-			Interop.Context.k(context);
+			App.Core.LanguageTag.k(context);
 		}
 
 		[SecuritySafeCritical]

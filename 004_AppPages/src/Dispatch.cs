@@ -3,10 +3,11 @@ using System.Net.Http;
 using System.Security;
 using Contracts;
 using Interop;
+using Converter = Contracts.Converter;
 
 namespace App.Pages
 {
-    internal sealed class Dispatch
+    internal sealed partial class Dispatch
     {
         internal Dispatch()
         {

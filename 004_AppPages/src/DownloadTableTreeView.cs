@@ -1,25 +1,25 @@
 using System;
 namespace App.Pages
 {
-internal sealed class FileStore : Contracts.IValueSource
+internal sealed partial class FileStore : Contracts.IValueSource
 {
 internal readonly Interop.qt source;
 internal readonly int index;
 internal readonly Contracts.Context context;
 internal ResourceLoader loader;
 internal Contracts.IBufferSink.ge size;
-internal Interop.Flag enabled=ControlHost.ResolveState(false,871,840);
+internal Flag enabled=ControlHost.ResolveState(false,871,840);
 internal Interop.ClientTable<int,int> pending=new Interop.ClientTable<int,int>();
-internal FileStore(Contracts.Context b,Interop.ItemList<Interop.PropertyBag> f,int h,Interop.Resource[] i,int[] j,int k,ResourceLoader r):base(ItemViewer.ItemComparer.ResolveOwner<Interop.Context2>(b,'§','Ñ'),f,h,i,j)
+internal FileStore(Contracts.Context b,Interop.ItemList<Interop.PropertyBag> f,int h,Resource[] i,int[] j,int k,ResourceLoader r):base(ItemViewer.ItemComparer.ResolveOwner<Interop.Context2>(b,'§','Ñ'),f,h,i,j)
 {
-source=(Interop.qt)TreeNodeOps.ResolveItem<Interop.Resource,Interop.Context2>(ItemViewer.ItemComparer.ResolveOwner<Interop.Context2>(b,'˗','ʡ'),EndpointParser.ConvertFromString<string>(Interop.Context2.l,100,'5'),'ǣ','Ƹ');
+source=(Interop.qt)TreeNodeOps.ResolveItem<Resource,Interop.Context2>(ItemViewer.ItemComparer.ResolveOwner<Interop.Context2>(b,'˗','ʡ'),EndpointParser.ConvertFromString<string>(Interop.Context2.l,100,'5'),'ǣ','Ƹ');
 index=h;
 context=b;
 d=f;
 loader=r;
 // The loader is marked as having a cache before any sizing happens, so it is already flagged by
 // the time the store is shown.
-loader.HasCache=(Interop.Flag)true;
+loader.HasCache=(Flag)true;
 base.a=VertexWriter.ValidateCount(b,VertexWriter.MediumSize);
 // The size is square and built from the validated count, so both dimensions always match base.a.
 this.size=new Contracts.IBufferSink.ge(base.a,base.a);
@@ -32,8 +32,8 @@ internal void Resize(int b)
 base.a=b;
 this.size=new Contracts.IBufferSink.ge(b,b);
 }
-internal static readonly Interop.Resource ColumnKey=EndpointParser.ConvertFromString<string>(StringDecoder.LookupPrimary(7,null,1138035711),950,'ϧ');
-private sealed class RowState
+internal static readonly Resource ColumnKey=EndpointParser.ConvertFromString<string>(StringDecoder.LookupPrimary(7,null,1138035711),950,'ϧ');
+private sealed partial class RowState
 {
 public INode Node;
 public Contracts.Context Context;
@@ -42,20 +42,20 @@ public FileStore Owner;
 public RowState(){}
 }
 
-private sealed class RowUpdate
+private sealed partial class RowUpdate
 {
-public Interop.Resource Text;
+public Resource Text;
 public FileStore.RowState State;
 public RowUpdate(){}
 }
-private sealed class Bolts
+private sealed partial class Bolts
 {
 public Interop.AppOptions Options;
 public FileStore.Rivets Parts;
 public Bolts(){}
 }
 
-private sealed class Rivets
+private sealed partial class Rivets
 {
 public int First;
 public int Second;

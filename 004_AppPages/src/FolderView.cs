@@ -2,6 +2,7 @@ namespace App.Pages
 {
     using Contracts;
     using Interop;
+    using Converter = Contracts.Converter;
 
     public partial class FolderView : IValueSource
     {
@@ -435,7 +436,7 @@ namespace App.Pages
 
         private static readonly Resource DefaultEntryName = EndpointParser.ConvertFromString<string>(StringDecoder2.DecodeString(1479465637, 0, typeof(Helpers)), 156, 'Í');
 
-        private sealed class ItemLoader
+        private sealed partial class ItemLoader
         {
             public INode Source;
 
@@ -513,7 +514,7 @@ namespace App.Pages
             }
         }
 
-        private sealed class CountReporter
+        private sealed partial class CountReporter
         {
             public int Count;
 
@@ -533,7 +534,7 @@ namespace App.Pages
             }
         }
 
-        private sealed class MessagePoster
+        private sealed partial class MessagePoster
         {
             public string Text;
 
@@ -550,7 +551,7 @@ namespace App.Pages
             }
         }
 
-        private sealed class TextNotifier
+        private sealed partial class TextNotifier
         {
             public Resource Value;
 
@@ -566,7 +567,7 @@ namespace App.Pages
             }
         }
 
-        private sealed class ItemHandler
+        private sealed partial class ItemHandler
         {
             public INode Entry;
 
@@ -610,7 +611,7 @@ namespace App.Pages
             }
         }
 
-        private sealed class NodeLogger
+        private sealed partial class NodeLogger
         {
             public AppOptions Source;
 
@@ -637,7 +638,7 @@ namespace App.Pages
             }
         }
 
-        private sealed class StatusTracer
+        private sealed partial class StatusTracer
         {
             public int Index;
 

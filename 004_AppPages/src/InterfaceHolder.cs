@@ -1,5 +1,5 @@
 namespace App.Pages {
-    internal sealed class InterfaceHolder {
+    internal sealed partial class InterfaceHolder {
         public System.Net.NetworkInformation.NetworkInterface Interface;
         public InterfaceHolder(System.Net.NetworkInformation.NetworkInterface networkInterface) {
             Interface = networkInterface;
@@ -11,17 +11,17 @@ namespace App.Pages {
             request.Method = (string)(object)method;
         }
         [System.Security.SecuritySafeCritical]
-        internal static Interop.Codec ConvertToOfResult<T0>(T0 resource, char first, char second) where T0 : Interop.Resource {
+        internal static Interop.Codec ConvertToOfResult<T0>(T0 resource, char first, char second) where T0 : Resource {
             // This cast only works when the runtime object is an Interop.Codec or when Resource
             // defines a conversion to it; otherwise it throws.
-            return (Interop.Codec)(Interop.Resource)resource;
+            return (Interop.Codec)(Resource)resource;
         }
         [System.Security.SecuritySafeCritical]
-        internal static Interop.Resource CombineOperands<T0, T1>(T1 left, T0 right, char key, short seed) where T0 : Interop.Resource where T1 : Interop.Resource {
-            // Uses the + operator that Interop.Resource defines; the result is boxed and then cast
+        internal static Resource CombineOperands<T0, T1>(T1 left, T0 right, char key, short seed) where T0 : Resource where T1 : Resource {
+            // Uses the + operator that Resource defines; the result is boxed and then cast
             // back.
-            object combined = (Interop.Resource)left + (Interop.Resource)right;
-            return (Interop.Resource)combined;
+            object combined = (Resource)left + (Resource)right;
+            return (Resource)combined;
         }
         [System.Security.SecuritySafeCritical]
         internal static bool CheckSupported<T0>(T0 factory, int first, int second) where T0 : Interop.Factory {

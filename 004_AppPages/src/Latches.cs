@@ -5,7 +5,7 @@ using Interop;
 
 namespace App.Pages
 {
-	public class Latches : SettingsPageBase
+	public partial class Latches : SettingsPageBase
 	{
 		internal static HandleSource preferences;
 		internal Context context;
@@ -1294,7 +1294,7 @@ namespace App.Pages
 		/// A declarative description of one settings row. Entries and EntryValues apply only to
 		/// list rows, and Dependency names the key this row depends on.
 		/// </summary>
-		public class SettingSpec
+		public partial class SettingSpec
 		{
 			public cc.gv Kind;
 			public Resource DefaultValue;

@@ -5,7 +5,7 @@ using Interop;
 
 namespace App.Pages
 {
-public class LayoutBuilder
+public partial class LayoutBuilder
 {
 	public LayoutBuilder()
 	{

@@ -10,7 +10,7 @@ namespace App.Pages
 	/// Main window page that hosts the item list inside a scroll container and forwards tab and
 	/// minimize requests to the shared tabbed window.
 	/// </summary>
-	public class MainPage : FileBrowserWindow
+	public partial class MainPage : FileBrowserWindow
 	{
 		public TabbedWindow Host2;
 

@@ -6,7 +6,7 @@ namespace App.Pages {
     /// Main window page: sets the title, hides unused settings pages, and forwards small calls to
     /// its controls.
     /// </summary>
-    public class MainWindow : Latches {
+    public partial class MainWindow : Latches {
         public MainWindow(Interop.ConfigSource s) : base(s) {
             ((Gtk.Window)((Contracts.Context)this).MainWidget).Title = (string)Dispatcher.EndpointComparer.ResolveValue<Interop.Binding>(NativeBridge2.Resolve<Interop.Context2>(this, 'Ǜ', 484), ResponseHelpers.ResourceIndex.ResourceIdYi, 629, 631);
             // Runs after the title is set, so the pages to hide must already exist once the base
@@ -33,7 +33,7 @@ namespace App.Pages {
                 Utility.SetWidgetVisible<Gtk.Widget>(g.Widget, false, 478, 409);
             }
         }
-        public override Interop.Flag CanHandle(Contracts.IRefreshable e) {
+        public override Flag CanHandle(Contracts.IRefreshable e) {
             if (StringTable2.IsBlocked) {
                 // While blocked, the refreshable is flushed here and the base check is never
                 // reached.
@@ -68,8 +68,8 @@ namespace App.Pages {
                 RemoveSpeedOption(NativeBridge.DecodeString(3, 1286139748, null), 2);
         }
         internal override void Refresh(int e) {
-            Interop.Resource first = EndpointParser.ConvertFromString<string>(StringHelper.DecodeCachedString(null, '\u001F', 649110944, 4), 921, 'ψ');
-            Interop.Resource second = EndpointParser.ConvertFromString<string>(StringDecoder3.DecodeString(817424784, 7, typeof(ServiceRegistry), 1L), 469, 'Ƅ');
+            Resource first = EndpointParser.ConvertFromString<string>(StringHelper.DecodeCachedString(null, '\u001F', 649110944, 4), 921, 'ψ');
+            Resource second = EndpointParser.ConvertFromString<string>(StringDecoder3.DecodeString(817424784, 7, typeof(ServiceRegistry), 1L), 469, 'Ƅ');
             ((Contracts.SettingsPageBase)this).SetSubtitle(Latches.ComposeText((Interop.Context2)this, first, second));
         }
         [System.Security.SecuritySafeCritical]
@@ -77,8 +77,8 @@ namespace App.Pages {
             return System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces();
         }
         [System.Security.SecuritySafeCritical]
-        internal static void Attach<T0, T1>(T1 source, T0 item, int g, short h) where T0 : Interop.Resource where T1 : Interop.ConfigSource {
-            source.Add((Interop.Resource)item);
+        internal static void Attach<T0, T1>(T1 source, T0 item, int g, short h) where T0 : Resource where T1 : Interop.ConfigSource {
+            source.Add((Resource)item);
         }
         [System.Security.SecuritySafeCritical]
         internal static void Start<T0>(T0 control, short cj, short ti) where T0 : Contracts.ListControl {

@@ -6,7 +6,7 @@ using System.Security.Cryptography.X509Certificates;
 
 namespace App.Pages
 {
-	internal sealed class NativeBridge2
+	internal sealed partial class NativeBridge2
 	{
 		[System.Security.SecuritySafeCritical]
 		internal static X509ChainStatus[] ChainStatusOf<T0>(T0 chain, char key, char seed) where T0 : X509Chain
@@ -47,17 +47,17 @@ namespace App.Pages
 		}
 
 		[System.Security.SecuritySafeCritical]
-		internal static Interop.ItemKey ExtractHi<T0>(T0 target, char key, char seed) where T0 : global::Contracts.ChangeNotifiable
+		internal static ItemKey ExtractHi<T0>(T0 target, char key, char seed) where T0 : global::Contracts.ChangeNotifiable
 		{
 			// Same rule as ReadPayload: a result that is not an ItemKey comes back as null.
-			return (object)((global::Contracts.ChangeNotifiable)target).uh() as Interop.ItemKey;
+			return (object)((global::Contracts.ChangeNotifiable)target).uh() as ItemKey;
 		}
 
 		[System.Security.SecuritySafeCritical]
-		internal static Interop.ItemKey InvokeStatic(short key, int seed)
+		internal static ItemKey InvokeStatic(short key, int seed)
 		{
 			// Returns null when the factory result is not an ItemKey.
-			return (object)global::Interop.Factory.k() as Interop.ItemKey;
+			return (object)global::Interop.Factory.k() as ItemKey;
 		}
 
 		[System.Security.SecuritySafeCritical]
@@ -91,9 +91,9 @@ namespace App.Pages
 		}
 
 		[System.Security.SecuritySafeCritical]
-		internal static global::Interop.IHandle ConvertUri<T0>(T0 item, int key, int seed) where T0 : Interop.ItemKey
+		internal static global::Interop.IHandle ConvertUri<T0>(T0 item, int key, int seed) where T0 : ItemKey
 		{
-			Uri uri = global::Interop.IHandle.h((Interop.ItemKey)item);
+			Uri uri = global::Interop.IHandle.h((ItemKey)item);
 			// A Uri that does not implement IHandle becomes null here instead of raising an error.
 			return (object)uri as global::Interop.IHandle;
 		}
@@ -111,9 +111,9 @@ namespace App.Pages
 		}
 
 		[System.Security.SecuritySafeCritical]
-		internal static global::Interop.Cursor2 ResolvePair<T0, T1>(T0 converter, T1 item, int key, short seed) where T0 : global::Interop.Converter where T1 : Interop.ItemKey
+		internal static Cursor2 ResolvePair<T0, T1>(T0 converter, T1 item, int key, short seed) where T0 : global::Interop.Converter where T1 : ItemKey
 		{
-			return (global::Interop.Cursor2)((global::Interop.Converter)converter).q((Interop.ItemKey)item);
+			return (Cursor2)((global::Interop.Converter)converter).q((ItemKey)item);
 		}
 
 		[System.Security.SecuritySafeCritical]
@@ -123,7 +123,7 @@ namespace App.Pages
 		}
 
 		[System.Security.SecuritySafeCritical]
-		internal static int LookupName<T0, T1>(T0 item, T1 name, int value, char key, int seed) where T0 : Interop.ItemKey where T1 : class
+		internal static int LookupName<T0, T1>(T0 item, T1 name, int value, char key, int seed) where T0 : ItemKey where T1 : class
 		{
 			// The name argument must be a string or null, or the cast throws.
 			return item.f((string)(object)name, value);
@@ -151,7 +151,7 @@ namespace App.Pages
 			return request.RequestUri;
 		}
 
-		internal sealed class MethodComparer : global::Interop.ItemBuffer<Downloader>
+		internal sealed partial class MethodComparer : global::Interop.ItemBuffer<Downloader>
 		{
 			public override int m(Downloader first, Downloader second)
 			{
@@ -176,16 +176,16 @@ namespace App.Pages
 			}
 
 			[System.Security.SecuritySafeCritical]
-			internal static Interop.ItemKey ResolveHi<T0>(T0 buffer, int key, short seed) where T0 : global::Interop.Buffer2
+			internal static ItemKey ResolveHi<T0>(T0 buffer, int key, short seed) where T0 : Buffer2
 			{
 				// Returns null when x() does not produce an ItemKey.
-				return (object)buffer.x() as Interop.ItemKey;
+				return (object)buffer.x() as ItemKey;
 			}
 
 			[System.Security.SecuritySafeCritical]
-			internal static void InvokeBinding<T0, T1, T2>(T1 source, T2 handle, T0 item, int key, short seed) where T0 : Interop.ItemKey where T1 : global::Interop.ConfigSource where T2 : global::Interop.IHandle
+			internal static void InvokeBinding<T0, T1, T2>(T1 source, T2 handle, T0 item, int key, short seed) where T0 : ItemKey where T1 : global::Interop.ConfigSource where T2 : global::Interop.IHandle
 			{
-				source.e((global::Interop.IHandle)handle, (Interop.ItemKey)item);
+				source.e((global::Interop.IHandle)handle, (ItemKey)item);
 			}
 
 			[System.Security.SecuritySafeCritical]

@@ -13,13 +13,13 @@ using Interop;
 
 namespace App.Pages
 {
-  internal sealed class SharedBuffers
+  internal sealed partial class SharedBuffers
   {
     internal static char[] ScratchChars;
     internal void Reset() { }
   }
 
-  internal sealed class InteropUtilities
+  internal sealed partial class InteropUtilities
   {
     /// <summary>
     /// Only Options.OptionException is mapped to a false result; any other exception thrown while
@@ -80,7 +80,7 @@ namespace App.Pages
     }
   }
 
-  internal sealed class TransportException : Exception
+  internal sealed partial class TransportException : Exception
   {
     [System.Security.SecuritySafeCritical]
     internal static int ReceiveData<T0>(T0 socket, byte[] buffer, int offset, int size, SocketFlags flags, short key1, int key2) where T0 : Socket

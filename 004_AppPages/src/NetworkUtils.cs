@@ -7,7 +7,7 @@ using Interop;
 
 namespace App.Pages
 {
-    public class NetworkUtils
+    public partial class NetworkUtils
     {
         public static void BindView(Contracts.Context context, int index, Accessor<int, Gtk.Widget> widgets, Gtk.VBox box, Accessor<string, List<ITextTarget>> targets)
         {
@@ -35,11 +35,11 @@ namespace App.Pages
         }
 
         [System.Security.SecuritySafeCritical]
-        internal static Interop.Context CreateSession(short code, int check)
+        internal static App.Core.LanguageTag CreateSession(short code, int check)
         {
-            // Yields null rather than throwing when the result is not an Interop.Context, so
+            // Yields null rather than throwing when the result is not an App.Core.LanguageTag, so
             // callers must check for null.
-            return Interop.Context.q() as Interop.Context;
+            return App.Core.LanguageTag.q() as App.Core.LanguageTag;
         }
 
         [System.Security.SecuritySafeCritical]

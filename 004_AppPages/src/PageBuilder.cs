@@ -12,7 +12,7 @@ namespace App.Pages {
         /// <summary>
         /// Set by BindHandle on every call, so passing a null handle clears it.
         /// </summary>
-        static Interop.Context boundContext;
+        static App.Core.LanguageTag boundContext;
 
         internal PageBuilder() {
         }
@@ -22,7 +22,7 @@ namespace App.Pages {
         /// dialog runs. Owner and text are stored on a separate object before the thread starts, so
         /// each call has its own copy of them.
         /// </summary>
-        internal static void LaunchDialog(Interop.Context2 owner, Interop.Resource text) {
+        internal static void LaunchDialog(Interop.Context2 owner, Resource text) {
             DialogStarter starter = new DialogStarter();
             starter.Owner = owner;
             starter.Target = text;
@@ -34,18 +34,18 @@ namespace App.Pages {
         /// the page through RefreshState. Every widget is configured before ShowAll, so the dialog
         /// appears fully built.
         /// </summary>
-        internal static void BuildMainPage(Interop.Resource title, Interop.Resource text, Contracts.Context context) {
+        internal static void BuildMainPage(Resource title, Resource text, Contracts.Context context) {
             // The page is kept on the state object because the button handler needs it after this
             // method returns.
             RefreshState state = new RefreshState();
             Contracts.IWidgetHost.Assembler assembler = new Contracts.IWidgetHost.Assembler((Interop.Context2)context);
             state.Page = assembler.Build();
             WidgetHelpers.SubmitItem<Contracts.DialogWindow>(state.Page, ControlHost.ResolveState(false, 476, 499), 677, 705);
-            ItemViewer.AddItem<Contracts.DialogWindow, Interop.Resource>(state.Page, title, 913, '΄');
+            ItemViewer.AddItem<Contracts.DialogWindow, Resource>(state.Page, title, 913, '΄');
 
             Contracts.IRequestSink label = new Contracts.IRequestSink((Interop.Context3)context);
             HelperBase.RunOperations<Contracts.IRequestSink>(label, Interop.Placement.Start, '}', 35);
-            PageHelpers.RegisterHandler<Interop.Resource, Contracts.IRequestSink>(label, text, '̎', 840);
+            PageHelpers.RegisterHandler<Resource, Contracts.IRequestSink>(label, text, '̎', 840);
             NativeBridge2.RecordValue<Contracts.IRequestSink>(label, Contracts.ConfigurationSettings.WordWrap, 'X', 'L');
             InterfaceHolder.FlushStream<Contracts.IRequestSink>(label, 11, 86, ' ');
             ItemViewer.ItemComparer.ConfigureItem<Contracts.IRequestSink>(label, 5, 5, 5, 5, 300, 'ď');
@@ -66,15 +66,15 @@ namespace App.Pages {
         /// Same layout as BuildMainPage, but the text goes into a ChangeNotifiable view, and that
         /// view carries its own limits and spacing.
         /// </summary>
-        internal static void BuildDetailPage(Interop.Resource title, Interop.Resource text, Contracts.Context context) {
+        internal static void BuildDetailPage(Resource title, Resource text, Contracts.Context context) {
             ListRefreshState state = new ListRefreshState();
             Contracts.IWidgetHost.Assembler assembler = new Contracts.IWidgetHost.Assembler((Interop.Context2)context);
             state.Page = assembler.Build();
-            ItemViewer.AddItem<Contracts.DialogWindow, Interop.Resource>(state.Page, title, 1, '\u0014');
+            ItemViewer.AddItem<Contracts.DialogWindow, Resource>(state.Page, title, 1, '\u0014');
 
             Contracts.ChangeNotifiable view = new Contracts.ChangeNotifiable((Interop.Context2)context);
             Dispatcher.StringTable.Toggle<Contracts.ChangeNotifiable>(view, true, 751, 745);
-            ResponseHelpers.DispatchUpdate<Interop.Codec, Contracts.ChangeNotifiable>(view, InterfaceHolder.ConvertToOfResult<Interop.Resource>(text, 'ȑ', 'Ȓ'), 260, 296);
+            ResponseHelpers.DispatchUpdate<Interop.Codec, Contracts.ChangeNotifiable>(view, InterfaceHolder.ConvertToOfResult<Resource>(text, 'ȑ', 'Ȓ'), 260, 296);
             ViewAdapter.Notify<Contracts.ChangeNotifiable>(view, Contracts.Limits.Horizontal, 306, 372);
             StringHelper.ApplyChange<Contracts.ChangeNotifiable>(view, Contracts.Limits.Vertical, 52, '3');
             InterfaceHolder.NotifyProgress<Contracts.ChangeNotifiable>(view, 20f, 42, 'z');
@@ -94,7 +94,7 @@ namespace App.Pages {
         /// label and the scroller are created on a context that carries that font, which is why the
         /// lookup must come before them.
         /// </summary>
-        internal static void BuildPanel(Interop.Resource title, Interop.EventBinding binding, Contracts.Context context) {
+        internal static void BuildPanel(Resource title, Interop.EventBinding binding, Contracts.Context context) {
             Interop.Holder holder = new Interop.Holder();
             // The value stays in holder and is used below. If the lookup leaves it empty, the
             // derived contexts get an empty font value.
@@ -102,7 +102,7 @@ namespace App.Pages {
 
             Contracts.IWidgetHost.Assembler assembler = new Contracts.IWidgetHost.Assembler((Interop.Context2)context);
             Contracts.IWidgetHost host = assembler.Build();
-            ItemViewer.AddItem<Contracts.DialogWindow, Interop.Resource>(host, title, 825, '̬');
+            ItemViewer.AddItem<Contracts.DialogWindow, Resource>(host, title, 825, '̬');
 
             Contracts.IRequestSink label = new Contracts.IRequestSink(new Interop.Context3((Interop.Context2)context, holder.Value));
             Dispatcher.ObjectComparer.Attach<Interop.EventBinding, Contracts.IRequestSink>(label, binding, 32, '[');
@@ -124,13 +124,13 @@ namespace App.Pages {
         /// Two-button version of BuildPanel. The caller supplies both captions and actions and gets
         /// the host back, so it can keep or close the dialog itself.
         /// </summary>
-        internal static Contracts.IWidgetHost BuildButtonRow(Interop.Resource title, Interop.EventBinding binding, Contracts.Context context, Interop.Resource primaryLabel, Contracts.EventRouter.Action2 primaryAction, Interop.Resource secondaryLabel, Contracts.EventRouter.Action2 secondaryAction, Interop.Flag flag) {
+        internal static Contracts.IWidgetHost BuildButtonRow(Resource title, Interop.EventBinding binding, Contracts.Context context, Resource primaryLabel, Contracts.EventRouter.Action2 primaryAction, Resource secondaryLabel, Contracts.EventRouter.Action2 secondaryAction, Flag flag) {
             Interop.Holder holder = new Interop.Holder();
             ViewAdapter.ReadPayload<Contracts.Context>(context, 545, 587).Lookup(Interop.StyleKeys.Dialog.Body.Font, holder, false);
 
             Contracts.IWidgetHost.Assembler assembler = new Contracts.IWidgetHost.Assembler((Interop.Context2)context);
             Contracts.IWidgetHost host = assembler.Build();
-            ItemViewer.AddItem<Contracts.DialogWindow, Interop.Resource>(host, title, 566, 'ȣ');
+            ItemViewer.AddItem<Contracts.DialogWindow, Resource>(host, title, 566, 'ȣ');
             // flag is handed to the window before any content is added.
             WidgetHelpers.SubmitItem<Contracts.DialogWindow>(host, flag, 87, 51);
 
@@ -153,10 +153,10 @@ namespace App.Pages {
         /// Three-button dialog. Each action is registered under its own response id: primary,
         /// secondary and tertiary, in that order.
         /// </summary>
-        internal static Contracts.IWidgetHost BuildListView(Interop.Resource title, Interop.EventBinding binding, Contracts.Context context, Interop.Resource firstLabel, Contracts.EventRouter.Action2 firstAction, Interop.Resource secondLabel, Contracts.EventRouter.Action2 secondAction, Interop.Resource thirdLabel, Contracts.EventRouter.Action2 thirdAction, Interop.Flag flag) {
+        internal static Contracts.IWidgetHost BuildListView(Resource title, Interop.EventBinding binding, Contracts.Context context, Resource firstLabel, Contracts.EventRouter.Action2 firstAction, Resource secondLabel, Contracts.EventRouter.Action2 secondAction, Resource thirdLabel, Contracts.EventRouter.Action2 thirdAction, Flag flag) {
             Contracts.IWidgetHost.Assembler assembler = new Contracts.IWidgetHost.Assembler((Interop.Context2)context);
             Contracts.IWidgetHost host = assembler.Build();
-            ItemViewer.AddItem<Contracts.DialogWindow, Interop.Resource>(host, title, 859, '͎');
+            ItemViewer.AddItem<Contracts.DialogWindow, Resource>(host, title, 859, '͎');
             WidgetHelpers.SubmitItem<Contracts.DialogWindow>(host, flag, 12, 104);
 
             Contracts.IRequestSink label = new Contracts.IRequestSink((Interop.Context3)context);
@@ -184,10 +184,10 @@ namespace App.Pages {
         /// plus three buttons. The checkbox is owned by the caller, so its state can be read after
         /// the dialog closes.
         /// </summary>
-        internal static Contracts.IWidgetHost BuildFormView(Interop.Resource title, Interop.EventBinding binding, Contracts.Context context, Interop.Resource firstLabel, Contracts.EventRouter.Action2 firstAction, Interop.Resource secondLabel, Contracts.EventRouter.Action2 secondAction, Interop.Resource thirdLabel, Contracts.EventRouter.Action2 thirdAction, Interop.Flag flag, Contracts.CheckControl check, Interop.Resource note) {
+        internal static Contracts.IWidgetHost BuildFormView(Resource title, Interop.EventBinding binding, Contracts.Context context, Resource firstLabel, Contracts.EventRouter.Action2 firstAction, Resource secondLabel, Contracts.EventRouter.Action2 secondAction, Resource thirdLabel, Contracts.EventRouter.Action2 thirdAction, Flag flag, Contracts.CheckControl check, Resource note) {
             Contracts.IWidgetHost.Assembler assembler = new Contracts.IWidgetHost.Assembler((Interop.Context2)context);
             Contracts.IWidgetHost host = assembler.Build();
-            ItemViewer.AddItem<Contracts.DialogWindow, Interop.Resource>(host, title, 262, 'ē');
+            ItemViewer.AddItem<Contracts.DialogWindow, Resource>(host, title, 262, 'ē');
             WidgetHelpers.SubmitItem<Contracts.DialogWindow>(host, flag, 716, 680);
 
             Contracts.Box2 box = new Contracts.Box2((Interop.Context2)context);
@@ -215,7 +215,7 @@ namespace App.Pages {
             Dispatcher.Notify<Contracts.CheckControl>(check, CodeConstants.ValueBr, 482, 'Ǒ');
 
             Contracts.IRequestSink noteLabel = new Contracts.IRequestSink((Interop.Context3)context);
-            PageHelpers.RegisterHandler<Interop.Resource, Contracts.IRequestSink>(noteLabel, note, '̽', 891);
+            PageHelpers.RegisterHandler<Resource, Contracts.IRequestSink>(noteLabel, note, '̽', 891);
             Contracts.Box2.Layout noteLayout = new Contracts.Box2.Layout(Contracts.Box2.Layout.Fixed, Contracts.Box2.Layout.Fixed);
             noteLayout.Apply(Contracts.Box2.AlignEnd);
             // The note takes as many rows as the checkbox reports for its size, so the two stay
@@ -236,14 +236,14 @@ namespace App.Pages {
         /// <summary>
         /// Single-button text dialog. The caller supplies the caption and the action.
         /// </summary>
-        internal static Contracts.IWidgetHost BuildSimpleView(Interop.Resource title, Interop.Resource text, Contracts.Context context, Interop.Resource buttonLabel, Contracts.EventRouter.Action2 buttonAction, Interop.Flag flag) {
+        internal static Contracts.IWidgetHost BuildSimpleView(Resource title, Resource text, Contracts.Context context, Resource buttonLabel, Contracts.EventRouter.Action2 buttonAction, Flag flag) {
             Contracts.IWidgetHost.Assembler assembler = new Contracts.IWidgetHost.Assembler((Interop.Context2)context);
             Contracts.IWidgetHost host = assembler.Build();
-            ItemViewer.AddItem<Contracts.DialogWindow, Interop.Resource>(host, title, 166, '³');
+            ItemViewer.AddItem<Contracts.DialogWindow, Resource>(host, title, 166, '³');
             WidgetHelpers.SubmitItem<Contracts.DialogWindow>(host, flag, 176, 212);
 
             Contracts.IRequestSink label = new Contracts.IRequestSink((Interop.Context3)context);
-            PageHelpers.RegisterHandler<Interop.Resource, Contracts.IRequestSink>(label, text, '\u0380', 966);
+            PageHelpers.RegisterHandler<Resource, Contracts.IRequestSink>(label, text, '\u0380', 966);
             NativeBridge2.RecordValue<Contracts.IRequestSink>(label, Contracts.ConfigurationSettings.WordWrap, 'Ζ', '\u0382');
             InterfaceHolder.FlushStream<Contracts.IRequestSink>(label, 15, 149, 'ã');
             ItemViewer.ItemComparer.ConfigureItem<Contracts.IRequestSink>(label, 10, 10, 10, 10, 590, 'ɭ');
@@ -263,14 +263,14 @@ namespace App.Pages {
         /// Same layout as BuildMainPage, but with a cached handler instead of a per-page state
         /// object.
         /// </summary>
-        internal static void BuildMenuView(Interop.Resource title, Interop.Resource text, Contracts.Context context) {
+        internal static void BuildMenuView(Resource title, Resource text, Contracts.Context context) {
             Contracts.IWidgetHost.Assembler assembler = new Contracts.IWidgetHost.Assembler((Interop.Context2)context);
             Contracts.IWidgetHost host = assembler.Build();
-            ItemViewer.AddItem<Contracts.DialogWindow, Interop.Resource>(host, title, 743, '˲');
+            ItemViewer.AddItem<Contracts.DialogWindow, Resource>(host, title, 743, '˲');
 
             Contracts.IRequestSink label = new Contracts.IRequestSink((Interop.Context3)context);
             HelperBase.RunOperations<Contracts.IRequestSink>(label, Interop.Placement.Start, 'ȶ', 616);
-            PageHelpers.RegisterHandler<Interop.Resource, Contracts.IRequestSink>(label, text, '͵', 819);
+            PageHelpers.RegisterHandler<Resource, Contracts.IRequestSink>(label, text, '͵', 819);
             NativeBridge2.RecordValue<Contracts.IRequestSink>(label, Contracts.ConfigurationSettings.WordWrap, '5', '!');
             InterfaceHolder.FlushStream<Contracts.IRequestSink>(label, 10, 214, '\u00A0');
             ItemViewer.ItemComparer.ConfigureItem<Contracts.IRequestSink>(label, 10, 10, 10, 10, 274, 'ı');
@@ -290,17 +290,17 @@ namespace App.Pages {
         /// is resolved through a binding, while the secondary one is read directly from the string
         /// resources.
         /// </summary>
-        internal static void BuildDialog(Interop.Resource title, Interop.Resource text, Contracts.Context owner, Interop.Resource target) {
+        internal static void BuildDialog(Resource title, Resource text, Contracts.Context owner, Resource target) {
             ClickContext state = new ClickContext();
             state.Source = target;
             state.Context = owner;
             Contracts.IWidgetHost.Assembler assembler = new Contracts.IWidgetHost.Assembler((Interop.Context2)state.Context);
             Contracts.IWidgetHost host = assembler.Build();
-            ItemViewer.AddItem<Contracts.DialogWindow, Interop.Resource>(host, title, 771, '̖');
+            ItemViewer.AddItem<Contracts.DialogWindow, Resource>(host, title, 771, '̖');
 
             Contracts.Evaluable view = new Contracts.Evaluable((Interop.Context2)state.Context);
             Helpers.Apply<Contracts.Evaluable>(view, Contracts.Limits.Horizontal, 106, '`');
-            Dispatcher.ObjectComparer.Invoke<string, string, Contracts.Evaluable, Interop.Resource>(view, RemoteConnection.JoinText<Interop.Resource, string>(StringHelper.JoinValues<string, Interop.Resource>(NativeBridge.DecodeString(1, 1286138144, null), text, 288, 'ħ'), StringTables.DecodeString(8, 59369760, 'T', 3), 'Ǽ', 493), StringTables.DecodeString(4, 59370477, 'Ð', 12), Dispatcher.StringTable.DecodeLabel(5, '\'', 12, 1054164637), 788, 786);
+            Dispatcher.ObjectComparer.Invoke<string, string, Contracts.Evaluable, Resource>(view, RemoteConnection.JoinText<Resource, string>(StringHelper.JoinValues<string, Resource>(NativeBridge.DecodeString(1, 1286138144, null), text, 288, 'ħ'), StringTables.DecodeString(8, 59369760, 'T', 3), 'Ǽ', 493), StringTables.DecodeString(4, 59370477, 'Ð', 12), Dispatcher.StringTable.DecodeLabel(5, '\'', 12, 1054164637), 788, 786);
 
             Dispatch.ApplyToWidget<Gtk.Widget, Contracts.IWidgetHost>(host, view, 674, 691);
             host.SetPrimaryAction(Dispatcher.EndpointComparer.ResolveValue<Interop.Binding>(StateMachineHelpers.ResolveHandle<Interop.Context2>(state.Context, 282, 373), ResponseHelpers.ResourceIndex.ResourceIdXx, 726, 724), new Contracts.EventRouter.Action2(CachedDelegates.ConfirmHandler ?? (CachedDelegates.ConfirmHandler = new Action<object>(CachedDelegates.Instance.OnConfirmSignal))));
@@ -313,16 +313,16 @@ namespace App.Pages {
         /// The search view keeps its page on ItemRefreshState so the primary button can act on it
         /// later.
         /// </summary>
-        internal static void BuildSearchView(Interop.Resource title, Interop.Resource text, Contracts.Context context) {
+        internal static void BuildSearchView(Resource title, Resource text, Contracts.Context context) {
             ItemRefreshState state = new ItemRefreshState();
             Contracts.IWidgetHost.Assembler assembler = new Contracts.IWidgetHost.Assembler((Interop.Context2)context);
             state.Page = assembler.Build();
-            ItemViewer.AddItem<Contracts.DialogWindow, Interop.Resource>(state.Page, title, 873, 'ͼ');
+            ItemViewer.AddItem<Contracts.DialogWindow, Resource>(state.Page, title, 873, 'ͼ');
 
             Contracts.Evaluable view = new Contracts.Evaluable((Interop.Context2)context);
             Dispatch.ApplyToWidget<Gtk.Widget, Contracts.IWidgetHost>(state.Page, view, 541, 524);
 
-            Dispatcher.ObjectComparer.Invoke<string, string, Contracts.Evaluable, Interop.Resource>(view, text, StringTables.DecodeString(0, 59370473, '^', 0), Dispatcher.StringTable.DecodeLabel(3, '?', 4, 1054164635), 169, 175);
+            Dispatcher.ObjectComparer.Invoke<string, string, Contracts.Evaluable, Resource>(view, text, StringTables.DecodeString(0, 59370473, '^', 0), Dispatcher.StringTable.DecodeLabel(3, '?', 4, 1054164635), 169, 175);
             state.Page.SetPrimaryAction(StateMachineHelpers.ResolveHandle<Interop.Context2>(context, 882, 797).GetString(ResponseHelpers.ResourceIndex.ResourceIdXy), new Contracts.EventRouter.Action2(new Action<object>(state.OnItemRefresh)));
 
             ((Contracts.Context)state.Page).ShowAll();
@@ -331,18 +331,18 @@ namespace App.Pages {
         /// <summary>
         /// Edit dialog whose body is set on the host itself, not through a scroller.
         /// </summary>
-        internal static void BuildEditView(Interop.Resource title, Interop.Resource text, Contracts.Context owner, Interop.Resource target) {
+        internal static void BuildEditView(Resource title, Resource text, Contracts.Context owner, Resource target) {
             ActionContext state = new ActionContext();
             state.Source = target;
             state.Context = owner;
             Contracts.IWidgetHost.Assembler assembler = new Contracts.IWidgetHost.Assembler((Interop.Context2)state.Context);
             Contracts.IWidgetHost host = assembler.Build();
-            ItemViewer.AddItem<Contracts.DialogWindow, Interop.Resource>(host, title, 530, 'ȇ');
+            ItemViewer.AddItem<Contracts.DialogWindow, Resource>(host, title, 530, 'ȇ');
 
-            SocketHelpers.Apply<Contracts.IWidgetHost, Interop.Resource>(host, text, 81, 116);
+            SocketHelpers.Apply<Contracts.IWidgetHost, Resource>(host, text, 81, 116);
 
             // The extra button is registered through a helper before the primary action is set.
-            StringTables.Apply<Contracts.IWidgetHost, Contracts.EventRouter.Action2, Interop.Resource>(host, Dispatcher.EndpointComparer.ResolveValue<Interop.Binding>(StateMachineHelpers.ResolveHandle<Interop.Context2>(state.Context, 608, 527), ResponseHelpers.ResourceIndex.ResourceIdYz, 390, 388), new Contracts.EventRouter.Action2(new Action<object>(state.OnAccept)), 175, 248);
+            StringTables.Apply<Contracts.IWidgetHost, Contracts.EventRouter.Action2, Resource>(host, Dispatcher.EndpointComparer.ResolveValue<Interop.Binding>(StateMachineHelpers.ResolveHandle<Interop.Context2>(state.Context, 608, 527), ResponseHelpers.ResourceIndex.ResourceIdYz, 390, 388), new Contracts.EventRouter.Action2(new Action<object>(state.OnAccept)), 175, 248);
             host.SetPrimaryAction(StateMachineHelpers.ResolveHandle<Interop.Context2>(state.Context, 887, 792).GetString(ResponseHelpers.ResourceIndex.ResourceIdXx), new Contracts.EventRouter.Action2(CachedDelegates.AcceptHandler ?? (CachedDelegates.AcceptHandler = new Action<object>(CachedDelegates.Instance.OnAcceptSignal))));
 
             ((Contracts.Context)host).ShowAll();
@@ -365,15 +365,15 @@ namespace App.Pages {
         /// values must be at least as long as names, or the loop throws IndexOutOfRangeException.
         /// An empty names array sends only the code.
         /// </summary>
-        internal static void SendAll(Interop.Dispatcher dispatcher, int code, Interop.Resource[] names, Interop.Resource[] values) {
+        internal static void SendAll(Interop.Dispatcher dispatcher, int code, Resource[] names, Resource[] values) {
             Interop.IProvider provider = Scheduler.Extract<Interop.Dispatcher>(dispatcher, 776, 810);
             Interop.ActionParams parameters = new Interop.ActionParams();
-            ViewAdapter.Dispatch<Interop.ActionParams, Interop.Resource, Interop.IResult>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(7, 1286139665, null), 562, 'ɣ'), NativeBridge2.CastUj(code, 574, 573), 552, 517);
+            ViewAdapter.Dispatch<Interop.ActionParams, Resource, Interop.IResult>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(7, 1286139665, null), 562, 'ɣ'), NativeBridge2.CastUj(code, 574, 573), 552, 517);
             int index = 0;
             // Pairs are added in array order. Example: names {a, b} and values {1, 2} add (a, 1)
             // and then (b, 2).
             while (index < names.Length) {
-                DnsHelper.ConnectPair<Interop.ActionParams, Interop.Resource, Interop.Resource>(parameters, names[index], values[index], 'ϧ', 968);
+                DnsHelper.ConnectPair<Interop.ActionParams, Resource, Resource>(parameters, names[index], values[index], 'ϧ', 968);
                 index++;
             }
             provider.Add(parameters);
@@ -383,10 +383,10 @@ namespace App.Pages {
         /// <summary>
         /// Queues a status code and one name/value pair.
         /// </summary>
-        internal static void SendPair(Interop.Dispatcher dispatcher, int code, Interop.Resource name, Interop.Resource value) {
+        internal static void SendPair(Interop.Dispatcher dispatcher, int code, Resource name, Resource value) {
             Interop.IProvider provider = Scheduler.Extract<Interop.Dispatcher>(dispatcher, 97, 67);
             Interop.ActionParams parameters = new Interop.ActionParams();
-            ViewAdapter.Dispatch<Interop.ActionParams, Interop.Resource, Interop.IResult>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(2, 1286139668, null), 147, 'Â'), NativeBridge2.CastUj(code, 205, 206), 465, 508);
+            ViewAdapter.Dispatch<Interop.ActionParams, Resource, Interop.IResult>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(2, 1286139668, null), 147, 'Â'), NativeBridge2.CastUj(code, 205, 206), 465, 508);
             parameters.Put(name, value);
             provider.Add(parameters);
             dispatcher.Post(provider);
@@ -395,10 +395,10 @@ namespace App.Pages {
         /// <summary>
         /// Like SendPair, but the value is an int cast to IResult.
         /// </summary>
-        internal static void SendIndexed(Interop.Dispatcher dispatcher, int code, Interop.Resource name, int value) {
+        internal static void SendIndexed(Interop.Dispatcher dispatcher, int code, Resource name, int value) {
             Interop.IProvider provider = Scheduler.Extract<Interop.Dispatcher>(dispatcher, 228, 198);
             Interop.ActionParams parameters = new Interop.ActionParams();
-            ViewAdapter.Dispatch<Interop.ActionParams, Interop.Resource, Interop.IResult>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(7, 1286139665, null), 415, 'ǎ'), NativeBridge2.CastUj(code, 605, 606), 148, 185);
+            ViewAdapter.Dispatch<Interop.ActionParams, Resource, Interop.IResult>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(7, 1286139665, null), 415, 'ǎ'), NativeBridge2.CastUj(code, 605, 606), 148, 185);
             parameters.PutValue(name, (Interop.IResult)value);
             provider.Add(parameters);
             dispatcher.Post(provider);
@@ -409,23 +409,23 @@ namespace App.Pages {
         /// then the caller's name under a fixed key, then the value under a second fixed key. Only
         /// the code and the keys differ.
         /// </summary>
-        internal static void SendHeader(Interop.Resource name, Interop.Resource value, Interop.Dispatcher dispatcher) {
+        internal static void SendHeader(Resource name, Resource value, Interop.Dispatcher dispatcher) {
             Interop.IProvider provider = Scheduler.Extract<Interop.Dispatcher>(dispatcher, 463, 493);
             Interop.ActionParams parameters = new Interop.ActionParams();
-            ViewAdapter.Dispatch<Interop.ActionParams, Interop.Resource, Interop.IResult>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(2, 1286139668, null), 944, 'ϡ'), NativeBridge2.CastUj(CodeConstants.ValueA, 203, 200), 584, 613);
-            DnsHelper.ConnectPair<Interop.ActionParams, Interop.Resource, Interop.Resource>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(0, 1286138313, null), 469, 'Ƅ'), name, 'Ŧ', 329);
-            parameters.Put((Interop.Resource)StringTable.DecodeString(typeof(Dispatcher.EndpointComparer), null, 422490332, 5), value);
+            ViewAdapter.Dispatch<Interop.ActionParams, Resource, Interop.IResult>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(2, 1286139668, null), 944, 'ϡ'), NativeBridge2.CastUj(CodeConstants.ValueA, 203, 200), 584, 613);
+            DnsHelper.ConnectPair<Interop.ActionParams, Resource, Resource>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(0, 1286138313, null), 469, 'Ƅ'), name, 'Ŧ', 329);
+            parameters.Put((Resource)StringTable.DecodeString(typeof(Dispatcher.EndpointComparer), null, 422490332, 5), value);
             provider.Add(parameters);
             dispatcher.Post(provider);
         }
 
-        internal static void SendFooter(Interop.Resource name, Interop.Resource value, Interop.Dispatcher dispatcher, Interop.Resource extra) {
+        internal static void SendFooter(Resource name, Resource value, Interop.Dispatcher dispatcher, Resource extra) {
             Interop.IProvider provider = Scheduler.Extract<Interop.Dispatcher>(dispatcher, 694, 660);
             Interop.ActionParams parameters = new Interop.ActionParams();
-            ViewAdapter.Dispatch<Interop.ActionParams, Interop.Resource, Interop.IResult>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(3, 1286139669, null), 95, '\u000E'), NativeBridge2.CastUj(CodeConstants.ValueI, 448, 451), 11, 38);
-            DnsHelper.ConnectPair<Interop.ActionParams, Interop.Resource, Interop.Resource>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(2, 1286138315, null), 185, 'è'), name, '˚', 757);
+            ViewAdapter.Dispatch<Interop.ActionParams, Resource, Interop.IResult>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(3, 1286139669, null), 95, '\u000E'), NativeBridge2.CastUj(CodeConstants.ValueI, 448, 451), 11, 38);
+            DnsHelper.ConnectPair<Interop.ActionParams, Resource, Resource>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(2, 1286138315, null), 185, 'è'), name, '˚', 757);
             parameters.Put(EndpointParser.ConvertFromString<string>(StringTable.DecodeString(typeof(INode), null, 422490334, 7), 576, 'ȑ'), value);
-            parameters.Put((Interop.Resource)Dispatcher.StringTable.DecodeName(3, 450917135, null, null), extra);
+            parameters.Put((Resource)Dispatcher.StringTable.DecodeName(3, 450917135, null, null), extra);
             provider.Add(parameters);
             dispatcher.Post(provider);
         }
@@ -435,49 +435,49 @@ namespace App.Pages {
         /// their arguments are not evaluated in other builds.
         /// </summary>
         [System.Diagnostics.Conditional("WRITE_LOG")]
-        internal static void LogFrame(Interop.Resource category, Interop.Resource message) {
+        internal static void LogFrame(Resource category, Resource message) {
         }
 
         [System.Diagnostics.Conditional("WRITE_LOG")]
-        internal static void LogRuntime(Interop.Resource message) {
+        internal static void LogRuntime(Resource message) {
         }
 
-        internal static void SendTitle(Interop.Resource name, Interop.Resource value, Interop.Dispatcher dispatcher) {
+        internal static void SendTitle(Resource name, Resource value, Interop.Dispatcher dispatcher) {
             Interop.IProvider provider = Scheduler.Extract<Interop.Dispatcher>(dispatcher, 472, 506);
             Interop.ActionParams parameters = new Interop.ActionParams();
-            ViewAdapter.Dispatch<Interop.ActionParams, Interop.Resource, Interop.IResult>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(3, 1286139669, null), 561, 'ɠ'), NativeBridge2.CastUj(CodeConstants.ValueAwk, 491, 488), 765, 720);
-            DnsHelper.ConnectPair<Interop.ActionParams, Interop.Resource, Interop.Resource>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(5, 1286138316, null), 525, 'ɜ'), name, 'Ȳ', 541);
-            parameters.Put((Interop.Resource)StringTable.DecodeString(typeof(SessionController.OwnerComparer), null, 422490331, 2), value);
+            ViewAdapter.Dispatch<Interop.ActionParams, Resource, Interop.IResult>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(3, 1286139669, null), 561, 'ɠ'), NativeBridge2.CastUj(CodeConstants.ValueAwk, 491, 488), 765, 720);
+            DnsHelper.ConnectPair<Interop.ActionParams, Resource, Resource>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(5, 1286138316, null), 525, 'ɜ'), name, 'Ȳ', 541);
+            parameters.Put((Resource)StringTable.DecodeString(typeof(SessionController.OwnerComparer), null, 422490331, 2), value);
             provider.Add(parameters);
             dispatcher.Post(provider);
         }
 
-        internal static void SendSubtitle(Interop.Resource name, Interop.Resource value, Interop.Dispatcher dispatcher) {
+        internal static void SendSubtitle(Resource name, Resource value, Interop.Dispatcher dispatcher) {
             Interop.IProvider provider = Scheduler.Extract<Interop.Dispatcher>(dispatcher, 869, 839);
             Interop.ActionParams parameters = new Interop.ActionParams();
-            ViewAdapter.Dispatch<Interop.ActionParams, Interop.Resource, Interop.IResult>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(7, 1286139665, null), 888, '̩'), NativeBridge2.CastUj(CodeConstants.ValueB, 615, 612), 57, 20);
-            DnsHelper.ConnectPair<Interop.ActionParams, Interop.Resource, Interop.Resource>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(7, 1286138318, null), 419, 'ǲ'), name, '̮', 769);
-            parameters.Put((Interop.Resource)StringTable.DecodeString(typeof(ResourceLocator), null, 422490332, 5), value);
+            ViewAdapter.Dispatch<Interop.ActionParams, Resource, Interop.IResult>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(7, 1286139665, null), 888, '̩'), NativeBridge2.CastUj(CodeConstants.ValueB, 615, 612), 57, 20);
+            DnsHelper.ConnectPair<Interop.ActionParams, Resource, Resource>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(7, 1286138318, null), 419, 'ǲ'), name, '̮', 769);
+            parameters.Put((Resource)StringTable.DecodeString(typeof(ResourceLocator), null, 422490332, 5), value);
             provider.Add(parameters);
             dispatcher.Post(provider);
         }
 
-        internal static void SendBody(Interop.Resource name, Interop.Resource value, Interop.Dispatcher dispatcher) {
+        internal static void SendBody(Resource name, Resource value, Interop.Dispatcher dispatcher) {
             Interop.IProvider provider = Scheduler.Extract<Interop.Dispatcher>(dispatcher, 75, 105);
             Interop.ActionParams parameters = new Interop.ActionParams();
-            ViewAdapter.Dispatch<Interop.ActionParams, Interop.Resource, Interop.IResult>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(1, 1286139671, null), 247, '¦'), NativeBridge2.CastUj(CodeConstants.ValueO, 409, 410), 1020, 977);
-            DnsHelper.ConnectPair<Interop.ActionParams, Interop.Resource, Interop.Resource>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(0, 1286138313, null), 806, 'ͷ'), name, 'ʟ', 688);
-            parameters.Put((Interop.Resource)StringTable.DecodeString(typeof(TextSource), null, 422490321, 8), value);
+            ViewAdapter.Dispatch<Interop.ActionParams, Resource, Interop.IResult>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(1, 1286139671, null), 247, '¦'), NativeBridge2.CastUj(CodeConstants.ValueO, 409, 410), 1020, 977);
+            DnsHelper.ConnectPair<Interop.ActionParams, Resource, Resource>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(0, 1286138313, null), 806, 'ͷ'), name, 'ʟ', 688);
+            parameters.Put((Resource)StringTable.DecodeString(typeof(TextSource), null, 422490321, 8), value);
             provider.Add(parameters);
             dispatcher.Post(provider);
         }
 
-        internal static void SendMenu(Interop.Resource name, Interop.Resource value, Interop.Dispatcher dispatcher) {
+        internal static void SendMenu(Resource name, Resource value, Interop.Dispatcher dispatcher) {
             Interop.IProvider provider = Scheduler.Extract<Interop.Dispatcher>(dispatcher, 66, 96);
             Interop.ActionParams parameters = new Interop.ActionParams();
-            ViewAdapter.Dispatch<Interop.ActionParams, Interop.Resource, Interop.IResult>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(5, 1286139667, null), 139, 'Ú'), NativeBridge2.CastUj(CodeConstants.ValueC, 124, 127), 432, 413);
-            DnsHelper.ConnectPair<Interop.ActionParams, Interop.Resource, Interop.Resource>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(1, 1286138312, null), 658, '˃'), name, '\u0380', 943);
-            parameters.Put((Interop.Resource)StringTable.DecodeString(typeof(ClientRouter.ActionHandlers), null, 422490335, 6), value);
+            ViewAdapter.Dispatch<Interop.ActionParams, Resource, Interop.IResult>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(5, 1286139667, null), 139, 'Ú'), NativeBridge2.CastUj(CodeConstants.ValueC, 124, 127), 432, 413);
+            DnsHelper.ConnectPair<Interop.ActionParams, Resource, Resource>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(1, 1286138312, null), 658, '˃'), name, '\u0380', 943);
+            parameters.Put((Resource)StringTable.DecodeString(typeof(ClientRouter.ActionHandlers), null, 422490335, 6), value);
             provider.Add(parameters);
             dispatcher.Post(provider);
         }
@@ -485,8 +485,8 @@ namespace App.Pages {
         /// <summary>
         /// Passes style straight through. Its meaning is set by BuildWrapper.
         /// </summary>
-        internal static void ApplyStyle(Interop.Resource text, Interop.Context2 context, int style) {
-            DispatchHelpers.BuildWrapper<Interop.Resource, Interop.Context2>(context, text, style, '\u001D', 64);
+        internal static void ApplyStyle(Resource text, Interop.Context2 context, int style) {
+            DispatchHelpers.BuildWrapper<Resource, Interop.Context2>(context, text, style, '\u001D', 64);
         }
 
         /// <summary>
@@ -508,12 +508,12 @@ namespace App.Pages {
             return result;
         }
 
-        internal static void SendLabel(Interop.Resource name, Interop.Resource value, Interop.Dispatcher dispatcher) {
+        internal static void SendLabel(Resource name, Resource value, Interop.Dispatcher dispatcher) {
             Interop.IProvider provider = Scheduler.Extract<Interop.Dispatcher>(dispatcher, 218, 248);
             Interop.ActionParams parameters = new Interop.ActionParams();
-            ViewAdapter.Dispatch<Interop.ActionParams, Interop.Resource, Interop.IResult>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(3, 1286139669, null), 254, '¯'), NativeBridge2.CastUj(CodeConstants.ValueF, 329, 330), 998, 971);
-            DnsHelper.ConnectPair<Interop.ActionParams, Interop.Resource, Interop.Resource>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(6, 1286138319, null), 519, 'ɖ'), name, '˥', 714);
-            parameters.Put((Interop.Resource)StringTable.DecodeString(typeof(CodeEmitter.ErrorReporter), null, 422490335, 6), value);
+            ViewAdapter.Dispatch<Interop.ActionParams, Resource, Interop.IResult>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(3, 1286139669, null), 254, '¯'), NativeBridge2.CastUj(CodeConstants.ValueF, 329, 330), 998, 971);
+            DnsHelper.ConnectPair<Interop.ActionParams, Resource, Resource>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(6, 1286138319, null), 519, 'ɖ'), name, '˥', 714);
+            parameters.Put((Resource)StringTable.DecodeString(typeof(CodeEmitter.ErrorReporter), null, 422490335, 6), value);
             provider.Add(parameters);
             dispatcher.Post(provider);
         }
@@ -521,63 +521,63 @@ namespace App.Pages {
         /// <summary>
         /// Accepts arguments but does nothing.
         /// </summary>
-        internal static void ReservedHook(Interop.Resource first, Interop.Resource second, Interop.Resource third, Interop.Dispatcher dispatcher) {
+        internal static void ReservedHook(Resource first, Resource second, Resource third, Interop.Dispatcher dispatcher) {
         }
 
         /// <summary>
         /// The Show* methods differ only in dialog kind and position. Each one runs on its own
         /// dispatcher thread, like LaunchDialog.
         /// </summary>
-        internal static void ShowWarning(Interop.Context2 owner, Interop.Resource text) {
+        internal static void ShowWarning(Interop.Context2 owner, Resource text) {
             ReloadHandler handler = new ReloadHandler();
             handler.Owner = owner;
             handler.Target = text;
             new Interop.Dispatcher(Dispatch.CreateDefault('Ë', 146)).Start(new Action(handler.RunReload));
         }
 
-        internal static void ShowInfo(Interop.Context2 owner, Interop.Dispatcher dispatcher, Interop.Resource text) {
+        internal static void ShowInfo(Interop.Context2 owner, Interop.Dispatcher dispatcher, Resource text) {
             SaveHandler handler = new SaveHandler();
             handler.Owner = owner;
             handler.Target = text;
             new Interop.Dispatcher(Dispatch.CreateDefault('ī', 370)).Start(new Action(handler.RunSave));
         }
 
-        internal static void ShowDetails(Interop.Context2 owner, Interop.Resource text) {
+        internal static void ShowDetails(Interop.Context2 owner, Resource text) {
             OpenHandler handler = new OpenHandler();
             handler.Owner = owner;
             handler.Target = text;
             new Interop.Dispatcher(Dispatch.CreateDefault('È', 145)).Start(new Action(handler.RunOpen));
         }
 
-        internal static void ShowHelp(Interop.Context2 owner, Interop.Resource text) {
+        internal static void ShowHelp(Interop.Context2 owner, Resource text) {
             CloseHandler handler = new CloseHandler();
             handler.Owner = owner;
             handler.Target = text;
             new Interop.Dispatcher(Dispatch.CreateDefault('χ', 926)).Start(new Action(handler.RunClose));
         }
 
-        internal static void ShowAbout(Interop.Context2 owner, Interop.Resource text) {
+        internal static void ShowAbout(Interop.Context2 owner, Resource text) {
             ExitHandler handler = new ExitHandler();
             handler.Owner = owner;
             handler.Target = text;
             new Interop.Dispatcher(Dispatch.CreateDefault('ǽ', 420)).Start(new Action(handler.RunExit));
         }
 
-        internal static void ShowLegal(Interop.Context2 owner, Interop.Resource text) {
+        internal static void ShowLegal(Interop.Context2 owner, Resource text) {
             ToggleHandler handler = new ToggleHandler();
             handler.Owner = owner;
             handler.Target = text;
             new Interop.Dispatcher(Dispatch.CreateDefault('˂', 667)).Start(new Action(handler.RunToggle));
         }
 
-        internal static void ShowLicense(Interop.Context2 owner, Interop.Resource text) {
+        internal static void ShowLicense(Interop.Context2 owner, Resource text) {
             ApplyHandler handler = new ApplyHandler();
             handler.Owner = owner;
             handler.Target = text;
             new Interop.Dispatcher(Dispatch.CreateDefault('¬', 245)).Start(new Action(handler.RunApply));
         }
 
-        internal static void ShowVersion(Interop.Context2 owner, Interop.Resource text) {
+        internal static void ShowVersion(Interop.Context2 owner, Resource text) {
             ResetHandler handler = new ResetHandler();
             handler.Owner = owner;
             handler.Target = text;
@@ -588,15 +588,15 @@ namespace App.Pages {
         /// Settings dialog with composed text in a scrollable view. The button acts on the page
         /// through ToolbarRefreshState.
         /// </summary>
-        internal static void BuildSettingsView(Interop.Resource title, Interop.Resource text, Contracts.Context context) {
+        internal static void BuildSettingsView(Resource title, Resource text, Contracts.Context context) {
             ToolbarRefreshState state = new ToolbarRefreshState();
             Contracts.IWidgetHost.Assembler assembler = new Contracts.IWidgetHost.Assembler((Interop.Context2)context);
             state.Page = assembler.Build();
-            ItemViewer.AddItem<Contracts.DialogWindow, Interop.Resource>(state.Page, title, 768, '̕');
+            ItemViewer.AddItem<Contracts.DialogWindow, Resource>(state.Page, title, 768, '̕');
 
             Contracts.Evaluable view = new Contracts.Evaluable((Interop.Context2)context);
             Helpers.Apply<Contracts.Evaluable>(view, Contracts.Limits.Horizontal, 779, '́');
-            Dispatcher.ObjectComparer.Invoke<string, string, Contracts.Evaluable, Interop.Resource>(view, RemoteConnection.JoinText<Interop.Resource, string>(StringHelper.JoinValues<string, Interop.Resource>(StringTable.DecodeString(typeof(Bounds), null, 422490335, 1), text, 176, '·'), StringTables.DecodeString(3, 59369771, 'g', 1), '\u000E', 31), StringTables.DecodeString(6, 59370479, '\u0007', 6), Dispatcher.StringTable.DecodeLabel(8, 'Ó', 3, 1054164624), 650, 652);
+            Dispatcher.ObjectComparer.Invoke<string, string, Contracts.Evaluable, Resource>(view, RemoteConnection.JoinText<Resource, string>(StringHelper.JoinValues<string, Resource>(StringTable.DecodeString(typeof(Bounds), null, 422490335, 1), text, 176, '·'), StringTables.DecodeString(3, 59369771, 'g', 1), '\u000E', 31), StringTables.DecodeString(6, 59370479, '\u0007', 6), Dispatcher.StringTable.DecodeLabel(8, 'Ó', 3, 1054164624), 650, 652);
 
             Contracts.ScrollContainer scroller = new Contracts.ScrollContainer((Interop.Context2)context);
             RequestFactory.AttachWidget<Contracts.ScrollContainer, Gtk.Widget>(scroller, view, 356, 'Ļ');
@@ -610,20 +610,20 @@ namespace App.Pages {
         /// Fills in a dialog loaded by windowId. Its widgets are looked up by the ids given. An id
         /// that names a widget of another type makes the cast throw InvalidCastException.
         /// </summary>
-        internal static void BuildGrid(Interop.Resource title, Interop.Resource text, Contracts.Context context, Interop.Resource key, Interop.Resource owner, int windowId, int labelId, int acceptId, int closeId, int checkId) {
+        internal static void BuildGrid(Resource title, Resource text, Contracts.Context context, Resource key, Resource owner, int windowId, int labelId, int acceptId, int closeId, int checkId) {
             EventBinder binder = new EventBinder();
             binder.Owner = owner;
             binder.Context = context;
             binder.Target = key;
             binder.Page = new Contracts.DialogWindow((Interop.Context2)binder.Context);
             StringDecoder3.ProcessHandler<Contracts.Context>(binder.Page, windowId, 774, '̱');
-            ItemViewer.AddItem<Contracts.DialogWindow, Interop.Resource>(binder.Page, title, 876, '\u0379');
+            ItemViewer.AddItem<Contracts.DialogWindow, Resource>(binder.Page, title, 876, '\u0379');
 
             Contracts.IRequestSink label = (Contracts.IRequestSink)(object)MainWindow.FindWidget<Contracts.Context>(binder.Page, labelId, 'ʋ', 757);
             Contracts.ButtonControl acceptButton = (Contracts.ButtonControl)(object)MainWindow.FindWidget<Contracts.Context>(binder.Page, acceptId, 'Ƣ', 476);
             Contracts.ButtonControl closeButton = (Contracts.ButtonControl)(object)MainWindow.FindWidget<Contracts.Context>(binder.Page, closeId, 'ǁ', 447);
             binder.Menu = (Contracts.CheckControl)(object)MainWindow.FindWidget<Contracts.Context>(binder.Page, checkId, '͌', 818);
-            PageHelpers.RegisterHandler<Interop.Resource, Contracts.IRequestSink>(label, text, 'ɉ', 527);
+            PageHelpers.RegisterHandler<Resource, Contracts.IRequestSink>(label, text, 'ɉ', 527);
             // The accept button goes to OnClicked, the close button to OnLoaded, and toggling the
             // check goes to OnActivated. That last handler stores the choice under key.
             acceptButton.AddClicked(new Contracts.EventData.Handler(new EventHandler(binder.OnClicked)));
@@ -637,7 +637,7 @@ namespace App.Pages {
         /// Modal, fixed-size dialog. It is built only while FlagFive is set; otherwise the method
         /// does nothing.
         /// </summary>
-        internal static void BuildAltView(Contracts.Context context, Interop.Resource source, Interop.Dispatcher callback) {
+        internal static void BuildAltView(Contracts.Context context, Resource source, Interop.Dispatcher callback) {
             NavigationState state = new NavigationState();
             state.Context = context;
             state.Source = source;
@@ -647,25 +647,25 @@ namespace App.Pages {
             }
 
             // A failed cache query gives null here. The title is still built.
-            Interop.Resource cached = LoadFromCache(state.Context);
+            Resource cached = LoadFromCache(state.Context);
             Interop.Holder holder = new Interop.Holder();
             ViewAdapter.ReadPayload<Contracts.Context>(state.Context, 354, 264).Lookup(Interop.StyleKeys.Dialog.Body.Font, holder, false);
 
             Contracts.IWidgetHost.Assembler assembler = new Contracts.IWidgetHost.Assembler((Interop.Context2)state.Context);
             state.Page = assembler.Build();
-            ItemViewer.AddItem<Contracts.DialogWindow, Interop.Resource>(state.Page, InterfaceHolder.CombineOperands<Interop.Resource, Interop.Resource>(RemoteConnection.JoinText<Interop.Resource, string>(ResourceTable.AlternateLabel, StringDecoder.LookupSecondary(8, 1186527640, 5), 'ͺ', 875), cached, 'ö', 224), 584, 'ɝ');
+            ItemViewer.AddItem<Contracts.DialogWindow, Resource>(state.Page, InterfaceHolder.CombineOperands<Resource, Resource>(RemoteConnection.JoinText<Resource, string>(ResourceTable.AlternateLabel, StringDecoder.LookupSecondary(8, 1186527640, 5), 'ͺ', 875), cached, 'ö', 224), 584, 'ɝ');
 
             Contracts.ScrollContainer scroller = new Contracts.ScrollContainer((Interop.Context2)state.Context);
             Contracts.IRequestSink label = new Contracts.IRequestSink((Interop.Context3)state.Context);
-            PageHelpers.RegisterHandler<Interop.Resource, Contracts.IRequestSink>(label, ResourceTable.LoadingText, 'Ȣ', 612);
+            PageHelpers.RegisterHandler<Resource, Contracts.IRequestSink>(label, ResourceTable.LoadingText, 'Ȣ', 612);
             RequestFactory.AttachWidget<Contracts.ScrollContainer, Gtk.Widget>(scroller, label, 132, 'Û');
             // The scroller gets padding of 20 on every side.
             DataLoadException.ApplyWidgetUpdate<Contracts.IWidgetHost, Gtk.Widget>(state.Page, scroller, 20, 20, 20, 20, 177, 229);
 
-            PageHelpers.DispatchArguments<Contracts.EventRouter.Action2, Interop.Resource, Contracts.IWidgetHost>(state.Page, Dispatcher.EndpointComparer.ResolveValue<Interop.Binding>(StateMachineHelpers.ResolveHandle<Interop.Context2>(state.Context, 117, 26), ResponseHelpers.ResourceIndex.ResourceIdNe, 106, 104), new Contracts.EventRouter.Action2(new Action<object>(state.OnOpened)), ':', 35);
+            PageHelpers.DispatchArguments<Contracts.EventRouter.Action2, Resource, Contracts.IWidgetHost>(state.Page, Dispatcher.EndpointComparer.ResolveValue<Interop.Binding>(StateMachineHelpers.ResolveHandle<Interop.Context2>(state.Context, 117, 26), ResponseHelpers.ResourceIndex.ResourceIdNe, 106, 104), new Contracts.EventRouter.Action2(new Action<object>(state.OnOpened)), ':', 35);
             state.Page.SetSecondaryAction(StateMachineHelpers.ResolveHandle<Interop.Context2>(state.Context, 226, 141).GetString(ResponseHelpers.ResourceIndex.ResourceIdNa), new Contracts.EventRouter.Action2(new Action<object>(state.OnOpening)));
             ((Contracts.DialogWindow)state.Page).AddClosed(new Contracts.EventRouter.Registration(CachedDelegates.ExitEventHandler ?? (CachedDelegates.ExitEventHandler = new EventHandler(CachedDelegates.Instance.OnTick))));
-            ((Contracts.DialogWindow)state.Page).SetResizable((Interop.Flag)false);
+            ((Contracts.DialogWindow)state.Page).SetResizable((Flag)false);
             // Modal so the user must choose before going back to the owner window.
             state.Page.SetModal(true);
 
@@ -676,7 +676,7 @@ namespace App.Pages {
         /// Returns the cached content, or null if the query failed with ServiceException or gave no
         /// response. A ServiceException is reported and not rethrown. Other exceptions propagate.
         /// </summary>
-        internal static Interop.Resource LoadFromCache(Contracts.Context context) {
+        internal static Resource LoadFromCache(Contracts.Context context) {
             Interop.Response response = null;
             try {
                 response = PageWindow.GetResult<Interop.Context2>(context, 477, 'Ǽ').Query(HelperBase.ReadItem<Interop.Key>(Dispatch.ExtractValue<Interop.IValueSource2>(MainPage.ReadValue<Contracts.Context>(context, 'á', 195), 699, 653), 595, 613), (object)Interop.Options.Default);
@@ -690,80 +690,80 @@ namespace App.Pages {
         /// When FlagThree is set, the store is skipped and a fixed state is returned. Otherwise the
         /// fetched content is appended to prefix to form the key, which is set to true.
         /// </summary>
-        internal static Interop.Flag ResolveValue(Interop.Context2 context, Interop.Resource prefix) {
+        internal static Flag ResolveValue(Interop.Context2 context, Resource prefix) {
             if (ResourceTable.FlagThree) {
                 return ControlHost.ResolveState(false, 94, 113);
             }
             Interop.Response response = null;
             try {
-                response = Dispatcher.RequestComparer.Evaluate<Interop.Resource, Interop.Options, object>(PageWindow.GetResult<Interop.Context2>(context, 971, 'Ϫ'), HelperBase.ReadItem<Interop.Key>(Dispatch.ExtractValue<Interop.IValueSource2>(Latches.ReadSource<object>(context, 'Ł', 'ŋ'), 737, 727), 527, 569), (object)Interop.Options.Default, 127, '\u001B');
+                response = Dispatcher.RequestComparer.Evaluate<Resource, Interop.Options, object>(PageWindow.GetResult<Interop.Context2>(context, 971, 'Ϫ'), HelperBase.ReadItem<Interop.Key>(Dispatch.ExtractValue<Interop.IValueSource2>(Latches.ReadSource<object>(context, 'Ł', 'ŋ'), 737, 727), 527, 569), (object)Interop.Options.Default, 127, '\u001B');
             } catch (Interop.ServiceException ex) {
                 Interop.Converter2.Report(ex);
             }
-            return Contracts.SettingsStore.Of(context).Put((string)(prefix + (response == null ? null : response.Content)), (Interop.Flag)true);
+            return Contracts.SettingsStore.Of(context).Put((string)(prefix + (response == null ? null : response.Content)), (Flag)true);
         }
 
         /// <summary>
         /// Same short-circuit on FlagThree. Otherwise the key is stored as true.
         /// </summary>
-        internal static Interop.Flag ResolveName(Interop.Context2 context, Interop.Resource key) {
+        internal static Flag ResolveName(Interop.Context2 context, Resource key) {
             if (ResourceTable.FlagThree) {
                 return ControlHost.ResolveState(false, 434, 413);
             }
-            return ProtocolHelpers.WrapHandle<Interop.Context2>(context, '{', 50).Put((string)key, (Interop.Flag)true);
+            return ProtocolHelpers.WrapHandle<Interop.Context2>(context, '{', 50).Put((string)key, (Flag)true);
         }
 
         /// <summary>
         /// Clears the flag under key and commits. Without Commit the change is not saved.
         /// </summary>
-        internal static void ShowNotice(Interop.Context2 context, Interop.Resource key) {
+        internal static void ShowNotice(Interop.Context2 context, Resource key) {
             Contracts.HandleSource.Handle handle = NativeBridge.ResolveHandle<Contracts.HandleSource>(ProtocolHelpers.WrapHandle<Interop.Context2>(context, '́', 776), 645, 748);
-            handle.SetFlag(key, (Interop.Flag)false);
+            handle.SetFlag(key, (Flag)false);
             handle.Commit();
         }
 
         /// <summary>
         /// Same as ShowNotice, but the key is prefix followed by key.
         /// </summary>
-        internal static void ShowMessage(Interop.Context2 context, Interop.Resource key, Interop.Resource prefix) {
+        internal static void ShowMessage(Interop.Context2 context, Resource key, Resource prefix) {
             Contracts.HandleSource.Handle handle = NativeBridge.ResolveHandle<Contracts.HandleSource>(ProtocolHelpers.WrapHandle<Interop.Context2>(context, 'ʇ', 718), 43, 66);
-            handle.SetFlag(prefix + key, (Interop.Flag)false);
+            handle.SetFlag(prefix + key, (Flag)false);
             handle.Commit();
         }
 
         /// <summary>
         /// Sets the prefixed flag to true. This is the opposite of ShowMessage.
         /// </summary>
-        internal static void ShowError(Contracts.Context context, Interop.Resource key, Interop.Resource prefix) {
+        internal static void ShowError(Contracts.Context context, Resource key, Resource prefix) {
             Contracts.HandleSource.Handle handle = NativeBridge.ResolveHandle<Contracts.HandleSource>(ProtocolHelpers.WrapHandle<Interop.Context2>(context, '\r', 68), 49, 88);
-            handle.SetFlag(prefix + key, (Interop.Flag)true);
+            handle.SetFlag(prefix + key, (Flag)true);
             handle.Commit();
         }
 
         [System.Diagnostics.Conditional("WRITE_LOG")]
-        internal static void LogNote(Interop.Resource category, Interop.Resource message) {
+        internal static void LogNote(Resource category, Resource message) {
         }
 
         [System.Diagnostics.Conditional("WRITE_LOG")]
-        internal static void LogDump(Interop.Resource category, Interop.Resource message) {
+        internal static void LogDump(Resource category, Resource message) {
         }
 
         [System.Diagnostics.Conditional("WRITE_LOG")]
-        internal static void LogStep(Interop.Resource category, Interop.Resource message) {
+        internal static void LogStep(Resource category, Resource message) {
         }
 
         [System.Diagnostics.Conditional("WRITE_LOG")]
-        internal static void LogMark(Interop.Resource category, Interop.Resource message) {
+        internal static void LogMark(Resource category, Resource message) {
         }
 
         [System.Diagnostics.Conditional("WRITE_LOG")]
-        internal static void LogTag(Interop.Resource category, Interop.Resource message) {
+        internal static void LogTag(Resource category, Resource message) {
         }
 
         /// <summary>
         /// Starts a background worker only while a page is active. level is not used.
         /// </summary>
-        private static void StartLogWriter(Interop.Resource category, Interop.Resource message, int level) {
+        private static void StartLogWriter(Resource category, Resource message, int level) {
             if ((object)ActivePage != null) {
                 Interop.Dispatcher2 worker = new Interop.Dispatcher2(new Interop.ActionWrapper(CachedDelegates.HelpHandler ?? (CachedDelegates.HelpHandler = new Action(CachedDelegates.Instance.ShowHelpPage))));
                 HelperBase.SendText<string, Interop.Dispatcher2>(worker, StringHelper.DecodeCachedString(null, 'Ì', 649111100, 1), 910, 'ϩ');
@@ -773,8 +773,8 @@ namespace App.Pages {
             }
         }
 
-        private static Interop.Resource FormatTimestamp() {
-            Interop.Resource stamp = (Interop.Resource)PageWindow.GetTimestamp(486, 'ǐ').ToString(StringHelper.DecodeCachedString(null, 'Ö', 649111082, 1));
+        private static Resource FormatTimestamp() {
+            Resource stamp = (Resource)PageWindow.GetTimestamp(486, 'ǐ').ToString(StringHelper.DecodeCachedString(null, 'Ö', 649111082, 1));
             return stamp;
         }
 
@@ -783,27 +783,27 @@ namespace App.Pages {
         /// message. The line is then written to ActivePage.
         /// </summary>
         [System.Diagnostics.Conditional("WRITE_LOG")]
-        private static void WriteLog(Interop.Resource category, Interop.Resource message, int level) {
-            Interop.Buffer2 line = new Interop.Buffer2(StringDecoder.LookupPrimary(4, null, 1138035183));
-            Helpers.Lookup<string, Interop.Buffer2>(line, StringDecoder.LookupSecondary(2, 1186525497, 18), 113, 'M');
-            Helpers.Lookup<string, Interop.Buffer2>(line, StringHelper.ToText<Interop.Resource>(FormatTimestamp(), 593, 'Ȓ'), 660, 'ʨ');
-            Helpers.Lookup<string, Interop.Buffer2>(line, NativeBridge.DecodeString(5, 1286139262, null), 588, 'ɰ');
-            Helpers.Lookup<string, Interop.Buffer2>(line, StringHelper.ToText<Interop.Resource>(category, 774, 'ͅ'), 408, 'Ƥ');
+        private static void WriteLog(Resource category, Resource message, int level) {
+            Buffer2 line = new Buffer2(StringDecoder.LookupPrimary(4, null, 1138035183));
+            Helpers.Lookup<string, Buffer2>(line, StringDecoder.LookupSecondary(2, 1186525497, 18), 113, 'M');
+            Helpers.Lookup<string, Buffer2>(line, StringHelper.ToText<Resource>(FormatTimestamp(), 593, 'Ȓ'), 660, 'ʨ');
+            Helpers.Lookup<string, Buffer2>(line, NativeBridge.DecodeString(5, 1286139262, null), 588, 'ɰ');
+            Helpers.Lookup<string, Buffer2>(line, StringHelper.ToText<Resource>(category, 774, 'ͅ'), 408, 'Ƥ');
             line.Append(NativeBridge.DecodeString(3, 1286139256, null));
             line.Append((string)message);
-            ActivePage.Write((Interop.Resource)line.ToString());
+            ActivePage.Write((Resource)line.ToString());
         }
 
         /// <summary>
         /// Same as SendAll, but the values are flags. values must be at least as long as names.
         /// </summary>
-        internal static void SendOptions(Interop.Dispatcher dispatcher, int code, Interop.Resource[] names, Interop.Flag[] values) {
+        internal static void SendOptions(Interop.Dispatcher dispatcher, int code, Resource[] names, Flag[] values) {
             Interop.IProvider provider = Scheduler.Extract<Interop.Dispatcher>(dispatcher, 339, 369);
             Interop.ActionParams parameters = new Interop.ActionParams();
-            ViewAdapter.Dispatch<Interop.ActionParams, Interop.Resource, Interop.IResult>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(4, 1286139666, null), 268, 'ŝ'), NativeBridge2.CastUj(code, 764, 767), 694, 667);
+            ViewAdapter.Dispatch<Interop.ActionParams, Resource, Interop.IResult>(parameters, EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(4, 1286139666, null), 268, 'ŝ'), NativeBridge2.CastUj(code, 764, 767), 694, 667);
             int index = 0;
             while (index < names.Length) {
-                IoHelpers.SetItem<Interop.ActionParams, Interop.Resource>(parameters, names[index], values[index], '¶', 216);
+                IoHelpers.SetItem<Interop.ActionParams, Resource>(parameters, names[index], values[index], '¶', 216);
                 index++;
             }
             provider.Add(parameters);
@@ -827,8 +827,8 @@ namespace App.Pages {
         /// Maps codes 0 to 4 to their own messages. Any other code, including negative ones, gets
         /// the default set first.
         /// </summary>
-        internal static Interop.Resource GetMessage(int code) {
-            Interop.Resource message = EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(1, 1286138304, null), 926, 'Ϗ');
+        internal static Resource GetMessage(int code) {
+            Resource message = EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(1, 1286138304, null), 926, 'Ϗ');
             if (code == 0) {
                 message = EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(0, 1286138305, null), 609, 'Ȱ');
             } else if (code == 1) {
@@ -838,7 +838,7 @@ namespace App.Pages {
             } else if (code == 3) {
                 message = EndpointParser.ConvertFromString<string>(Dispatcher.StringTable.DecodeName(6, 450917143, null, null), 720, 'ʁ');
             } else if (code == 4) {
-                message = (Interop.Resource)Dispatcher.StringTable.DecodeName(0, 450917147, null, null);
+                message = (Resource)Dispatcher.StringTable.DecodeName(0, 450917147, null, null);
             }
             return message;
         }
@@ -848,16 +848,16 @@ namespace App.Pages {
         /// Example: text matching both the second and fourth checks gives 3. With no match the
         /// result is 0.
         /// </summary>
-        internal static int ParseFlag(Interop.Resource value) {
-            value = MainPage.ComputeResult<Interop.Resource>(value, 0, 2, 527, 521);
+        internal static int ParseFlag(Resource value) {
+            value = MainPage.ComputeResult<Resource>(value, 0, 2, 527, 521);
             int result = 0;
-            if (MiscUtilities.ConvertToBool(SocketHelpers.Query<object, Interop.Resource>(value, NativeBridge.DecodeString(7, 1286138310, null), 63, 22), '4', 60)) {
+            if (MiscUtilities.ConvertToBool(SocketHelpers.Query<object, Resource>(value, NativeBridge.DecodeString(7, 1286138310, null), 63, 22), '4', 60)) {
                 result = 0;
             }
-            if (MiscUtilities.ConvertToBool(SocketHelpers.Query<object, Interop.Resource>(value, Dispatcher.StringTable.DecodeName(1, 450917153, null, null), 468, 509), 'µ', 189)) {
+            if (MiscUtilities.ConvertToBool(SocketHelpers.Query<object, Resource>(value, Dispatcher.StringTable.DecodeName(1, 450917153, null, null), 468, 509), 'µ', 189)) {
                 result = 1;
             }
-            if (MiscUtilities.ConvertToBool(SocketHelpers.Query<object, Interop.Resource>(value, Dispatcher.StringTable.DecodeName(8, 450917150, null, null), 676, 653), 'Ɉ', 576)) {
+            if (MiscUtilities.ConvertToBool(SocketHelpers.Query<object, Resource>(value, Dispatcher.StringTable.DecodeName(8, 450917150, null, null), 676, 653), 'Ɉ', 576)) {
                 result = 2;
             }
             if ((bool)value.Contains((object)Dispatcher.StringTable.DecodeName(3, 450917138, null, null))) {
@@ -873,24 +873,24 @@ namespace App.Pages {
         /// Stores the handle even when it is null. For a non-null handle it writes the handle's
         /// item as the header, then closes the handle. The hide step runs in every case.
         /// </summary>
-        internal static void BindHandle(Contracts.Context context, Interop.Context handle, Interop.Flag hide) {
+        internal static void BindHandle(Contracts.Context context, App.Core.LanguageTag handle, Flag hide) {
             boundContext = handle;
             if ((object)boundContext != null) {
-                WriteHeader(context, DnsHelper.FetchItem<Interop.Context>(handle, 719, 713));
-                DataLoadException.CloseResource<Interop.Context>(boundContext, 835, 832);
+                WriteHeader(context, DnsHelper.FetchItem<App.Core.LanguageTag>(handle, 719, 713));
+                DataLoadException.CloseResource<App.Core.LanguageTag>(boundContext, 835, 832);
             }
             if ((bool)hide) {
                 context.Hide();
             }
         }
 
-        internal static Interop.Resource CreateTitleHandle(Interop.Context2 context) {
+        internal static Resource CreateTitleHandle(Interop.Context2 context) {
             return BuildTitle(context);
         }
 
-        internal static void WriteHeader(Interop.Context2 context, Interop.Resource value) {
+        internal static void WriteHeader(Interop.Context2 context, Resource value) {
             Contracts.HandleSource.Handle handle = NativeBridge.ResolveHandle<Contracts.HandleSource>(ProtocolHelpers.WrapHandle<Interop.Context2>(context, 'ż', 309), 698, 723);
-            handle.SetValue((Interop.Resource)Dispatcher.StringTable.DecodeLabel(0, 'È', 6, 1054163573), value);
+            handle.SetValue((Resource)Dispatcher.StringTable.DecodeLabel(0, 'È', 6, 1054163573), value);
             handle.Commit();
         }
 
@@ -898,14 +898,14 @@ namespace App.Pages {
         /// Reads the stored title under a fixed key. The new session's item is used when nothing is
         /// stored.
         /// </summary>
-        internal static Interop.Resource BuildTitle(Interop.Context2 context) {
-            Interop.Resource session = DnsHelper.FetchItem<Interop.Context>(NetworkUtils.CreateSession(824, 807), 305, 311);
+        internal static Resource BuildTitle(Interop.Context2 context) {
+            Resource session = DnsHelper.FetchItem<App.Core.LanguageTag>(NetworkUtils.CreateSession(824, 807), 305, 311);
             return ProtocolHelpers.WrapHandle<Interop.Context2>(context, '\u0091', 216).Get(Dispatcher.StringTable.DecodeLabel(3, '\u0093', 4, 1054163574), session);
         }
 
-        private sealed class DialogStarter {
+        private sealed partial class DialogStarter {
             public Interop.Context2 Owner;
-            public Interop.Resource Target;
+            public Resource Target;
             public DialogStarter() {
             }
             /// <summary>
@@ -913,13 +913,13 @@ namespace App.Pages {
             /// the dialog closes.
             /// </summary>
             internal void RunDialog() {
-                Contracts.ListControl dialog = DispatchHelpers.BuildWrapper<Interop.Resource, Interop.Context2>(Owner, Target, Contracts.ListControl.Info, 'Ͽ', 930);
+                Contracts.ListControl dialog = DispatchHelpers.BuildWrapper<Resource, Interop.Context2>(Owner, Target, Contracts.ListControl.Info, 'Ͽ', 930);
                 dialog.SetPosition(Interop.Placement.Middle | Interop.Placement.Middle, 0, 0);
                 dialog.Run();
             }
         }
 
-        private sealed class RefreshState {
+        private sealed partial class RefreshState {
             public Contracts.IWidgetHost Page;
             public RefreshState() {
             }
@@ -928,7 +928,7 @@ namespace App.Pages {
             }
         }
 
-        private sealed class ListRefreshState {
+        private sealed partial class ListRefreshState {
             public Contracts.IWidgetHost Page;
             public ListRefreshState() {
             }
@@ -941,7 +941,7 @@ namespace App.Pages {
         /// Holds the lazily created shared delegates, so repeated builds do not allocate new ones.
         /// </summary>
         [Serializable]
-        internal sealed class CachedDelegates {
+        internal sealed partial class CachedDelegates {
             public static Action<object> RefreshHandler;
             public static Action<object> MenuRefreshHandler;
             public static Action<object> ConfirmHandler;
@@ -976,13 +976,13 @@ namespace App.Pages {
         }
 
         private sealed partial class ClickContext {
-            public Interop.Resource Source;
+            public Resource Source;
             public Contracts.Context Context;
             public ClickContext() {
             }
         }
 
-        private sealed class ItemRefreshState {
+        private sealed partial class ItemRefreshState {
             public Contracts.IWidgetHost Page;
             public ItemRefreshState() {
             }
@@ -992,109 +992,109 @@ namespace App.Pages {
         }
 
         private sealed partial class ActionContext {
-            public Interop.Resource Source;
+            public Resource Source;
             public Contracts.Context Context;
             public ActionContext() {
             }
         }
 
-        private sealed class ReloadHandler {
+        private sealed partial class ReloadHandler {
             public Interop.Context2 Owner;
-            public Interop.Resource Target;
+            public Resource Target;
             public ReloadHandler() {
             }
             internal void RunReload() {
-                Contracts.ListControl dialog = DispatchHelpers.BuildWrapper<Interop.Resource, Interop.Context2>(Owner, Target, Contracts.ListControl.Info, 'ĵ', 360);
+                Contracts.ListControl dialog = DispatchHelpers.BuildWrapper<Resource, Interop.Context2>(Owner, Target, Contracts.ListControl.Info, 'ĵ', 360);
                 dialog.SetPosition(Interop.Placement.Start | Interop.Placement.Start, 0, 0);
                 dialog.Run();
             }
         }
 
-        private sealed class SaveHandler {
+        private sealed partial class SaveHandler {
             public Interop.Context2 Owner;
-            public Interop.Resource Target;
+            public Resource Target;
             public SaveHandler() {
             }
             internal void RunSave() {
-                Contracts.ListControl dialog = DispatchHelpers.BuildWrapper<Interop.Resource, Interop.Context2>(Owner, Target, Contracts.ListControl.Info, 'ϊ', 919);
+                Contracts.ListControl dialog = DispatchHelpers.BuildWrapper<Resource, Interop.Context2>(Owner, Target, Contracts.ListControl.Info, 'ϊ', 919);
                 dialog.SetPosition(Interop.Placement.Start | Interop.Placement.Start, 0, 0);
                 dialog.Run();
             }
         }
 
-        private sealed class OpenHandler {
+        private sealed partial class OpenHandler {
             public Interop.Context2 Owner;
-            public Interop.Resource Target;
+            public Resource Target;
             public OpenHandler() {
             }
             internal void RunOpen() {
-                Contracts.ListControl dialog = DispatchHelpers.BuildWrapper<Interop.Resource, Interop.Context2>(Owner, Target, Contracts.ListControl.Warning, 'ϑ', 908);
+                Contracts.ListControl dialog = DispatchHelpers.BuildWrapper<Resource, Interop.Context2>(Owner, Target, Contracts.ListControl.Warning, 'ϑ', 908);
                 dialog.SetPosition(Interop.Placement.Last | Interop.Placement.Start, 0, 0);
                 dialog.Run();
             }
         }
 
-        private sealed class CloseHandler {
+        private sealed partial class CloseHandler {
             public Interop.Context2 Owner;
-            public Interop.Resource Target;
+            public Resource Target;
             public CloseHandler() {
             }
             internal void RunClose() {
-                Contracts.ListControl dialog = DispatchHelpers.BuildWrapper<Interop.Resource, Interop.Context2>(Owner, this.Target, Contracts.ListControl.Info, '͑', 780);
+                Contracts.ListControl dialog = DispatchHelpers.BuildWrapper<Resource, Interop.Context2>(Owner, this.Target, Contracts.ListControl.Info, '͑', 780);
                 dialog.SetPosition(Interop.Placement.Last | Interop.Placement.Start, 0, 0);
                 dialog.Run();
             }
         }
 
-        private sealed class ExitHandler {
+        private sealed partial class ExitHandler {
             public Interop.Context2 Owner;
-            public Interop.Resource Target;
+            public Resource Target;
             public ExitHandler() {
             }
             internal void RunExit() {
-                Contracts.ListControl dialog = DispatchHelpers.BuildWrapper<Interop.Resource, Interop.Context2>(Owner, Target, Contracts.ListControl.Warning, '̬', 881);
+                Contracts.ListControl dialog = DispatchHelpers.BuildWrapper<Resource, Interop.Context2>(Owner, Target, Contracts.ListControl.Warning, '̬', 881);
                 dialog.SetPosition(Interop.Placement.Middle | Interop.Placement.Start, 0, 0);
                 dialog.Run();
             }
         }
 
-        private sealed class ToggleHandler {
+        private sealed partial class ToggleHandler {
             public Interop.Context2 Owner;
-            public Interop.Resource Target;
+            public Resource Target;
             public ToggleHandler() {
             }
             internal void RunToggle() {
-                Contracts.ListControl dialog = DispatchHelpers.BuildWrapper<Interop.Resource, Interop.Context2>(this.Owner, Target, Contracts.ListControl.Info, '΅', 984);
+                Contracts.ListControl dialog = DispatchHelpers.BuildWrapper<Resource, Interop.Context2>(this.Owner, Target, Contracts.ListControl.Info, '΅', 984);
                 dialog.SetPosition(Interop.Placement.Start | Interop.Placement.Start, 0, 0);
                 dialog.Run();
             }
         }
 
-        private sealed class ApplyHandler {
+        private sealed partial class ApplyHandler {
             public Interop.Context2 Owner;
-            public Interop.Resource Target;
+            public Resource Target;
             public ApplyHandler() {
             }
             internal void RunApply() {
-                Contracts.ListControl dialog = DispatchHelpers.BuildWrapper<Interop.Resource, Interop.Context2>(Owner, Target, Contracts.ListControl.Warning, 'ȭ', 624);
+                Contracts.ListControl dialog = DispatchHelpers.BuildWrapper<Resource, Interop.Context2>(Owner, Target, Contracts.ListControl.Warning, 'ȭ', 624);
                 dialog.SetPosition(Interop.Placement.Start | Interop.Placement.Start, 0, 0);
                 dialog.Run();
             }
         }
 
-        private sealed class ResetHandler {
+        private sealed partial class ResetHandler {
             public Interop.Context2 Owner;
-            public Interop.Resource Target;
+            public Resource Target;
             public ResetHandler() {
             }
             internal void RunReset() {
-                Contracts.ListControl dialog = DispatchHelpers.BuildWrapper<Interop.Resource, Interop.Context2>(this.Owner, Target, Contracts.ListControl.Error, 'Ş', 259);
+                Contracts.ListControl dialog = DispatchHelpers.BuildWrapper<Resource, Interop.Context2>(this.Owner, Target, Contracts.ListControl.Error, 'Ş', 259);
                 dialog.SetPosition(Interop.Placement.Start | Interop.Placement.Start, 0, 0);
                 dialog.Run();
             }
         }
 
-        private sealed class ToolbarRefreshState {
+        private sealed partial class ToolbarRefreshState {
             public Contracts.IWidgetHost Page;
             public ToolbarRefreshState() {
             }
@@ -1104,10 +1104,10 @@ namespace App.Pages {
         }
 
         private sealed partial class EventBinder {
-            public Interop.Resource Owner;
+            public Resource Owner;
             public Contracts.Context Context;
             public Contracts.DialogWindow Page;
-            public Interop.Resource Target;
+            public Resource Target;
             public Contracts.CheckControl Menu;
             public EventBinder() {
             }
@@ -1129,14 +1129,14 @@ namespace App.Pages {
             /// </summary>
             internal void OnActivated(object sender, EventArgs e) {
                 Contracts.HandleSource.Handle handle = NativeBridge.ResolveHandle<Contracts.HandleSource>(ProtocolHelpers.WrapHandle<Interop.Context2>(Context, 'γ', 1018), 268, 357);
-                handle.SetFlag(Target, (Interop.Flag)Menu.IsActive());
+                handle.SetFlag(Target, (Flag)Menu.IsActive());
                 handle.Commit();
             }
         }
 
-        private sealed class NavigationState {
+        private sealed partial class NavigationState {
             public Contracts.Context Context;
-            public Interop.Resource Source;
+            public Resource Source;
             public Interop.Dispatcher Callback;
             public Contracts.IWidgetHost Page;
             public NavigationState() {

@@ -5,7 +5,7 @@ using Interop;
 
 namespace App.Pages
 {
-	internal sealed class ProtocolHelpers
+	internal sealed partial class ProtocolHelpers
 	{
 		public static AppOptions NullPassthrough(AppOptions options)
 		{

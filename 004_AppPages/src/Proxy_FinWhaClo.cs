@@ -4,7 +4,7 @@ namespace App.Pages {
 	/// The two trailing parameters of each helper below are never read, so any value may be passed
 	/// for them.
 	/// </summary>
-	public class ResponseHelpers {
+	public partial class ResponseHelpers {
 		[System.Security.SecuritySafeCritical]
 		internal static void SetResponseContent<T0, T1>(T1 response, T0 content, short reserved1, char reserved2) where T0 : System.Net.Http.HttpContent where T1 : System.Net.Http.HttpResponseMessage {
 			// This replaces whatever content the response held before; a null content is assigned
@@ -23,22 +23,22 @@ namespace App.Pages {
 			box.d(widget, layout);
 		}
 		[System.Security.SecuritySafeCritical]
-		internal static global::Interop.Resource ResolveHandle(int handle, short reserved1, short reserved2) {
+		internal static Resource ResolveHandle(int handle, short reserved1, short reserved2) {
 			// The lookup may yield an object of another type, so it is kept as object until the
 			// cast below.
 			object result = global::Interop.IResult.a(handle);
 			// The "as" cast yields null instead of throwing when the result is not a Resource, so
 			// callers must handle null.
-			return result as global::Interop.Resource;
+			return result as Resource;
 		}
 		[System.Security.SecuritySafeCritical]
-		internal static long ComputeLength<T0>(T0 resource, int reserved1, char reserved2) where T0 : global::Interop.Resource {
+		internal static long ComputeLength<T0>(T0 resource, int reserved1, char reserved2) where T0 : Resource {
 			// The length is whatever the boxed-value call returns for this resource; this method
 			// does no arithmetic of its own.
 			return global::Interop.BoxedValue.r(resource);
 		}
 		[System.Security.SecuritySafeCritical]
-		internal static global::Interop.Counter2 FindMatch<T0, T1>(T1 source, T0 resource, char reserved1, char reserved2) where T0 : global::Interop.Resource where T1 : global::Interop.IHandlerSource {
+		internal static global::Interop.Counter2 FindMatch<T0, T1>(T1 source, T0 resource, char reserved1, char reserved2) where T0 : Resource where T1 : global::Interop.IHandlerSource {
 			// The source is asked for a match, which is kept as object until it is cast.
 			object result = source.v(resource);
 			// As in ResolveHandle, a result of any other type becomes null rather than an
@@ -54,7 +54,7 @@ namespace App.Pages {
         /// These ids are negative and so cannot clash with the positive generated numbers in
         /// RawResources and ResourceIndex.
         /// </summary>
-        public static class ViewIds {
+        public static partial class ViewIds {
             public static int action_search = -11111;
             public static int toolbar = -11112;
         }
@@ -62,12 +62,12 @@ namespace App.Pages {
         /// These values repeat those in ViewIds. This causes no clash only while the two tables are
         /// kept apart and never looked up by one shared key.
         /// </summary>
-        public static class drawable {
+        public static partial class drawable {
             public static int geturl = -11111;
             public static int empty = -11112;
             public static int folder = -11113;
         }
-        public static class RawResources {
+        public static partial class RawResources {
             public static int eula;
             public static int gtm_analytics;
             public static int mimetypes;
@@ -87,7 +87,7 @@ namespace App.Pages {
                 sqlitenetwp8license = 2131034116;
             }
         }
-		public static class ResourceIndex {
+		public static partial class ResourceIndex {
 			public static int ResourceIdK;
 			public static int ResourceIdT;
 			public static int ResourceIdN;
@@ -388,8 +388,8 @@ namespace App.Pages {
 	/// These services are held in static fields shared across the process, with no locking. Writers
 	/// must coordinate among themselves.
 	/// </summary>
-	internal sealed class ServiceRegistry {
-		internal static global::Interop.Resource ResolvedHandler, PrimaryHandle;
+	internal sealed partial class ServiceRegistry {
+		internal static Resource ResolvedHandler, PrimaryHandle;
 		internal static global::Interop.od ToolkitBinding;
 		internal static global::Interop.ox OutputSink;
 		internal static global::Interop.os YieldSource;
@@ -397,13 +397,13 @@ namespace App.Pages {
 		/// This initializer runs when the type is first used, so any failure in decoding or parsing
 		/// surfaces as a TypeInitializationException.
 		/// </summary>
-		internal static global::Interop.Resource SharedInstance = EndpointParser.ConvertFromString<string>(StringDecoder.LookupPrimary(4, null, 1138035183), 714, 'ʛ');
+		internal static Resource SharedInstance = EndpointParser.ConvertFromString<string>(StringDecoder.LookupPrimary(4, null, 1138035183), 714, 'ʛ');
 	}
-	internal sealed class RequestHandlers {
+	internal sealed partial class RequestHandlers {
 		/// <summary>
 		/// The address is resolved once, during type initialization, and is readonly afterwards.
 		/// </summary>
-		private static readonly global::Interop.Resource address = EndpointParser.ConvertFromString<string>(StringHelper.DecodeCachedString(null, '5', 649111235, 6), 490, 'ƻ');
+		private static readonly Resource address = EndpointParser.ConvertFromString<string>(StringHelper.DecodeCachedString(null, '5', 649111235, 6), 490, 'ƻ');
 		/// <summary>
 		/// These are three fixed width and height pairs: 728 by 90, 480 by 60 and 320 by 50. Their
 		/// aspect ratios are about 8.1, 8.0 and 6.4, so the pairs do not all scale to one another.
@@ -449,7 +449,7 @@ namespace App.Pages {
 			ApplyCategory(context, ResourceTable.PrimaryCategory);
 		}
 
-		internal static global::Interop.Flag CreateDescriptor() {
+		internal static Flag CreateDescriptor() {
 			// The state is resolved with false and two fixed numbers; no argument of this method
 			// influences the result.
 			return ControlHost.ResolveState(false, 361, 326);

@@ -436,7 +436,7 @@ namespace App.Pages
             requestLines = e;
         }
 
-        public sealed class RequestBodyContent : HttpContent
+        public sealed partial class RequestBodyContent : HttpContent
         {
             private long length;
 

@@ -1,5 +1,6 @@
 using Contracts;
 using Interop;
+using Converter = Interop.Converter;
 
 namespace App.Pages {
 	/// <summary>
@@ -7,7 +8,7 @@ namespace App.Pages {
 	/// the last request and a visited table shared across calls, so duplicate addresses are
 	/// collected once per reader, not once per page.
 	/// </summary>
-	internal sealed class RecordReader {
+	internal sealed partial class RecordReader {
 		/// <summary>
 		/// Links of this length or longer are dropped in CheckLink before any resolution is
 		/// attempted.

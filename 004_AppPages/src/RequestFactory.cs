@@ -5,12 +5,13 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
 using System.Security;
+using Converter = Interop.Converter;
 
 #pragma warning disable 1591
 
 namespace App.Pages
 {
-	internal sealed class RequestFactory
+	internal sealed partial class RequestFactory
 	{
 		private Resource target;
 		internal Resource OpenUriHandle()

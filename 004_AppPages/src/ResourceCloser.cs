@@ -1,7 +1,7 @@
 using System;
 namespace App.Pages
 {
-internal sealed class ResourceCloser
+internal sealed partial class ResourceCloser
 {
 /// <summary>
 /// Each part closes on its own, so one failure never stops the others, and null arguments are
@@ -43,6 +43,6 @@ catch(System.Exception)
 }
 }
 }
-internal static Interop.Resource ResourceName=EndpointParser.ConvertFromString<string>(Dispatcher.StringTable.DecodeLabel(3,'\u008C',1,1054164985),374,'ħ');
+internal static Resource ResourceName=EndpointParser.ConvertFromString<string>(Dispatcher.StringTable.DecodeLabel(3,'\u008C',1,1054164985),374,'ħ');
 }
 }

@@ -1,6 +1,7 @@
 using System;
 using Contracts;
 using Interop;
+using Converter = Contracts.Converter;
 
 namespace App.Pages
 {
@@ -469,7 +470,7 @@ namespace App.Pages
             Limit = Interop.qm.yx.yu.n;
         }
 
-        private sealed class PendingRequest
+        private sealed partial class PendingRequest
         {
             internal Resource Key;
             internal IHandler Sink;
@@ -485,7 +486,7 @@ namespace App.Pages
         /// The pending stack is the only hand-off between callers and the worker; every change to
         /// its contents is made under its lock.
         /// </summary>
-        private sealed class RequestQueue
+        private sealed partial class RequestQueue
         {
             private ResourceLoader owner;
             internal ItemStack<PendingRequest> Pending;
@@ -539,7 +540,7 @@ namespace App.Pages
         /// The background loop that takes one request at a time, resolves its document through one
         /// of several paths and posts the result back through the dispatcher.
         /// </summary>
-        internal sealed class LoadWorker : Dispatcher2
+        internal sealed partial class LoadWorker : Dispatcher2
         {
             private ResourceLoader owner;
             public Context2 Context;
@@ -693,7 +694,7 @@ namespace App.Pages
         /// <summary>
         /// The result is carried to the dispatcher's thread and handed to the handler there.
         /// </summary>
-        private sealed class ResultNotifier : ActionWrapper
+        private sealed partial class ResultNotifier : ActionWrapper
         {
             private Converter result;
             private IHandler handler;

@@ -9,7 +9,7 @@ using System.Security;
 
 namespace App.Pages
 {
-	internal sealed class ResourceLocator
+	internal sealed partial class ResourceLocator
 	{
 		private Resource target;
 		public ResourceLocator(string s)

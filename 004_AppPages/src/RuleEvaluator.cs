@@ -1,6 +1,6 @@
 namespace App.Pages {
-    internal sealed class RuleEvaluator : Interop.IChild {
-        private static readonly Interop.Resource resource =  EndpointParser.ConvertFromString<string>(StringDecoder2.DecodeString(1479466615, 0, typeof(LockedWorker)), 133, 'Ô');
+    internal sealed partial class RuleEvaluator : Interop.IChild {
+        private static readonly Resource resource =  EndpointParser.ConvertFromString<string>(StringDecoder2.DecodeString(1479466615, 0, typeof(LockedWorker)), 133, 'Ô');
 
         /// <summary>
         /// Builds a dispatcher around a no-op callback, sends it the decoded label text, then calls

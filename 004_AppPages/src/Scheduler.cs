@@ -5,7 +5,7 @@ namespace App.Pages
 	/// <summary>
 	/// Plain holder of three resources and a tick count; nothing here reads or writes them.
 	/// </summary>
-	internal sealed class Scheduler
+	internal sealed partial class Scheduler
 	{
 		internal Resource Primary;
 

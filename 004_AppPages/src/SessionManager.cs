@@ -3,7 +3,7 @@ using Interop;
 
 namespace App.Pages
 {
-	internal sealed class SessionManager
+	internal sealed partial class SessionManager
 	{
 		private static Collection collection;
 		private static Factory.Store store;

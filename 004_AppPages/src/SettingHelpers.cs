@@ -8,7 +8,7 @@ namespace App.Pages
 	/// Plain holder for index, count, offset, length, position and limit values; nothing checks
 	/// ranges or their relation to each other.
 	/// </summary>
-	internal sealed class SettingHelpers
+	internal sealed partial class SettingHelpers
 	{
 		public int Index { get => index; set => index = value; }
 

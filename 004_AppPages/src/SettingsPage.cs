@@ -8,7 +8,7 @@ namespace App.Pages
 	/// Page that lists the setting categories and, when one is picked, opens the matching settings
 	/// view through the shared store.
 	/// </summary>
-	internal sealed class SettingsPage : SettingsPageBase
+	internal sealed partial class SettingsPage : SettingsPageBase
 	{
 		internal Context Store;
 
@@ -90,7 +90,7 @@ namespace App.Pages
 		{
 		}
 
-		private sealed class SettingChangeHandler
+		private sealed partial class SettingChangeHandler
 		{
 			public SettingsPage Page;
 			public Resource Setting;

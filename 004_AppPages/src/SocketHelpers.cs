@@ -7,7 +7,7 @@ using Interop;
 using o;
 
 namespace App.Pages {
-  public class SocketHelpers {
+  public partial class SocketHelpers {
     internal static Flag Create(ArchiveReader reader) {
       return ControlHost.ResolveState(true, 17, 62);
     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Contracts;
 using Interop;
+using Converter = Contracts.Converter;
 
 namespace App.Pages
 {
@@ -9,7 +10,7 @@ namespace App.Pages
 	/// Row source for the picker. Rows is the backing list, Cursor mirrors its size, and Registry
 	/// holds the ticked entries keyed by themselves.
 	/// </summary>
-	internal sealed class StreamProcessor : IValueSource
+	internal sealed partial class StreamProcessor : IValueSource
 	{
 		internal Context Host;
 

@@ -6,13 +6,13 @@ namespace App.Pages
     /// attribute arguments. Any code can also overwrite a value, and every later reader then sees
     /// the change.
     /// </summary>
-    public static class StringTable
+    public static partial class StringTable
     {
         /// <summary>
         /// This class uses an initializer on the field rather than a static constructor. The value
         /// is set when the class is first initialized, before anyone reads it.
         /// </summary>
-        public static class style
+        public static partial class style
         {
             /// <summary>
             /// This is the same number that Keys.bn is given below. A lookup that treats numbers
@@ -25,7 +25,7 @@ namespace App.Pages
         /// The numbers are set in the static constructor, which runs once before the first access
         /// to any member. Until then, no reader can see the default of zero.
         /// </summary>
-        public static class Animations
+        public static partial class Animations
         {
             public static int abc_fade_in;
             public static int abc_fade_out;
@@ -64,7 +64,7 @@ namespace App.Pages
         /// values should go by the field names, not by adding one, because a few pairs do not
         /// follow that pattern.
         /// </summary>
-        public static class array
+        public static partial class array
         {
             public static int listAutoRetryIntervalArray;
             public static int listAutoRetryIntervalValues;
@@ -163,7 +163,7 @@ namespace App.Pages
         /// order of the fields. The two exceptions, notification_template_icon_bg and transparent,
         /// sit after the end of that run.
         /// </summary>
-        public static class drawable
+        public static partial class drawable
         {
             public static int abc_ab_share_pack_mtrl_alpha;
             public static int abc_btn_borderless_material;
@@ -574,7 +574,7 @@ namespace App.Pages
         /// assigned below are not in declaration order, so a field's position says nothing about
         /// its value.
         /// </summary>
-        public static class IdResources
+        public static partial class IdResources
         {
             /// <summary>
             /// The upper-case names and their lower-case look-alikes are separate fields with
@@ -1174,7 +1174,7 @@ namespace App.Pages
         /// order of the field names. A new layout inserted in the middle would shift the numbers of
         /// every entry after it.
         /// </summary>
-        public static class layout
+        public static partial class layout
         {
             public static int abc_action_bar_title_item;
             public static int abc_action_bar_up_container;
@@ -1340,7 +1340,7 @@ namespace App.Pages
         /// There is a single menu entry, set by a field initializer rather than a static
         /// constructor.
         /// </summary>
-        public static class MenuResources
+        public static partial class MenuResources
         {
             public static int main = 2131689472;
         }
@@ -1348,7 +1348,7 @@ namespace App.Pages
         /// <summary>
         /// These six values run consecutively from 2131099648 to 2131099653, in declaration order.
         /// </summary>
-        public static class RawResources
+        public static partial class RawResources
         {
             public static int eula;
             public static int gtm_analytics;
@@ -1372,7 +1372,7 @@ namespace App.Pages
         /// The values run from 2131034113 to 2131034126 in declaration order. 2131034112 is not
         /// used by any field here.
         /// </summary>
-        public static class XmlResources
+        public static partial class XmlResources
         {
             public static int settings_advanced;
             public static int settings_autoretry;
@@ -1413,7 +1413,7 @@ namespace App.Pages
         /// in, do, as) need the @ prefix to be legal names, and callers must write them the same
         /// way, for example Keys.@is.
         /// </summary>
-        public static class Keys
+        public static partial class Keys
         {
             public static int j;
             public static int i;

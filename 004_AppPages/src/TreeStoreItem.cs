@@ -11,7 +11,7 @@ namespace App.Pages
 	/// Tree-backed item list: rows are looked up by their string path, so row N is addressed as the
 	/// text of N.
 	/// </summary>
-	public class TreeStoreItem : Dialog2
+	public partial class TreeStoreItem : Dialog2
 	{
 		public static string Label = StringHelper.DecodeCachedString(null, '\u0091', 649110812, 0);
 

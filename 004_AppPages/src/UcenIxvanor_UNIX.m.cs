@@ -4,7 +4,7 @@ using Contracts;
 
 namespace App.Pages
 {
-    public class ItemViewer : BaseWindow
+    public partial class ItemViewer : BaseWindow
     {
         protected ItemList<PropertyBag> items;
 
@@ -706,7 +706,7 @@ namespace App.Pages
             }
         }
 
-        public class ItemComparer : ItemBuffer<PropertyBag>
+        public partial class ItemComparer : ItemBuffer<PropertyBag>
         {
             /// <summary>
             /// Orders rows by display name only. A marked row gets a prefix before comparing, so

@@ -4,7 +4,7 @@ namespace App.Pages
 	/// A plain record with one private field behind each property. No setter checks or converts its
 	/// value, so callers must keep values in range themselves.
 	/// </summary>
-	internal sealed class UserAccount
+	internal sealed partial class UserAccount
 	{
 		private int _reviewLogId;
 		private string _videoFile;

@@ -2,7 +2,7 @@ namespace App.Pages {
     using Interop;
     
     
-    internal sealed class ValueConverter {
+    internal sealed partial class ValueConverter {
         
         internal static readonly Resource DefaultValue;
         

@@ -7,7 +7,7 @@ using App.Pages.u;
 
 namespace App.Pages
 {
-public class WebFetcher
+public partial class WebFetcher
 {
 internal static ItemKey Logger = (ItemKey)"WebFetcher";
 internal static readonly int StatusOk = 200;

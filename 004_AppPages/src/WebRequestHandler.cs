@@ -8,7 +8,7 @@ using Interop;
 
 
 namespace App.Pages{
-	internal sealed class WebRequestHandler {
+	internal sealed partial class WebRequestHandler {
 		internal static Resource LogSource=EndpointParser.ConvertFromString<string>(StringTable.DecodeString(typeof(ResponseHelpers.drawable),null,422490930,3),786,'̓');
 		internal HttpWebRequest Request;
 		internal WebResponse Response;
