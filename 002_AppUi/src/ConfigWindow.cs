@@ -31,12 +31,13 @@ public class ConfigWindow: DialogWindow
         }
 
         /// <summary>
-        /// Stand-in for the missing decoder: a stable token built from the arguments, never the
-        /// hidden text.
+        /// Stand-in for the missing decoder: a stable token built from the two arguments that pick
+        /// the entry (the decoders present index their table by such a pair), never the hidden
+        /// text.
         /// </summary>
         internal static string LookupString(int id, int offset, int length)
         {
-            return string.Join("_", "LookupString", id, offset, length);
+            return string.Join("_", "LookupString", id ^ length);
         }
 
         /// <summary>

@@ -136,11 +136,12 @@ namespace App.Ui {
             public WidgetHelpers() {}
 
             /// <summary>
-            /// Stand-in for the missing decoder: a stable token built from the arguments, never
-            /// the hidden text.
+            /// Stand-in for the missing decoder: a stable token built from the two arguments that
+            /// pick the entry (the decoders present index their table by such a pair), never the
+            /// hidden text.
             /// </summary>
             internal static string DecodeEntry(System.Reflection.Assembly a, int b, int c) {
-                return string.Join("_", "DecodeEntry", b, c);
+                return string.Join("_", "DecodeEntry", b ^ c);
             }
 
             [SecuritySafeCritical]

@@ -53,12 +53,13 @@ namespace App.Ui
 		}
 
 		/// <summary>
-		/// Stand-in for the missing decoder: a stable token built from the arguments, never the
-		/// hidden text.
+		/// Stand-in for the missing decoder: a stable token built from the two arguments that pick
+		/// the entry (the decoders present index their table by such a pair), never the hidden
+		/// text.
 		/// </summary>
 		internal static string LookupString(string text, int id, int offset)
 		{
-			return string.Join("_", "LookupString", text, id, offset);
+			return string.Join("_", "LookupString", id ^ offset);
 		}
 
 		[System.Security.SecuritySafeCritical]

@@ -5,12 +5,13 @@ namespace App.Ui
     public class WidgetUtilities
     {
         /// <summary>
-        /// Stand-in for the missing decoder: a stable token built from the arguments, never the
-        /// hidden text.
+        /// Stand-in for the missing decoder: a stable token built from the two arguments that pick
+        /// the entry (the decoders present index their table by such a pair), never the hidden
+        /// text.
         /// </summary>
         internal static string ReadCachedString(System.Reflection.Assembly e, int t, int o)
         {
-            return string.Join("_", "ReadCachedString", t, o);
+            return string.Join("_", "ReadCachedString", t ^ o);
         }
 
         [SecuritySafeCritical]

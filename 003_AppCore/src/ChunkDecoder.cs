@@ -7,12 +7,13 @@ namespace App.Core
     public class ChunkDecoder
     {
         /// <summary>
-        /// Stand-in for the missing decoder: a stable token built from the arguments, never the
-        /// hidden text.
+        /// Stand-in for the missing decoder: a stable token built from the two arguments that pick
+        /// the entry (the decoders present index their table by such a pair), never the hidden
+        /// text.
         /// </summary>
         internal static string DecodeChunk(int id, int offset, System.Type type, long length)
         {
-            return string.Join("_", "DecodeChunk", id, offset, type.Name, length);
+            return string.Join("_", "DecodeChunk", id ^ offset);
         }
 
         public static void Connect(TextValue first, TextValue second)

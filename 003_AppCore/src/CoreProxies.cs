@@ -83,24 +83,26 @@ namespace App.Core
 	public class Timestamp
 	{
 		/// <summary>
-		/// Stand-in for the missing decoder: a stable token built from the arguments, never the
-		/// hidden text.
+		/// Stand-in for the missing decoder: a stable token built from the two arguments that pick
+		/// the entry (the decoders present index their table by such a pair), never the hidden
+		/// text.
 		/// </summary>
 		internal static string DecodeText(Type type, Assembly assembly, int id, int offset)
 		{
-			return string.Join("_", "DecodeText", type.Name, id, offset);
+			return string.Join("_", "DecodeText", id ^ offset);
 		}
 	}
 
 	public class TextHelpers
 	{
 		/// <summary>
-		/// Stand-in for the missing decoder: a stable token built from the arguments, never the
-		/// hidden text.
+		/// Stand-in for the missing decoder: a stable token built from the two arguments that pick
+		/// the entry (the decoders present index their table by such a pair), never the hidden
+		/// text.
 		/// </summary>
 		internal static string DecodeString(int offset, string text, int id)
 		{
-			return string.Join("_", "DecodeString", offset, text, id);
+			return string.Join("_", "DecodeString", offset ^ id);
 		}
 
 		[SecuritySafeCritical]
@@ -306,12 +308,13 @@ namespace App.Core
 		public class TextEntry
 		{
 			/// <summary>
-			/// Stand-in for the missing decoder: a stable token built from the arguments, never
-			/// the hidden text.
+			/// Stand-in for the missing decoder: a stable token built from the two arguments that
+			/// pick the entry (the decoders present index their table by such a pair), never the
+			/// hidden text.
 			/// </summary>
 			internal static string DecodeText(long offset, int id, int length, Type type)
 			{
-				return string.Join("_", "TextEntry", offset, id, length, type.Name);
+				return string.Join("_", "TextEntry", id ^ length);
 			}
 
 			[SecuritySafeCritical]

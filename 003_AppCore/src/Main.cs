@@ -56,11 +56,12 @@ namespace App.Core {
 
     public class CodecException : Exception {
         /// <summary>
-        /// Stand-in for the missing decoder: a stable token built from the arguments, never the
-        /// hidden text.
+        /// Stand-in for the missing decoder: a stable token built from the two arguments that pick
+        /// the entry (the decoders present index their table by such a pair), never the hidden
+        /// text.
         /// </summary>
         internal static string Decode(int id, int offset, int length) {
-            return string.Join("_", "Decode", id, offset, length);
+            return string.Join("_", "Decode", id ^ offset);
         }
 
         internal static FieldInfo[] ReadFieldInfos<T0>(T0 type, short tag, int seed) where T0 : Type {
@@ -74,11 +75,12 @@ namespace App.Core {
 
     public class TokenDecoder {
         /// <summary>
-        /// Stand-in for the missing decoder: a stable token built from the arguments, never the
-        /// hidden text.
+        /// Stand-in for the missing decoder: a stable token built from the two arguments that pick
+        /// the entry (the decoders present index their table by such a pair), never the hidden
+        /// text.
         /// </summary>
         internal static string DecodeSegment(int id, int offset, int length) {
-            return string.Join("_", "DecodeSegment", id, offset, length);
+            return string.Join("_", "DecodeSegment", id ^ length);
         }
 
         [System.Security.SecuritySafeCritical]

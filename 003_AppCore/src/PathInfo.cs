@@ -39,12 +39,13 @@ namespace App.Core
 		}
 
 		/// <summary>
-		/// Stand-in for the missing decoder: a stable token built from the arguments, never the
-		/// hidden text.
+		/// Stand-in for the missing decoder: a stable token built from the two arguments that pick
+		/// the entry (the decoders present index their table by such a pair), never the hidden
+		/// text.
 		/// </summary>
 		internal static string ResolveText(int id, object first, object second, int offset)
 		{
-			return string.Join("_", "ResolveText", id, offset);
+			return string.Join("_", "ResolveText", id ^ offset);
 		}
 
 		[SecuritySafeCritical]

@@ -387,7 +387,7 @@ namespace App.Pages {
             internal void OnDetails(object a) {
             }
         }
-        private sealed partial class MessageContext {
+        internal sealed partial class MessageContext {
             public Contracts.Context Context;
             public string Text;
             public MessageContext() {
@@ -396,7 +396,7 @@ namespace App.Pages {
                 WebFetcher2.OpenUrl(this.Context, EndpointParser.ConvertFromString<string>(Text, 435, 'Ǣ'));
             }
         }
-        private sealed partial class ToggleContext {
+        internal sealed partial class ToggleContext {
             public Contracts.Context Owner;
             public Interop.Dispatcher Items;
             public ToggleContext() {

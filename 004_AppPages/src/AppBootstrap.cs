@@ -20,7 +20,7 @@ namespace App.Pages {
 			if (Latches.ix<OperatingSystem>(SocketHelpers.GetOperatingSystem(111, 20), 92, '3') == PlatformID.Win32NT
 				|| Latches.ix<OperatingSystem>(SocketHelpers.GetOperatingSystem(562, 585), 705, 'ʮ') == PlatformID.Win32Windows) {
 				AppSettings.o = new string[] { NativeBridge.DecodeString(2, 1286139162, null) };
-				AppSettings.n();
+				AppSettings.ApplyArguments();
 			}
 		}
 
@@ -247,7 +247,7 @@ namespace App.Pages {
 			// Builds the title after its handle has been created; the handle is then converted to
 			// text and wrapped in a new Context for Context.k.
 			PageBuilder.BuildTitle(context);
-			Context.k(new Context(StringHelper.ToText<Resource>(title, 856, '̛')));
+			App.Core.LanguageTag.k(new App.Core.LanguageTag(StringHelper.ToText<Resource>(title, 856, '̛')));
 		}
 	}
 }

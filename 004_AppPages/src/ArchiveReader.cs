@@ -1,5 +1,6 @@
 using System;
 using App.Pages.u;
+using Interop;
 
 namespace App.Pages
 {

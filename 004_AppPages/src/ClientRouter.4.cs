@@ -136,7 +136,7 @@ namespace App.Pages
 						Interop.ConfigSource config = CreateContext2 ();
 						ControlHelpers.BindObject<Resource, Interop.ConfigSource> (config, Interop.ConfigSource.g, 167, 'É');
 						MainWindow.Attach<Resource, Interop.ConfigSource> (config, EndpointParser.ConvertFromString<string> (StringDecoder2.DecodeString (1479466998, 7, typeof(HelperBase)), 56, 'i'), 234, 221);
-						ControlHost.WriteMessage<object, string, Interop.ConfigSource> (config, Interop.ConfigSource.v, DefaultKey, 720, 737);
+						ControlHost.WriteMessage<object, string, Interop.ConfigSource> (config, Interop.ConfigSource.V, DefaultKey, 720, 737);
 						ControlHost.WriteMessage<object, string, Interop.ConfigSource> (config, Interop.ConfigSource.m, DefaultKey, 728, 745);
 						// The second argument false is passed to config.v before the config is
 						// handed to the context.

@@ -6,7 +6,7 @@ namespace App.Pages
 {
 	internal sealed partial class CodeEmitter
 	{
-		private sealed partial class ProfileLauncher
+		internal sealed partial class ProfileLauncher
 		{
 			internal void Launch()
 			{
@@ -22,7 +22,7 @@ namespace App.Pages
 		/// Holder for one deferred call: the fields are filled before Run is invoked, and Run reads
 		/// them without null checks.
 		/// </summary>
-		private sealed partial class StepRunner
+		internal sealed partial class StepRunner
 		{
 			public Context Source;
 			public Flag Callback;
@@ -82,7 +82,7 @@ namespace App.Pages
 			}
 		}
 
-		private sealed partial class ChannelFlusher
+		internal sealed partial class ChannelFlusher
 		{
 			public Context Context;
 			public ArchiveReader Sink;
@@ -105,7 +105,7 @@ namespace App.Pages
 			}
 		}
 
-		private sealed partial class StatusPublisher
+		internal sealed partial class StatusPublisher
 		{
 			public Context2 Host;
 			public Flag Message;
@@ -130,7 +130,7 @@ namespace App.Pages
 			}
 		}
 
-		private sealed partial class ResultWriter
+		internal sealed partial class ResultWriter
 		{
 			public ArchiveReader Connection;
 			public Flag Output;
@@ -154,7 +154,7 @@ namespace App.Pages
 			}
 		}
 
-		private sealed partial class ErrorReporter
+		internal sealed partial class ErrorReporter
 		{
 			public Context2 Host;
 			public ArchiveReader Transport;
@@ -180,7 +180,7 @@ namespace App.Pages
 			}
 		}
 
-		private sealed partial class ChangeWatcher
+		internal sealed partial class ChangeWatcher
 		{
 			public Context Subject;
 			public IWidgetHost Handler;
@@ -208,7 +208,7 @@ namespace App.Pages
 			}
 		}
 
-		private sealed partial class WorkflowController
+		internal sealed partial class WorkflowController
 		{
 			public CheckControl Monitor;
 			public ArchiveReader Context;
@@ -381,7 +381,7 @@ namespace App.Pages
 			}
 		}
 
-		private sealed partial class ViewBinder
+		internal sealed partial class ViewBinder
 		{
 			public Context Subject;
 
@@ -399,7 +399,7 @@ namespace App.Pages
 			}
 		}
 
-		private sealed partial class Disposer
+		internal sealed partial class Disposer
 		{
 			public Interop.Dispatcher Host;
 			public IWidgetHost Handler;
@@ -488,7 +488,7 @@ namespace App.Pages
 			}
 		}
 
-		private sealed partial class Navigator
+		internal sealed partial class Navigator
 		{
 			public Context2 Target;
 			public ArchiveReader Context;

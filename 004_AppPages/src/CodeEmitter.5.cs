@@ -47,7 +47,7 @@ namespace App.Pages
         /// <summary>
         /// Holds the widget that a click closes; Button must be assigned before the click arrives.
         /// </summary>
-        private sealed partial class CloseOnClickHandler
+        internal sealed partial class CloseOnClickHandler
         {
             public IWidgetHost Button;
 
@@ -65,7 +65,7 @@ namespace App.Pages
         /// Holds the widget that a refresh click processes; RefreshButton must be assigned before
         /// the click arrives.
         /// </summary>
-        private sealed partial class RefreshClickHandler
+        internal sealed partial class RefreshClickHandler
         {
             public IWidgetHost RefreshButton;
 
@@ -132,7 +132,7 @@ namespace App.Pages
             }
         }
 
-        private sealed partial class DismissHandler
+        internal sealed partial class DismissHandler
         {
             public IWidgetHost Dialog;
 
@@ -146,7 +146,7 @@ namespace App.Pages
             }
         }
 
-        private sealed partial class ContentLoader
+        internal sealed partial class ContentLoader
         {
             public Contracts.Context Connection;
             public Resource Payload;
@@ -197,7 +197,7 @@ namespace App.Pages
                     handler = new System.Action<object>(Handlers.Default.OnClosed);
                     Handlers.Closed = handler;
                 }
-                new EventRouter.Action2(handler);
+                _ = new EventRouter.Action2(handler);
             }
 
             /// <summary>

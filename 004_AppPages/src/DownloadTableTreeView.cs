@@ -12,7 +12,7 @@ internal Flag enabled=ControlHost.ResolveState(false,871,840);
 internal Interop.ClientTable<int,int> pending=new Interop.ClientTable<int,int>();
 internal FileStore(Contracts.Context b,Interop.ItemList<Interop.PropertyBag> f,int h,Resource[] i,int[] j,int k,ResourceLoader r):base(ItemViewer.ItemComparer.ResolveOwner<Interop.Context2>(b,'§','Ñ'),f,h,i,j)
 {
-source=(Interop.qt)TreeNodeOps.ResolveItem<Resource,Interop.Context2>(ItemViewer.ItemComparer.ResolveOwner<Interop.Context2>(b,'˗','ʡ'),EndpointParser.ConvertFromString<string>(Interop.Context2.l,100,'5'),'ǣ','Ƹ');
+source=(Interop.qt)TreeNodeOps.ResolveItem<Resource,Interop.Context2>(ItemViewer.ItemComparer.ResolveOwner<Interop.Context2>(b,'˗','ʡ'),EndpointParser.ConvertFromString<string>(Interop.Context2.L,100,'5'),'ǣ','Ƹ');
 index=h;
 context=b;
 d=f;
@@ -48,14 +48,14 @@ public Resource Text;
 public FileStore.RowState State;
 public RowUpdate(){}
 }
-private sealed partial class Bolts
+internal sealed partial class Bolts
 {
 public Interop.AppOptions Options;
 public FileStore.Rivets Parts;
 public Bolts(){}
 }
 
-private sealed partial class Rivets
+internal sealed partial class Rivets
 {
 public int First;
 public int Second;

@@ -436,7 +436,7 @@ namespace App.Pages
 
         private static readonly Resource DefaultEntryName = EndpointParser.ConvertFromString<string>(StringDecoder2.DecodeString(1479465637, 0, typeof(Helpers)), 156, 'Í');
 
-        private sealed partial class ItemLoader
+        internal sealed partial class ItemLoader
         {
             public INode Source;
 
@@ -534,7 +534,7 @@ namespace App.Pages
             }
         }
 
-        private sealed partial class MessagePoster
+        internal sealed partial class MessagePoster
         {
             public string Text;
 
@@ -551,7 +551,7 @@ namespace App.Pages
             }
         }
 
-        private sealed partial class TextNotifier
+        internal sealed partial class TextNotifier
         {
             public Resource Value;
 
@@ -638,7 +638,7 @@ namespace App.Pages
             }
         }
 
-        private sealed partial class StatusTracer
+        internal sealed partial class StatusTracer
         {
             public int Index;
 

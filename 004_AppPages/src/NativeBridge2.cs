@@ -33,11 +33,11 @@ namespace App.Pages
 		}
 
 		[System.Security.SecuritySafeCritical]
-		internal static global::Interop.ConfigSource ReadPayload<T0>(T0 source, short key, char seed) where T0 : Contracts.IValueSource
+		internal static global::Interop.ConfigSource ReadPayload<T0>(T0 source, short key, char seed) where T0 : Contracts.Context
 		{
 			// The "as" cast yields null rather than throwing when pv() returns something that is
 			// not a ConfigSource, so callers must check for null.
-			return (object)((Contracts.IValueSource)source).pv() as global::Interop.ConfigSource;
+			return (object)((Contracts.Context)source).pv() as global::Interop.ConfigSource;
 		}
 
 		[System.Security.SecuritySafeCritical]

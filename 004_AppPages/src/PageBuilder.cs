@@ -928,7 +928,7 @@ namespace App.Pages {
             }
         }
 
-        private sealed partial class ListRefreshState {
+        internal sealed partial class ListRefreshState {
             public Contracts.IWidgetHost Page;
             public ListRefreshState() {
             }
@@ -982,7 +982,7 @@ namespace App.Pages {
             }
         }
 
-        private sealed partial class ItemRefreshState {
+        internal sealed partial class ItemRefreshState {
             public Contracts.IWidgetHost Page;
             public ItemRefreshState() {
             }
@@ -991,14 +991,14 @@ namespace App.Pages {
             }
         }
 
-        private sealed partial class ActionContext {
+        internal sealed partial class ActionContext {
             public Resource Source;
             public Contracts.Context Context;
             public ActionContext() {
             }
         }
 
-        private sealed partial class ReloadHandler {
+        internal sealed partial class ReloadHandler {
             public Interop.Context2 Owner;
             public Resource Target;
             public ReloadHandler() {
@@ -1022,7 +1022,7 @@ namespace App.Pages {
             }
         }
 
-        private sealed partial class OpenHandler {
+        internal sealed partial class OpenHandler {
             public Interop.Context2 Owner;
             public Resource Target;
             public OpenHandler() {
@@ -1046,7 +1046,7 @@ namespace App.Pages {
             }
         }
 
-        private sealed partial class ExitHandler {
+        internal sealed partial class ExitHandler {
             public Interop.Context2 Owner;
             public Resource Target;
             public ExitHandler() {
@@ -1070,7 +1070,7 @@ namespace App.Pages {
             }
         }
 
-        private sealed partial class ApplyHandler {
+        internal sealed partial class ApplyHandler {
             public Interop.Context2 Owner;
             public Resource Target;
             public ApplyHandler() {
@@ -1082,7 +1082,7 @@ namespace App.Pages {
             }
         }
 
-        private sealed partial class ResetHandler {
+        internal sealed partial class ResetHandler {
             public Interop.Context2 Owner;
             public Resource Target;
             public ResetHandler() {
@@ -1103,7 +1103,7 @@ namespace App.Pages {
             }
         }
 
-        private sealed partial class EventBinder {
+        internal sealed partial class EventBinder {
             public Resource Owner;
             public Contracts.Context Context;
             public Contracts.DialogWindow Page;
@@ -1134,7 +1134,7 @@ namespace App.Pages {
             }
         }
 
-        private sealed partial class NavigationState {
+        internal sealed partial class NavigationState {
             public Contracts.Context Context;
             public Resource Source;
             public Interop.Dispatcher Callback;

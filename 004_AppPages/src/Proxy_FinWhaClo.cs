@@ -52,7 +52,7 @@ namespace App.Pages {
 		}
         /// <summary>
         /// These ids are negative and so cannot clash with the positive generated numbers in
-        /// RawResources and ResourceIndex.
+        /// raw and ResourceIndex.
         /// </summary>
         public static partial class ViewIds {
             public static int action_search = -11111;
@@ -67,7 +67,7 @@ namespace App.Pages {
             public static int empty = -11112;
             public static int folder = -11113;
         }
-        public static partial class RawResources {
+        public static partial class raw {
             public static int eula;
             public static int gtm_analytics;
             public static int mimetypes;
@@ -78,7 +78,7 @@ namespace App.Pages {
             /// The values are set in the static constructor, which runs before any field here is
             /// first read. Before that, each field reads as zero.
             /// </summary>
-            static RawResources() {
+            static raw() {
                 eula = 2131034112;
                 gtm_analytics = 2131034113;
                 mimetypes = 2131034114;

@@ -385,7 +385,7 @@ namespace App.Pages {
 				if (link.a(NativeBridge.DecodeString(7, 1286138161, null)) || link.a(StringHelper.DecodeCachedString(null, 'Y', 649111156, 2)) || link.a(StringDecoder2.DecodeString(1479466401, 1, typeof(SettingsPage.SettingChangeHandler))) || link.a(StringDecoder.LookupPrimary(5, null, 1138035473))) {
 					ProcessLink(link, location, visited, results);
 				}
-				else if (link.c(StringDecoder.LookupPrimary(5, null, 1138035156)) && link.c(StringDecoder.LookupPrimary(5, null, 1138034706)) && !link.a(StringDecoder.LookupPrimary(2, null, 1138034709))) {
+				else if (link.Contains(StringDecoder.LookupPrimary(5, null, 1138035156)) && link.Contains(StringDecoder.LookupPrimary(5, null, 1138034706)) && !link.a(StringDecoder.LookupPrimary(2, null, 1138034709))) {
 					ProcessLink(link, location, visited, results);
 				}
 			}

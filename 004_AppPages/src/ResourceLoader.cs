@@ -470,7 +470,7 @@ namespace App.Pages
             Limit = Interop.qm.yx.yu.n;
         }
 
-        private sealed partial class PendingRequest
+        internal sealed partial class PendingRequest
         {
             internal Resource Key;
             internal IHandler Sink;
@@ -486,7 +486,7 @@ namespace App.Pages
         /// The pending stack is the only hand-off between callers and the worker; every change to
         /// its contents is made under its lock.
         /// </summary>
-        private sealed partial class RequestQueue
+        internal sealed partial class RequestQueue
         {
             private ResourceLoader owner;
             internal ItemStack<PendingRequest> Pending;
@@ -694,7 +694,7 @@ namespace App.Pages
         /// <summary>
         /// The result is carried to the dispatcher's thread and handed to the handler there.
         /// </summary>
-        private sealed partial class ResultNotifier : ActionWrapper
+        internal sealed partial class ResultNotifier : ActionWrapper
         {
             private Converter result;
             private IHandler handler;
@@ -707,7 +707,7 @@ namespace App.Pages
                 this.key = key;
             }
 
-            internal void NotifyCompleted()
+            internal override void NotifyCompleted()
             {
                 ImageHelpers.AttachHandler<Converter, IHandler>(handler, result, 508, 'ƙ');
             }

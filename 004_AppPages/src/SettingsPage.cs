@@ -90,7 +90,7 @@ namespace App.Pages
 		{
 		}
 
-		private sealed partial class SettingChangeHandler
+		internal sealed partial class SettingChangeHandler
 		{
 			public SettingsPage Page;
 			public Resource Setting;

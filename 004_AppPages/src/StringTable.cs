@@ -25,7 +25,7 @@ namespace App.Pages
         /// The numbers are set in the static constructor, which runs once before the first access
         /// to any member. Until then, no reader can see the default of zero.
         /// </summary>
-        public static partial class Animations
+        public static partial class anim
         {
             public static int abc_fade_in;
             public static int abc_fade_out;
@@ -43,7 +43,7 @@ namespace App.Pages
             /// order the fields are declared. A new entry must take a number outside that run so it
             /// does not collide with an existing one.
             /// </summary>
-            static Animations()
+            static anim()
             {
                 abc_fade_in = 2130968576;
                 abc_fade_out = 2130968577;
@@ -574,7 +574,7 @@ namespace App.Pages
         /// assigned below are not in declaration order, so a field's position says nothing about
         /// its value.
         /// </summary>
-        public static partial class IdResources
+        public static partial class id
         {
             /// <summary>
             /// The upper-case names and their lower-case look-alikes are separate fields with
@@ -901,7 +901,7 @@ namespace App.Pages
             /// Code that checks an identifier against that range must allow for load_more, which
             /// lies outside it.
             /// </summary>
-            static IdResources()
+            static id()
             {
                 BROWSE = 2131558581;
                 BUFFER_PROG = 2131558608;
@@ -1163,7 +1163,7 @@ namespace App.Pages
                 web_prog = 2131558653;
                 withText = 2131558430;
                 wrap_content = 2131558410;
-                // This is the only negative value in IdResources, so it cannot clash with any of
+                // This is the only negative value in id, so it cannot clash with any of
                 // the positive identifiers above.
                 load_more = -45076;
             }
@@ -1348,7 +1348,7 @@ namespace App.Pages
         /// <summary>
         /// These six values run consecutively from 2131099648 to 2131099653, in declaration order.
         /// </summary>
-        public static partial class RawResources
+        public static partial class raw
         {
             public static int eula;
             public static int gtm_analytics;
@@ -1357,7 +1357,7 @@ namespace App.Pages
             public static int sqlitenetplclicense;
             public static int sqlitenetwp8license;
 
-            static RawResources()
+            static raw()
             {
                 eula = 2131099648;
                 gtm_analytics = 2131099649;
@@ -1372,7 +1372,7 @@ namespace App.Pages
         /// The values run from 2131034113 to 2131034126 in declaration order. 2131034112 is not
         /// used by any field here.
         /// </summary>
-        public static partial class XmlResources
+        public static partial class xml
         {
             public static int settings_advanced;
             public static int settings_autoretry;
@@ -1389,7 +1389,7 @@ namespace App.Pages
             public static int settings_thumbnails;
             public static int settings_webbrowser;
 
-            static XmlResources()
+            static xml()
             {
                 settings_advanced = 2131034113;
                 settings_autoretry = 2131034114;

@@ -567,7 +567,7 @@ namespace App.Pages {
             InterfaceHolder.RunPipeline<IDispatcher>(yesterday, IDispatcher.d, 0, '˦', '˃');
             InterfaceHolder.RunPipeline<IDispatcher>(yesterday, IDispatcher.r, 0, 'ʹ', '͑');
             // Moves the yesterday record back one day after its time fields are zeroed.
-            InterfaceHolder.RunPipeline<IDispatcher>(yesterday, IDispatcher.o, -1, '̪', '̌');
+            InterfaceHolder.RunPipeline<IDispatcher>(yesterday, IDispatcher.O, -1, '̪', '̌');
             IHandlerSource parser = new IHandlerSource(EndpointParser.ConvertFromString<string>(Dispatcher.StringTable.DecodeName(5, 450917195, null, null), 562, 'ɣ'));
             Counter2 parsed;
             try {

@@ -1,0 +1,177 @@
+using System;
+using System.IO;
+using Contracts;
+using Interop;
+
+namespace App.Pages
+{
+	/// <summary>
+	/// The new-download dialog (J14): an address and a file name. Confirm checks the scheme
+	/// (CodeEmitter.EvaluateState), picks a free name in the download folder
+	/// (CodeEmitter.ResolveWithLogging, name001 … name999), then either asks how to treat a
+	/// file that already exists (CodeEmitter.ConfigureRowHandlers, rename or resume) or sends
+	/// the download to the service (CodeEmitter.StartWorker, EventRegistrar). Without a download
+	/// folder the user is asked to choose one first (CodeEmitter.BindTitle).
+	/// </summary>
+	internal partial class DownloadDialog
+	{
+		private Context context;
+
+		private IWidgetHost dialog;
+
+		private ChangeNotifiable address;
+
+		private ChangeNotifiable name;
+
+		/// <summary>
+		/// Shows the dialog for the window; with fromClipboard an address on the clipboard is put
+		/// in the address field.
+		/// </summary>
+		internal static void Show(Context context, Flag fromClipboard)
+		{
+			DownloadDialog state = new DownloadDialog();
+			state.context = context;
+			Context2 owner = (Context2)context;
+			state.dialog = new IWidgetHost.Assembler(owner).Assemble();
+			state.address = new ChangeNotifiable(owner);
+			state.name = new ChangeNotifiable(owner);
+			Box2 box = new Box2(owner);
+			Box2.Layout addressLayout = new Box2.Layout(Box2.Layout.Fill, Box2.Layout.Wrap);
+			addressLayout.AddRule(Box2.AlignTop);
+			ResponseHelpers.BindWidget<Box2, Gtk.Widget, Box2.Layout>(box, state.address, addressLayout, 586, 593);
+			StringHelper.ForwardCall<ChangeNotifiable>(state.address, CodeConstants.ValueSf, '\u00BF', '\u00B0');
+			Box2.Layout nameLayout = new Box2.Layout(Box2.Layout.Fill, Box2.Layout.Wrap);
+			nameLayout.AddRule(Box2.Below, RemoteConnection.GetStatusCode<ChangeNotifiable>(state.address, 453, 393));
+			ResponseHelpers.BindWidget<Box2, Gtk.Widget, Box2.Layout>(box, state.name, nameLayout, 427, 432);
+			SocketHelpers.Process<Box2>(box, 5, 5, 5, 5, 935, 987);
+			global::App.Pages.Dispatch.ApplyToWidget<Gtk.Widget, IWidgetHost>(state.dialog, box, 590, 607);
+			ItemViewer.AddItem<DialogWindow, Resource>(state.dialog, owner.GetResources().GetString(ResponseHelpers.ResourceIndex.ResourceIdNh), 527, '\u021A');
+			if ((bool)fromClipboard)
+			{
+				string text = ClipboardText();
+				Uri uri;
+				if (text != null && Uri.TryCreate(text.Trim(), UriKind.Absolute, out uri) && !uri.IsFile)
+				{
+					SetText(state.address, (Resource)text.Trim());
+					SetText(state.name, SuggestName((Resource)text.Trim()));
+				}
+			}
+			state.address.AddTextChangedHandler(new TextChangedHandler(new EventHandler(state.OnAddressChanged)));
+			state.dialog.SetButton(DialogWindow.PositiveButton, owner.GetResources().GetText(ResponseHelpers.ResourceIndex.ResourceIdXy), new EventRouter.Action2(new Action<object>(state.OnConfirm)));
+			state.dialog.SetButton(DialogWindow.NegativeButton, owner.GetResources().GetText(ResponseHelpers.ResourceIndex.ResourceIdTr), new EventRouter.Action2(new Action<object>(state.OnCancel)));
+			state.dialog.SetCancelable(true);
+			((Context)state.dialog).Show();
+		}
+
+		private static void SetText(ChangeNotifiable view, Resource text)
+		{
+			ResponseHelpers.DispatchUpdate<Codec, ChangeNotifiable>(view, InterfaceHolder.ConvertToOfResult<Resource>(text, '\u010A', '\u0109'), 26, 54);
+		}
+
+		private static Resource GetText(ChangeNotifiable view)
+		{
+			ItemKey text = NativeBridge2.ExtractHi<ChangeNotifiable>(view, '\u01A7', '\u01BD');
+			return (object)text == null ? null : ((Resource)text).Trim();
+		}
+
+		private static string ClipboardText()
+		{
+			try
+			{
+				Gtk.Clipboard clipboard = Gtk.Clipboard.Get(Gdk.Atom.Intern("CLIPBOARD", false));
+				return clipboard.WaitForText();
+			}
+			catch (Exception)
+			{
+				return null;
+			}
+		}
+
+		/// <summary>A file name from the last part of the address's path, or from its host.</summary>
+		internal static Resource SuggestName(Resource text)
+		{
+			Uri uri;
+			if (!Uri.TryCreate((string)text, UriKind.Absolute, out uri))
+			{
+				return null;
+			}
+			string file = Path.GetFileName(Uri.UnescapeDataString(uri.AbsolutePath));
+			if (string.IsNullOrEmpty(file))
+			{
+				file = uri.Host;
+			}
+			foreach (char bad in Path.GetInvalidFileNameChars())
+			{
+				file = file.Replace(bad, '_');
+			}
+			return (Resource)file;
+		}
+
+		/// <summary>While the name is empty it follows the address.</summary>
+		private void OnAddressChanged(object sender, EventArgs args)
+		{
+			Resource current = GetText(name);
+			if ((object)current == null || current.Length() == 0)
+			{
+				Resource text = GetText(address);
+				Resource suggested = (object)text == null ? null : SuggestName(text);
+				if ((object)suggested != null)
+				{
+					SetText(name, suggested);
+				}
+			}
+		}
+
+		private void OnCancel(object sender)
+		{
+			MainPage.ProcessItem<DialogWindow>(dialog, 589, 514);
+		}
+
+		/// <summary>Checks the address and hands the download on (see the class summary).</summary>
+		private void OnConfirm(object sender)
+		{
+			Context2 owner = (Context2)context;
+			Resource link = GetText(address);
+			if ((object)link == null || link.Length() == 0 || !(bool)CodeEmitter.EvaluateState(owner, link))
+			{
+				return;
+			}
+			Resource file = GetText(name);
+			if ((object)file == null || file.Length() == 0)
+			{
+				file = SuggestName(link);
+			}
+			MainPage.ProcessItem<DialogWindow>(dialog, 763, 692);
+			Resource folder = Latches.cx(context);
+			if ((object)folder == null)
+			{
+				CodeEmitter.BindTitle(context, null);
+				return;
+			}
+			ArchiveReader reader = new ArchiveReader(owner, 0);
+			reader.Channel = link;
+			reader.all = folder;
+			reader.Location = folder;
+			reader.Alias = file;
+			reader.any = file;
+			reader.Header = file;
+			bool exists = File.Exists(Path.Combine((string)folder, (string)file));
+			ClientTable<Resource, Resource> pending = new ClientTable<Resource, Resource>();
+			lock (LedgerWriter.syncRoot)
+			{
+				foreach (ArchiveReader other in LedgerWriter.entries)
+				{
+					pending.Set(other.FindNode(), other.Header);
+				}
+			}
+			bool queued = pending.ContainsKey(reader.FindNode());
+			if (exists || queued)
+			{
+				Interop.Dispatcher handler = ClientRouter.ActiveContext is ClientRouter ? ((ClientRouter)ClientRouter.ActiveContext).act : null;
+				CodeEmitter.ConfigureRowHandlers(reader, context, ClientRouter.ClientPool, (Flag)false, (Flag)true, handler ?? new Interop.Dispatcher(), (Flag)false);
+				return;
+			}
+			CodeEmitter.StartWorker(owner, reader, (Flag)false);
+		}
+	}
+}
