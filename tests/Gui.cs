@@ -132,4 +132,19 @@ static class Gui
         Run(() => { foreach (Gtk.Window window in Gtk.Window.ListToplevels()) if (window.Visible) window.Hide(); });
         Settle();
     }
+
+    static App.Pages.TabbedWindow main;
+
+    /// <summary>
+    /// The program's main window and service, opened once as Program.Main opens them; no test may
+    /// close it, since closing it ends the process.
+    /// </summary>
+    public static App.Pages.TabbedWindow Main
+    {
+        get
+        {
+            if (main == null) main = Run(() => App.Pages.Program.Open());
+            return main;
+        }
+    }
 }

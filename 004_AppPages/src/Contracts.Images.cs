@@ -118,10 +118,14 @@ namespace Contracts
 	/// <summary>The Android BitmapFactory as the thumbnail loader and the list pages use it.</summary>
 	public partial class Gateway
 	{
-		/// <summary>The picture of a drawable id (BitmapFactory.decodeResource); null when the id has no picture file.</summary>
+		/// <summary>
+		/// The picture of a drawable id (BitmapFactory.decodeResource); a drawable with no picture
+		/// file gets a blank placeholder of the icon size.
+		/// </summary>
 		public static Converter LoadDrawable(Interop.Binding resources, int id)
 		{
-			return cs.k(Interop.Binding.Current.GetPath(id), 0);
+			Converter picture = cs.k(Interop.Binding.Current.GetPath(id), 0);
+			return picture ?? new Converter(new System.Drawing.Bitmap(PlaceholderSide, PlaceholderSide));
 		}
 
 		public static Converter CreateDrawable(Interop.Binding resources, int id)
@@ -130,27 +134,16 @@ namespace Contracts
 		}
 
 		/// <summary>
-		/// A placeholder picture of the size: the program icon scaled to it, or a transparent square
-		/// when there is no icon.
+		/// The picture of a drawable id, as the thumbnail loader takes its placeholder
+		/// (decodeResource).
 		/// </summary>
-		public static Converter i(Interop.Binding resources, int size)
+		public static Converter i(Interop.Binding resources, int id)
 		{
-			int side = Math.Max(1, size);
-			string icon = Path.Combine(ResourceItem.ImageFolder, App.Core.AppContext.IconName);
-			System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(side, side);
-			using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
-			{
-				graphics.Clear(System.Drawing.Color.Transparent);
-				if (File.Exists(icon))
-				{
-					using (System.Drawing.Image image = System.Drawing.Image.FromFile(icon))
-					{
-						graphics.DrawImage(image, 0, 0, side, side);
-					}
-				}
-			}
-			return new Converter(bitmap);
+			return LoadDrawable(resources, id);
 		}
+
+		/// <summary>Side in pixels of the blank picture that stands for a missing drawable.</summary>
+		private const int PlaceholderSide = 48;
 
 		/// <summary>
 		/// Reads a picture from the stream (BitmapFactory.decodeStream): with options.s set only its

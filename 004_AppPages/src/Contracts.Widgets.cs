@@ -1871,6 +1871,8 @@ namespace Contracts
 
 		public Argument(int groupId, int itemId, int order, string title) : base(title ?? string.Empty)
 		{
+			// The title is plain text: an underscore in it is shown, not taken as a mnemonic.
+			((Gtk.Label)Child).UseUnderline = false;
 			GroupId = groupId;
 			ItemId = itemId;
 			Order = order;

@@ -164,11 +164,11 @@ namespace App.Pages
 				}
 				if (mainPage != null)
 				{
-					mainPage.OnHide();
+					mainPage.OnShow();
 				}
 				if (ToolPane != null)
 				{
-					((Context)ToolPane).OnShow();
+					((Context)ToolPane).OnHide();
 				}
 				return;
 			}
@@ -178,15 +178,15 @@ namespace App.Pages
 			{
 				if (contentPage != null)
 				{
-					contentPage.OnShow();
+					contentPage.OnHide();
 				}
 				if (mainPage != null)
 				{
-					mainPage.OnShow();
+					mainPage.OnHide();
 				}
 				if (ToolPane != null)
 				{
-					((Context)ToolPane).OnHide();
+					((Context)ToolPane).OnShow();
 				}
 			}
 		}
