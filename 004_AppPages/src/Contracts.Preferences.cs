@@ -428,9 +428,11 @@ namespace Contracts
 			title.Xalign = 0f;
 			title.LineWrap = true;
 			Caption = new Gtk.Label(Location ?? string.Empty);
+			// The summary is plain text: an underscore in it is shown, not taken as a mnemonic.
+			Caption.UseUnderline = false;
 			Caption.Xalign = 0f;
 			Caption.LineWrap = true;
-			Caption.LineWrapMode = Pango.WrapMode.Word;
+			Caption.LineWrapMode = Pango.WrapMode.WordChar;
 			texts.PackStart(title, false, false, 0);
 			texts.PackStart(Caption, false, false, 0);
 			row.PackStart(texts, true, true, 0);

@@ -44,12 +44,22 @@ namespace Contracts
 
 		private void LoadSections()
 		{
-			sections = App.Pages.Latches.BuildSections(this, (Resource)typeof(App.Pages.Latches).Namespace, (Resource)GetType().Name);
+			sections = CreateSections();
 			titles.Clear();
 			foreach (string title in sections.GetKeys())
 			{
 				titles.Add(title);
 			}
+		}
+
+		/// <summary>
+		/// The sections and rows of the window (addPreferencesFromResource), made once from the
+		/// constructor: the program's settings (Latches.BuildSections). A page with rows of its
+		/// own gives them here; this runs before the page's own constructor body.
+		/// </summary>
+		protected virtual Accessor<string, List<ITextTarget>> CreateSections()
+		{
+			return App.Pages.Latches.BuildSections(this, (Resource)typeof(App.Pages.Latches).Namespace, (Resource)GetType().Name);
 		}
 
 		// create
@@ -78,10 +88,14 @@ namespace Contracts
 			for (int index = 0; index < titles.Count; index++)
 			{
 				int section = index;
-				Gtk.Button button = new Gtk.Button(titles[index] ?? string.Empty);
+				// The title is plain text: an underscore in it is shown, not taken as a mnemonic.
+				Gtk.Button button = new Gtk.Button();
+				button.Label = titles[index] ?? string.Empty;
 				button.Clicked += (sender, args) => c(section);
 				sectionButtons.PackStart(button, false, false, 0);
 			}
+			// One section needs no buttons to choose it.
+			sectionButtons.NoShowAll = titles.Count < 2;
 			box.PackStart(sectionButtons, false, false, 0);
 			rowBox = new Gtk.VBox(false, 4);
 			Gtk.ScrolledWindow scroller = new Gtk.ScrolledWindow();

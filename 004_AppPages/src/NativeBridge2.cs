@@ -63,7 +63,7 @@ namespace App.Pages
 		[System.Security.SecuritySafeCritical]
 		internal static global::Interop.IResult CastUj(int value, int key, int seed)
 		{
-			return (global::Interop.IResult)(object)value;
+			return (global::Interop.IResult)value;
 		}
 
 		[System.Security.SecuritySafeCritical]

@@ -35,6 +35,7 @@ namespace App.Pages {
         /// appears fully built.
         /// </summary>
         internal static void BuildMainPage(Resource title, Resource text, Contracts.Context context) {
+            if (!OnGtkThread()) { PostToGtkThread(() => BuildMainPage(title, text, context)); return; }
             // The page is kept on the state object because the button handler needs it after this
             // method returns.
             RefreshState state = new RefreshState();
@@ -67,6 +68,7 @@ namespace App.Pages {
         /// view carries its own limits and spacing.
         /// </summary>
         internal static void BuildDetailPage(Resource title, Resource text, Contracts.Context context) {
+            if (!OnGtkThread()) { PostToGtkThread(() => BuildDetailPage(title, text, context)); return; }
             ListRefreshState state = new ListRefreshState();
             Contracts.IWidgetHost.Assembler assembler = new Contracts.IWidgetHost.Assembler((Interop.Context2)context);
             state.Page = assembler.Build();
@@ -95,6 +97,7 @@ namespace App.Pages {
         /// lookup must come before them.
         /// </summary>
         internal static void BuildPanel(Resource title, Interop.EventBinding binding, Contracts.Context context) {
+            if (!OnGtkThread()) { PostToGtkThread(() => BuildPanel(title, binding, context)); return; }
             Interop.Holder holder = new Interop.Holder();
             // The value stays in holder and is used below. If the lookup leaves it empty, the
             // derived contexts get an empty font value.
@@ -125,6 +128,7 @@ namespace App.Pages {
         /// the host back, so it can keep or close the dialog itself.
         /// </summary>
         internal static Contracts.IWidgetHost BuildButtonRow(Resource title, Interop.EventBinding binding, Contracts.Context context, Resource primaryLabel, Contracts.EventRouter.Action2 primaryAction, Resource secondaryLabel, Contracts.EventRouter.Action2 secondaryAction, Flag flag) {
+            if (!OnGtkThread()) return BuildOnGtkThread(() => BuildButtonRow(title, binding, context, primaryLabel, primaryAction, secondaryLabel, secondaryAction, flag));
             Interop.Holder holder = new Interop.Holder();
             ViewAdapter.ReadPayload<Contracts.Context>(context, 545, 587).Lookup(Interop.StyleKeys.Dialog.Body.Font, holder, false);
 
@@ -154,6 +158,7 @@ namespace App.Pages {
         /// secondary and tertiary, in that order.
         /// </summary>
         internal static Contracts.IWidgetHost BuildListView(Resource title, Interop.EventBinding binding, Contracts.Context context, Resource firstLabel, Contracts.EventRouter.Action2 firstAction, Resource secondLabel, Contracts.EventRouter.Action2 secondAction, Resource thirdLabel, Contracts.EventRouter.Action2 thirdAction, Flag flag) {
+            if (!OnGtkThread()) return BuildOnGtkThread(() => BuildListView(title, binding, context, firstLabel, firstAction, secondLabel, secondAction, thirdLabel, thirdAction, flag));
             Contracts.IWidgetHost.Assembler assembler = new Contracts.IWidgetHost.Assembler((Interop.Context2)context);
             Contracts.IWidgetHost host = assembler.Build();
             ItemViewer.AddItem<Contracts.DialogWindow, Resource>(host, title, 859, '͎');
@@ -185,6 +190,7 @@ namespace App.Pages {
         /// the dialog closes.
         /// </summary>
         internal static Contracts.IWidgetHost BuildFormView(Resource title, Interop.EventBinding binding, Contracts.Context context, Resource firstLabel, Contracts.EventRouter.Action2 firstAction, Resource secondLabel, Contracts.EventRouter.Action2 secondAction, Resource thirdLabel, Contracts.EventRouter.Action2 thirdAction, Flag flag, Contracts.CheckControl check, Resource note) {
+            if (!OnGtkThread()) return BuildOnGtkThread(() => BuildFormView(title, binding, context, firstLabel, firstAction, secondLabel, secondAction, thirdLabel, thirdAction, flag, check, note));
             Contracts.IWidgetHost.Assembler assembler = new Contracts.IWidgetHost.Assembler((Interop.Context2)context);
             Contracts.IWidgetHost host = assembler.Build();
             ItemViewer.AddItem<Contracts.DialogWindow, Resource>(host, title, 262, 'ē');
@@ -237,6 +243,7 @@ namespace App.Pages {
         /// Single-button text dialog. The caller supplies the caption and the action.
         /// </summary>
         internal static Contracts.IWidgetHost BuildSimpleView(Resource title, Resource text, Contracts.Context context, Resource buttonLabel, Contracts.EventRouter.Action2 buttonAction, Flag flag) {
+            if (!OnGtkThread()) return BuildOnGtkThread(() => BuildSimpleView(title, text, context, buttonLabel, buttonAction, flag));
             Contracts.IWidgetHost.Assembler assembler = new Contracts.IWidgetHost.Assembler((Interop.Context2)context);
             Contracts.IWidgetHost host = assembler.Build();
             ItemViewer.AddItem<Contracts.DialogWindow, Resource>(host, title, 166, '³');
@@ -264,6 +271,7 @@ namespace App.Pages {
         /// object.
         /// </summary>
         internal static void BuildMenuView(Resource title, Resource text, Contracts.Context context) {
+            if (!OnGtkThread()) { PostToGtkThread(() => BuildMenuView(title, text, context)); return; }
             Contracts.IWidgetHost.Assembler assembler = new Contracts.IWidgetHost.Assembler((Interop.Context2)context);
             Contracts.IWidgetHost host = assembler.Build();
             ItemViewer.AddItem<Contracts.DialogWindow, Resource>(host, title, 743, '˲');
@@ -291,6 +299,7 @@ namespace App.Pages {
         /// resources.
         /// </summary>
         internal static void BuildDialog(Resource title, Resource text, Contracts.Context owner, Resource target) {
+            if (!OnGtkThread()) { PostToGtkThread(() => BuildDialog(title, text, owner, target)); return; }
             ClickContext state = new ClickContext();
             state.Source = target;
             state.Context = owner;
@@ -314,6 +323,7 @@ namespace App.Pages {
         /// later.
         /// </summary>
         internal static void BuildSearchView(Resource title, Resource text, Contracts.Context context) {
+            if (!OnGtkThread()) { PostToGtkThread(() => BuildSearchView(title, text, context)); return; }
             ItemRefreshState state = new ItemRefreshState();
             Contracts.IWidgetHost.Assembler assembler = new Contracts.IWidgetHost.Assembler((Interop.Context2)context);
             state.Page = assembler.Build();
@@ -332,6 +342,7 @@ namespace App.Pages {
         /// Edit dialog whose body is set on the host itself, not through a scroller.
         /// </summary>
         internal static void BuildEditView(Resource title, Resource text, Contracts.Context owner, Resource target) {
+            if (!OnGtkThread()) { PostToGtkThread(() => BuildEditView(title, text, owner, target)); return; }
             ActionContext state = new ActionContext();
             state.Source = target;
             state.Context = owner;
@@ -589,6 +600,7 @@ namespace App.Pages {
         /// through ToolbarRefreshState.
         /// </summary>
         internal static void BuildSettingsView(Resource title, Resource text, Contracts.Context context) {
+            if (!OnGtkThread()) { PostToGtkThread(() => BuildSettingsView(title, text, context)); return; }
             ToolbarRefreshState state = new ToolbarRefreshState();
             Contracts.IWidgetHost.Assembler assembler = new Contracts.IWidgetHost.Assembler((Interop.Context2)context);
             state.Page = assembler.Build();
@@ -611,6 +623,7 @@ namespace App.Pages {
         /// that names a widget of another type makes the cast throw InvalidCastException.
         /// </summary>
         internal static void BuildGrid(Resource title, Resource text, Contracts.Context context, Resource key, Resource owner, int windowId, int labelId, int acceptId, int closeId, int checkId) {
+            if (!OnGtkThread()) { PostToGtkThread(() => BuildGrid(title, text, context, key, owner, windowId, labelId, acceptId, closeId, checkId)); return; }
             EventBinder binder = new EventBinder();
             binder.Owner = owner;
             binder.Context = context;
@@ -638,6 +651,7 @@ namespace App.Pages {
         /// does nothing.
         /// </summary>
         internal static void BuildAltView(Contracts.Context context, Resource source, Interop.Dispatcher callback) {
+            if (!OnGtkThread()) { PostToGtkThread(() => BuildAltView(context, source, callback)); return; }
             NavigationState state = new NavigationState();
             state.Context = context;
             state.Source = source;
