@@ -9,7 +9,10 @@ namespace App.Pages
 	/// original are hidden strings that cannot be matched to the named accessors, so each short
 	/// accessor keeps its value under a key of its own ("Latches." and its name), except where
 	/// the code shows the twin: cx is the download folder (GetOptionsText), of the lookup switch
-	/// (IsLookupEnabled). Numbers are stored as text, as the named accessors do.
+	/// (IsLookupEnabled), and the list timer is the one the change handler g sets again when
+	/// either of its two keys changes: ox (and IsLatched) is its switch (IsNormalizeEnabled, which
+	/// picks ScheduleRefresh or ApplyHandler there) and GetIntervalMinutes its interval
+	/// (GetNumber20). Numbers are stored as text, as the named accessors do.
 	/// </summary>
 	public partial class Latches
 	{
@@ -129,10 +132,10 @@ namespace App.Pages
 			return IsLookupEnabled(context);
 		}
 
-		/// <summary>The downloads list is checked on a timer (CodeEmitter.ScheduleRefresh).</summary>
+		/// <summary>The downloads list is checked on a timer (CodeEmitter.ScheduleRefresh): IsNormalizeEnabled.</summary>
 		internal static Flag ox(Context2 context)
 		{
-			return ReadFlag(context, "ox", false);
+			return IsNormalizeEnabled(context);
 		}
 
 		/// <summary>When a failed download is tried again: 1 from the queue, 2 at once, 3 never.</summary>
@@ -166,10 +169,10 @@ namespace App.Pages
 			return gz(context);
 		}
 
-		/// <summary>The interval of the list timer, in minutes (at least 1).</summary>
+		/// <summary>The interval of the list timer, in minutes (GetNumber20, at least 1).</summary>
 		internal static long GetIntervalMinutes(Context2 context)
 		{
-			return Math.Max(1, ReadNumber(context, "GetIntervalMinutes", 15));
+			return Math.Max(1L, GetNumber20(context));
 		}
 
 		/// <summary>The orientation of the screen: 1 upright (taller than wide), 2 lying.</summary>
