@@ -284,12 +284,12 @@ namespace App.Pages
 		}
 
 		/// <summary>
-		/// Opens the folder chooser (ItemViewer) for the download folder; its answer is stored by
+		/// Opens the folder chooser (FolderChooser, an ItemViewer) for the download folder; its answer is stored by
 		/// the settings window (Latches.y). path is the folder to start in, or null.
 		/// </summary>
 		internal static void r(Context2 context, string path)
 		{
-			ConfigSource intent = new ConfigSource(context, new IValueSource2(typeof(ItemViewer)));
+			ConfigSource intent = new ConfigSource(context, new IValueSource2(typeof(FolderChooser)));
 			if (!string.IsNullOrEmpty(path))
 			{
 				intent.Data = new IHandle((Resource)path);

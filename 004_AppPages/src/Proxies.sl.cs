@@ -20,11 +20,15 @@ namespace App.Pages
 			view.wg(layout);
 		}
 
-		/// <summary>Turns the list on or off for input (View.setEnabled).</summary>
+		/// <summary>
+		/// The list option that the folder chooser sets together with its adapter, as the
+		/// downloads list does (ClientRouter.3.cs: setAdapter, NotifyFlag, ug): rows in alternating
+		/// colours, off with false.
+		/// </summary>
 		[System.Security.SecuritySafeCritical]
 		internal static void q<T0>(T0 list, bool value, int key, int seed) where T0 : Dialog2
 		{
-			list.Sensitive = value;
+			list.ug(value);
 		}
 
 		/// <summary>The scheme of the address (Uri.getScheme).</summary>

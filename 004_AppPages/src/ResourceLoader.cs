@@ -341,11 +341,11 @@ namespace App.Pages
                 total += read;
             }
 
-            // The document is decoded from the saved file. The file handle and the writer are
-            // released only after decoding finishes.
+            // The writer is closed before the saved file is decoded, so the decode reads every
+            // byte written; the saved file is deleted afterwards.
+            output.a();
             Converter document = Contracts.cs.k(file.g(), limit);
             file.w();
-            output.a();
             return document;
         }
 

@@ -31,9 +31,9 @@ namespace App.Pages
 		[SecuritySafeCritical]
 		internal static int GetHandleValue(ref IntPtr ip, char b, short c)
 		{
-			// On a 64-bit process, ToInt32 throws OverflowException for pointer values beyond the
-			// Int32 range.
-			return ip.ToInt32();
+			// The row key of a tree row's pointer, as Dialog2 and ImageTreeView take it (ToInt32
+			// overflows on a 64-bit process).
+			return (int)ip.ToInt64();
 		}
 		[SecuritySafeCritical]
 		internal static object LookupValue<T0, T1>(T1 parameters, T0 key, char c, char f)

@@ -157,9 +157,7 @@ namespace App.Pages
             {
                 foreach (INode node in nodes)
                 {
-                    // The node is dereferenced here before the null check below, so a null entry
-                    // in the array is not filtered out by the presence test.
-                    Flag readOnly = ControlHost.ResolveState(node.IsReadOnly(), 937, 902);
+                    Flag readOnly = ControlHost.ResolveState(node != null && node.IsReadOnly(), 937, 902);
                     Flag present = ControlHost.ResolveState(node != null, 589, 610);
                     Flag include = present;
                     // The filtering below runs only when the presence flag is not already settled.
