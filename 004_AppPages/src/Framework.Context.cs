@@ -289,11 +289,18 @@ namespace Contracts
 
 		// ---------------------------------------------------------------- showing
 
+		/// <summary>
+		/// Shows the window with its options menu, on the GTK main loop (a window made by work on
+		/// another thread, such as the update check's dialogs, is shown there).
+		/// </summary>
 		public void Show()
 		{
-			BuildMenuBar();
-			shell.ShowAll();
-			shell.Present();
+			EventRouter.RunOnGtkThread(() =>
+			{
+				BuildMenuBar();
+				shell.ShowAll();
+				shell.Present();
+			});
 		}
 
 		public void ShowAll()

@@ -32,8 +32,25 @@ namespace App.Pages
 			dataSource = node;
 			ApplyNavigation((Flag)false);
 			ShowItems(node.GetChildren(), (Flag)false);
+			StopThumbnails();
 			layout = BuildLayout();
 			Flush((Flag)true);
+		}
+
+		/// <summary>The thumbnail worker of the list shown until now stops with that list.</summary>
+		private void StopThumbnails()
+		{
+			if (layout != null)
+			{
+				layout.Details.StopWorker();
+			}
+		}
+
+		/// <summary>The chooser is closed: the worker of its thumbnails stops.</summary>
+		protected override void OnFinish()
+		{
+			StopThumbnails();
+			base.OnFinish();
 		}
 
 		/// <summary>

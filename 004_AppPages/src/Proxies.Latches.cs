@@ -9,11 +9,14 @@ namespace App.Pages
 {
 	partial class Latches
 	{
-		/// <summary>The value of a cell of the table.</summary>
+		/// <summary>
+		/// The value of a cell of the row, the cells counted as the row was added (Dialog2.AddRow):
+		/// cell 0 is the row's id, cell 1 the first column, and so on.
+		/// </summary>
 		[System.Security.SecuritySafeCritical]
 		internal static object GetCell<T0>(T0 table, int row, int column, int key, int seed) where T0 : Dialog2
 		{
-			return table.GetValue(row, column);
+			return table.GetValue(row, column - 1);
 		}
 
 		[System.Security.SecuritySafeCritical]

@@ -148,26 +148,18 @@ namespace App.Pages
 		}
 
 		/// <summary>
-		/// Reads the text at the address (the update check); null when it cannot be read within
-		/// 15 seconds.
+		/// Reads the text at the address (the update check), waiting at most 15 seconds. A failure
+		/// (a bad address, no answer, an error status) goes to the caller, which shows it.
 		/// </summary>
 		internal static string FetchText(Context2 context, Resource url)
 		{
-			try
+			HttpWebRequest request = (HttpWebRequest)WebRequest.Create((string)url);
+			request.Timeout = 15000;
+			request.ReadWriteTimeout = 15000;
+			using (WebResponse response = request.GetResponse())
+			using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
 			{
-				HttpWebRequest request = (HttpWebRequest)WebRequest.Create((string)url);
-				request.Timeout = 15000;
-				request.ReadWriteTimeout = 15000;
-				using (WebResponse response = request.GetResponse())
-				using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
-				{
-					return reader.ReadToEnd();
-				}
-			}
-			catch (Exception error)
-			{
-				Interop.Converter2.q(error);
-				return null;
+				return reader.ReadToEnd();
 			}
 		}
 
