@@ -284,8 +284,9 @@ namespace App.Pages
 		}
 
 		/// <summary>
-		/// Opens the folder chooser (FolderChooser, an ItemViewer) for the download folder; its answer is stored by
-		/// the settings window (Latches.y). path is the folder to start in, or null.
+		/// Opens the folder chooser (FolderChooser, an ItemViewer) for the download folder; its
+		/// answer is stored by the settings window (Latches.y). path is the folder to start in, or
+		/// null (the chooser then starts in the download folder).
 		/// </summary>
 		internal static void r(Context2 context, string path)
 		{
