@@ -63,6 +63,24 @@ sealed class LocalServer : IDisposable
         return this;
     }
 
+    /// <summary>
+    /// Answers the first requests with the status, the later ones with the bytes (a server that
+    /// is busy for a while).
+    /// </summary>
+    public LocalServer Busy(string path, int failures, int status, byte[] content)
+    {
+        File(path, content);
+        var serve = routes[path];
+        int seen = 0;
+        routes[path] = (request, response) =>
+        {
+            if (Interlocked.Increment(ref seen) > failures) return serve(request, response);
+            response.StatusCode = status;
+            return new byte[0];
+        };
+        return this;
+    }
+
     public LocalServer Status(string path, int status)
     {
         routes[path] = (request, response) => { response.StatusCode = status; return new byte[0]; };

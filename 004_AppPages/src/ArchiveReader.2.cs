@@ -161,7 +161,7 @@ namespace App.Pages
                 Caption = ControlHost.ResolveState(true, 876, 835);
             }
 
-            if (!MiscUtilities.ConvertToBool(ProtocolHelpers.SelectByFlag(Caption, 674, 'ʨ'), '̠', 808))
+            if (MiscUtilities.ConvertToBool(ProtocolHelpers.SelectByFlag(Caption, 674, 'ʨ'), '̠', 808))
             {
                 Depth = Latches.gl(Shared);
             }

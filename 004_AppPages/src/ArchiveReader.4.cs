@@ -419,10 +419,11 @@ namespace App.Pages
 		/// Creates the segment at Items[slot] and starts it. The range comes from, in this
 		/// order: the given offset and end (a gap found by BuildRange; cut back before the next
 		/// live segment); the second half of what parentSlot still has to fetch (a split); the
-		/// segment saved in the ledger at that position; an equal part of the file (Items.Length
-		/// parts when every segment starts at once), or the whole file. index is the segment
-		/// whose progress led to this one (-1 for none). Nothing is started when the range is
-		/// empty or the place already holds a running segment.
+		/// segment saved in the ledger at that position (a run that restores saved segments
+		/// starts no others); an equal part of the file (Depth parts when every segment starts at
+		/// once), or the whole file. index is the segment whose progress led to this one (-1 for
+		/// none). Nothing is started when the range is empty, the place already holds a running
+		/// segment, or the download does not run (Queued, Resolved or Opened).
 		/// </summary>
 		internal void BuildSegment(int slot, int parentSlot, int index, long offset, long end)
 		{
@@ -431,6 +432,11 @@ namespace App.Pages
 			{
 				if (slot < 0)
 				{
+					return;
+				}
+				if (mode != ErrorCodes.ItemState.Queued && mode != ErrorCodes.ItemState.Resolved && mode != ErrorCodes.ItemState.Opened)
+				{
+					// The download was paused, stopped or removed while it was setting up.
 					return;
 				}
 				if (Items == null)
@@ -479,8 +485,14 @@ namespace App.Pages
 					stop = parent.EndOffset;
 					mark = start;
 				}
-				else if ((object)Items2 != null && slot < Items2.Count && (object)(saved = Items2[slot]) != null)
+				else if ((object)Items2 != null)
 				{
+					// A run that restores the saved segments starts only those: the places that
+					// splits added to the table since have nothing planned.
+					if (slot >= Items2.Count || (object)(saved = Items2[slot]) == null)
+					{
+						return;
+					}
 					mark = saved.Bottom;
 					start = saved.Bottom;
 					done = saved.Right;
@@ -488,7 +500,9 @@ namespace App.Pages
 				}
 				else if (Position > 0L)
 				{
-					int parts = (bool)Filter ? Math.Max(1, Items.Length) : 1;
+					// The plan of a new run: Depth equal parts when every segment starts at once.
+					// Places that splits added to the table since are not part of it.
+					int parts = (bool)Filter ? Math.Max(1, Depth) : 1;
 					if (slot >= parts)
 					{
 						return;
@@ -516,8 +530,19 @@ namespace App.Pages
 				segment.Generation = index;
 				segment.Resumed = (object)saved != null;
 				Items[slot] = segment;
+				if ((object)saved != null && stop != BoxedValue.j() && mark + done > stop)
+				{
+					// A saved segment that had fetched its whole range takes its place in the table
+					// as done, without a thread: it only covers its range.
+					segment.Queued = (Flag)false;
+					segment.Resuming = (Flag)false;
+					segment.Retrieved = (Flag)true;
+					segment.Finished = (Flag)true;
+					segment.Succeeded = (Flag)true;
+					return;
+				}
 				ActiveIndex = slot;
-				if (Mode == ErrorCodes.ItemState.Queued || Mode == ErrorCodes.ItemState.Resolved || Mode == ErrorCodes.ItemState.Ready)
+				if (Mode == ErrorCodes.ItemState.Queued || Mode == ErrorCodes.ItemState.Resolved)
 				{
 					mode = ErrorCodes.ItemState.Opened;
 				}
@@ -600,6 +625,7 @@ namespace App.Pages
 			if (complete)
 			{
 				Advance(ErrorCodes.ItemState.Full, (Flag)false);
+				TrimFile();
 				if (Items.Length > 0 && (object)Items[0] != null)
 				{
 					Dispatch();
@@ -611,6 +637,28 @@ namespace App.Pages
 			else if (!running)
 			{
 				Advance(Mode, (Flag)true);
+			}
+		}
+
+		/// <summary>
+		/// A complete file ends at the size of the download: a file that was there before under
+		/// the same name may have been longer.
+		/// </summary>
+		private void TrimFile()
+		{
+			try
+			{
+				using (System.IO.FileStream file = new System.IO.FileStream((string)FindNode(), System.IO.FileMode.Open, System.IO.FileAccess.Write, System.IO.FileShare.ReadWrite))
+				{
+					if (file.Length > Position)
+					{
+						file.SetLength(Position);
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				NativeBridge.ReportException<Exception>(ex, 65, 'T');
 			}
 		}
 

@@ -362,33 +362,14 @@ namespace App.Pages
 		}
 
 		/// <summary>
-		/// A row of the list for a download at a position. The download is stored under each
-		/// key with which the list code reads it back (the row key of the original, which the
-		/// stand-in decoders turn into one token per call site), and the file name under the
-		/// column key of the adapter.
+		/// A row of the list for a download: the download under the row key that the list code
+		/// reads it back with, and the file name under the column key of the adapter.
 		/// </summary>
-		private static PropertyBag BuildRow(ArchiveReader reader, int position)
+		private static PropertyBag BuildRow(ArchiveReader reader)
 		{
 			PropertyBag row = new PropertyBag();
 			Accessor<Resource, object> values = (Accessor<Resource, object>)row;
-			Resource[] keys = new Resource[]
-			{
-				ReaderKey,
-				EndpointParser.ConvertFromString<string>(Dispatcher.StringTable.DecodeLabel(0, 'Ê', 7, 1054164682), 875, '̺'),
-				EndpointParser.ConvertFromString<string>(Dispatcher.StringTable.DecodeLabel(8, 'Ð', 14, 1054164674), 848, '́'),
-				EndpointParser.ConvertFromString<string>(Dispatcher.StringTable.DecodeLabel(6, '\u0095', 11, 1054164684), 321, 'Đ'),
-				EndpointParser.ConvertFromString<string>(Dispatcher.StringTable.DecodeLabel(3, 'y', 9, 1054164681), 590, 'ȟ'),
-				EndpointParser.ConvertFromString<string>(Dispatcher.StringTable.DecodeLabel(5, 'ò', position, 1054164687), 598, 'ȇ'),
-				EndpointParser.ConvertFromString<string>(Dispatcher.StringTable.DecodeLabel(4, '¹', position, 1054164686), 944, 'ϡ'),
-				EndpointParser.ConvertFromString<string>(Dispatcher.StringTable.DecodeLabel(2, 'a', position, 1054164680), 612, 'ȵ'),
-				EndpointParser.ConvertFromString<string>(Dispatcher.StringTable.DecodeLabel(8, 'Ù', position, 1054164674), 222, '\u008F'),
-				EndpointParser.ConvertFromString<string>(Dispatcher.StringTable.DecodeLabel(2, 'Ë', position, 1054164680), 591, 'Ȟ'),
-				EndpointParser.ConvertFromString<string>(Dispatcher.StringTable.DecodeLabel(1, 'B', position, 1054164683), 157, 'Ì')
-			};
-			foreach (Resource key in keys)
-			{
-				values.b(key, reader);
-			}
+			values.b(ReaderKey, reader);
 			values.b(EndpointParser.ConvertFromString<string>(StringTable.DecodeString(typeof(PageBuilder), null, 422490612, 6), 987, 'Ί'), reader.Header);
 			return row;
 		}
@@ -410,7 +391,7 @@ namespace App.Pages
 			Clients.Clear();
 			for (int position = 0; position < readers.Count; position++)
 			{
-				Clients.Add(BuildRow(readers[position], position));
+				Clients.Add(BuildRow(readers[position]));
 			}
 		}
 

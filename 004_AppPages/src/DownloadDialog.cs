@@ -23,6 +23,9 @@ namespace App.Pages
 
 		private ChangeNotifiable name;
 
+		/// <summary>The name the dialog last put in the name field from the address.</summary>
+		private Resource suggested;
+
 		/// <summary>
 		/// Shows the dialog for the window; with fromClipboard an address on the clipboard is put
 		/// in the address field.
@@ -53,7 +56,8 @@ namespace App.Pages
 				if (text != null && Uri.TryCreate(text.Trim(), UriKind.Absolute, out uri) && !uri.IsFile)
 				{
 					SetText(state.address, (Resource)text.Trim());
-					SetText(state.name, SuggestName((Resource)text.Trim()));
+					state.suggested = SuggestName((Resource)text.Trim());
+					SetText(state.name, state.suggested);
 				}
 			}
 			state.address.AddTextChangedHandler(new TextChangedHandler(new EventHandler(state.OnAddressChanged)));
@@ -107,18 +111,23 @@ namespace App.Pages
 			return (Resource)file;
 		}
 
-		/// <summary>While the name is empty it follows the address.</summary>
+		/// <summary>
+		/// While the name field is empty or still holds the name taken from the address, the
+		/// name follows the address; a name the user typed stays.
+		/// </summary>
 		private void OnAddressChanged(object sender, EventArgs args)
 		{
 			Resource current = GetText(name);
-			if ((object)current == null || current.Length() == 0)
+			if ((object)current != null && current.Length() > 0 && !current.Matches((object)suggested))
 			{
-				Resource text = GetText(address);
-				Resource suggested = (object)text == null ? null : SuggestName(text);
-				if ((object)suggested != null)
-				{
-					SetText(name, suggested);
-				}
+				return;
+			}
+			Resource text = GetText(address);
+			Resource next = (object)text == null ? null : SuggestName(text);
+			if ((object)next != null && !next.Matches((object)current))
+			{
+				suggested = next;
+				SetText(name, next);
 			}
 		}
 

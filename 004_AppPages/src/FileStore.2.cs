@@ -134,7 +134,9 @@ namespace App.Pages
 		private static Resource StateText(ArchiveReader reader)
 		{
 			System.Text.StringBuilder text = new System.Text.StringBuilder();
-			text.Append(CodeEmitter.ComputePercentage(reader, (Flag)true)).Append("%  ");
+			// ComputePercentage gives the bytes done over the total size when its flag is false
+			// (the flag goes through SelectByFlag, a NOT).
+			text.Append(CodeEmitter.ComputePercentage(reader, (Flag)false)).Append("%  ");
 			text.Append((string)ValueConverter.FormatByteSize(reader.Counter));
 			if (reader.Position > 0L)
 			{
@@ -150,11 +152,13 @@ namespace App.Pages
 
 		/// <summary>
 		/// The segment bar of a row: the ranges of CodeEmitter.ComputePercentages (percent from
-		/// and to) as the records the table draws.
+		/// and to) as the records the table draws: one range per segment while the download has
+		/// its segments (flag true), otherwise one range of the bytes done (flag false; the flag
+		/// goes through SelectByFlag, a NOT).
 		/// </summary>
 		private static App.Ui.ColumnMap<int, App.Ui.ItemRecord> Bar(ArchiveReader reader)
 		{
-			ClientTable<int, PropertyBag> ranges = CodeEmitter.ComputePercentages(reader, (Flag)(reader.Items == null));
+			ClientTable<int, PropertyBag> ranges = CodeEmitter.ComputePercentages(reader, (Flag)(reader.Items != null));
 			if (ranges == null)
 			{
 				return null;

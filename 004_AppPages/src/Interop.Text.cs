@@ -257,10 +257,10 @@ namespace Interop
 			return ParseName(text);
 		}
 
-		/// <summary>The boxed value of the int (Integer.valueOf).</summary>
+		/// <summary>The decimal text of the int (Integer.toString), as the callers take it: a text.</summary>
 		public static object a(int value)
 		{
-			return new IResult(value);
+			return (TextValue)value.ToString(CultureInfo.InvariantCulture);
 		}
 
 		public static explicit operator IResult(int value)

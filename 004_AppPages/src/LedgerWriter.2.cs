@@ -80,63 +80,7 @@ namespace App.Pages
 			{
 				return;
 			}
-			CompleteRecord(intent.Extras);
 			HandleRequest(intent.Action, intent.Extras);
-		}
-
-		/// <summary>
-		/// The senders of the list (CodeEmitter's ChannelWriter, ChannelFlusher, ErrorReporter)
-		/// write the address and the file of a download under keys that the stand-in decoders
-		/// turn into other tokens than the ones FindItem reads (in the original they are the same
-		/// keys). When the record's values name a download of the queue, they are also put under
-		/// the keys FindItem reads; a record with one flag gets it under the key of the "with its
-		/// file" flag as well. A record that already has those keys is left as it is.
-		/// </summary>
-		private static void CompleteRecord(ActionParams extras)
-		{
-			if (extras == null)
-			{
-				return;
-			}
-			Resource channelKey = EndpointParser.ConvertFromString<string>(Dispatcher.StringTable.DecodeName(0, 450917132, null, null), 897, 'ϐ');
-			Resource nodeKey = EndpointParser.ConvertFromString<string>(StringDecoder.LookupPrimary(0, null, 1138035610), 565, 'ɤ');
-			Resource linkedKey = EndpointParser.ConvertFromString<string>(StringHelper.DecodeCachedString(null, 'd', 649111252, 0), 918, 'χ');
-			List<Resource> texts = new List<Resource>();
-			List<object> flags = new List<object>();
-			foreach (KeyValuePair<Resource, object> entry in extras.AsEnumerable())
-			{
-				if (entry.Value is Resource)
-				{
-					texts.Add((Resource)entry.Value);
-				}
-				else if (entry.Value is bool || entry.Value is Flag)
-				{
-					flags.Add(entry.Value);
-				}
-			}
-			if (extras.Get(channelKey) == null || extras.Get(nodeKey) == null)
-			{
-				foreach (ArchiveReader reader in Snapshot())
-				{
-					if ((object)reader.Channel == null)
-					{
-						continue;
-					}
-					bool hasChannel = texts.Exists(text => text.Matches((object)reader.Channel));
-					Resource node = reader.FindNode();
-					bool hasNode = texts.Exists(text => text.Matches((object)node));
-					if (hasChannel && hasNode)
-					{
-						extras.Set(channelKey, reader.Channel);
-						extras.Set(nodeKey, node);
-						break;
-					}
-				}
-			}
-			if (flags.Count == 1 && extras.Get(linkedKey) == null)
-			{
-				extras.Set(linkedKey, flags[0]);
-			}
 		}
 
 		/// <summary>
@@ -506,24 +450,17 @@ namespace App.Pages
 		}
 
 		/// <summary>
-		/// Removes a download from the queue at once (ClientRouter.Notify): it stops, and its row
-		/// leaves the ledger.
+		/// Stops a download before the list removes it together with its file (ClientRouter.Notify,
+		/// followed by CodeEmitter.Queue with the file): no segment writes into the file any more
+		/// when the removal deletes it. The download stays in the queue until that removal finds it.
 		/// </summary>
 		internal void Track(ArchiveReader reader)
 		{
-			if (reader == null)
+			if (reader == null || !IsRunning(reader))
 			{
 				return;
 			}
-			if (IsRunning(reader))
-			{
-				reader.Advance(ErrorCodes.ItemState.Active, (Flag)false);
-			}
-			reader.Advance(ErrorCodes.ItemState.Empty, (Flag)true);
-			lock (syncRoot)
-			{
-				entries.Remove(reader);
-			}
+			reader.Advance(ErrorCodes.ItemState.Active, (Flag)true);
 			OnStarted(false);
 		}
 

@@ -326,11 +326,10 @@ namespace App.Pages {
         }
         
         /// <summary>
-        /// Here time is in milliseconds times scale. The scale is cast to long before multiplying,
-        /// so its fraction is dropped; 0.5 becomes 0.
+        /// Here time is in milliseconds times scale; e.g. 4000 with scale 0.5 is two seconds.
         /// </summary>
         internal static Resource FormatDuration(long time, double scale) {
-            time *= (long)scale;
+            time = (long)(time * scale);
             long totalSeconds = time / 1000L;
             // This is the hundredths part of the remaining milliseconds, e.g. 1234 ms gives 23.
             Resource hundredths = Scheduler.Resolve(time % 1000L / 10L, 585, 'Ȏ');
@@ -401,7 +400,7 @@ namespace App.Pages {
         /// as 01:01.
         /// </summary>
         internal static Resource FormatScaled(long time, double scale) {
-            time = time * (long)scale;
+            time = (long)(time * scale);
             long totalSeconds = time / 1000L;
             int seconds = (int)(totalSeconds % 60L);
             Resource secondsText = ResponseHelpers.ResolveHandle(seconds, 3, 87);

@@ -1,0 +1,418 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using App.Pages;
+using Interop;
+using Xunit;
+using Code = App.Pages.CodeConstants.ErrorCode;
+using ErrorCodes = App.Pages.u.ErrorCodes;
+using Flag = App.Core.Flag;
+using Resource = App.Core.TextValue;
+
+/// <summary>
+/// The downloads of the program (J13 list, J14 new download, J15 engine, J16 service, J25
+/// formatting) and the rules they rest on. Every address is served on 127.0.0.1. A request of the
+/// program itself goes through RequestFactory.BuildRequest, whose scheme test compares with hidden
+/// strings and matches none: the downloads the service starts end there, so the HTTP part is
+/// exercised through the request class that the factory builds.
+/// </summary>
+public class DownloadTests : IDisposable
+{
+    readonly string folder = Path.Combine(Path.GetTempPath(), "downloads-" + Guid.NewGuid().ToString("N"));
+    readonly Resource savedFolder;
+
+    public DownloadTests()
+    {
+        // The program's main window and its service, opened before any work on the GTK loop.
+        Assert.NotNull(Gui.Main);
+        Directory.CreateDirectory(folder);
+        savedFolder = Gui.Run(() => Latches.GetOptionsText(Service));
+        Gui.Run(() => Latches.SetOptionsText(Service, (Resource)folder));
+    }
+
+    public void Dispose()
+    {
+        Gui.Run(() => Latches.SetOptionsText(Service, savedFolder));
+        // The dialogs and notices a test left; the main window stays.
+        Gui.Run(() => { foreach (Gtk.Window window in Gtk.Window.ListToplevels()) if (window.Visible && window != ((Contracts.Context)Gui.Main).Shell) window.Hide(); });
+        Directory.Delete(folder, true);
+    }
+
+    static Context2 Service => LedgerWriter.Host;
+
+    static ClientRouter List => (ClientRouter)typeof(TabbedWindow).GetField("contentPage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Gui.Main);
+
+    static T[] Widgets<T>(Gtk.Widget root) where T : Gtk.Widget
+    {
+        var found = new System.Collections.Generic.List<T>();
+        if (root is T) found.Add((T)root);
+        if (root is Gtk.Container) foreach (Gtk.Widget child in ((Gtk.Container)root).Children) found.AddRange(Widgets<T>(child));
+        return found.ToArray();
+    }
+
+    static ArchiveReader Queued(string name)
+    {
+        lock (LedgerWriter.syncRoot) return LedgerWriter.entries.FirstOrDefault(r => (string)r.Header == name);
+    }
+
+    static bool Listed(ArchiveReader reader) =>
+        ClientRouter.Clients != null && ClientRouter.Clients.Any(row => ((Accessor<Resource, object>)row).c(ClientRouterKey) == reader);
+
+    static Resource ClientRouterKey => (Resource)App.Pages.Dispatcher.StringTable.DecodeLabel(3, '\'', 11, 1054164681);
+
+    static bool Saved(ArchiveReader reader) => LedgerWriter.arr.LoadAll(Service).Any(r => r.Index == reader.Index);
+
+    /// <summary>
+    /// Sends a download to the service the way the new-download dialog does once the address
+    /// passed its checks (CodeEmitter.StartWorker, EventRegistrar), and returns the service's
+    /// own download.
+    /// </summary>
+    ArchiveReader Add(string address, string name)
+    {
+        Gui.Run(() =>
+        {
+            var reader = new ArchiveReader(Service, 0);
+            reader.Channel = (Resource)address;
+            reader.all = (Resource)folder;
+            reader.Location = (Resource)folder;
+            reader.Alias = reader.any = reader.Header = (Resource)name;
+            CodeEmitter.StartWorker((Context2)(object)List, reader, (Flag)false);
+        });
+        ArchiveReader added = null;
+        Assert.True(Gui.WaitFor(() => (added = Queued(name)) != null));
+        return added;
+    }
+
+    void Remove(ArchiveReader reader)
+    {
+        Gui.Run(() => CodeEmitter.Queue(Service, reader, (Flag)false));
+        Assert.True(Gui.WaitFor(() => !LedgerWriter.entries.Contains(reader)));
+    }
+
+    [Fact]
+    public void NewDownloadCommandOpensTheDialogWhoseNameFollowsTheAddressAndRefusesWhatItsSchemeTestDoesNotAllow()
+    {
+        using (var server = new LocalServer().File("/files/big.bin", new byte[1000]))
+        {
+            string address = server.Url("/files/big.bin");
+            Gui.Run(() => { TabbedWindow.Pages.CurrentPage = 0; Gtk.Clipboard.Get(Gdk.Selection.Clipboard).Text = string.Empty; ((Contracts.Context)Gui.Main).ResetView(); });
+            // The options menu item of the downloads tab, chosen as a click chooses it.
+            Contracts.Argument command = Gui.Run(() => Widgets<Contracts.Argument>(((Contracts.Context)Gui.Main).Shell).First(item => item.GetItemId() == Converter2.FromEnum(Code.Code9)));
+            Gui.Run(() => command.Activate());
+            Gtk.Window dialog = null;
+            Assert.True(Gui.WaitFor(() => (dialog = Gtk.Window.ListToplevels().FirstOrDefault(w => w.Visible && Widgets<Gtk.Entry>(w).Length == 2)) != null));
+            Gui.Settle();
+            // The address field above, the name field under it.
+            Gtk.Entry[] fields = Gui.Run(() => Widgets<Gtk.Entry>(dialog).OrderBy(e => e.Parent.Allocation.Y).ToArray());
+            // Typed one character at a time: the name follows the address while the user has not
+            // given one of his own.
+            Gui.Run(() => { int at = 0; foreach (char c in address) fields[0].InsertText(c.ToString(), ref at); });
+            Assert.Equal("big.bin", Gui.Run(() => fields[1].Text));
+            string confirm = Gui.Run(() => (string)Service.GetResources().GetText(ResponseHelpers.ResourceIndex.ResourceIdXy));
+            Gui.Click(Gui.Run(() => Widgets<Gtk.Button>(dialog).First(b => b.Label == confirm)), 1);
+            // EvaluateState compares the scheme with hidden strings and refuses the address:
+            // nothing reaches the service.
+            Assert.True(Gui.WaitFor(() => !dialog.Visible));
+            Thread.Sleep(500);
+            Assert.Null(Queued("big.bin"));
+            Assert.Empty(server.Requests);
+        }
+    }
+
+    [Fact]
+    public void ServiceAddsSavesListsPausesResumesAndRemovesADownload()
+    {
+        using (var server = new LocalServer().File("/service.bin", new byte[5000]))
+        {
+            ArchiveReader reader = Add(server.Url("/service.bin"), "service.bin");
+            try
+            {
+                Assert.True(reader.Index > 0);
+                Assert.True(Saved(reader));
+                Assert.True(Gui.WaitFor(() => Listed(reader)));
+                Assert.NotNull(LedgerWriter.Handler);
+                Gui.Run(() => CodeEmitter.Commit(List, reader));
+                Assert.True(Gui.WaitFor(() => reader.Mode == ErrorCodes.ItemState.Active));
+                Gui.Run(() => CodeEmitter.Submit(Service, reader, (Flag)false));
+                Assert.True(Gui.WaitFor(() => reader.Mode != ErrorCodes.ItemState.Active));
+                Remove(reader);
+                Assert.True(Gui.WaitFor(() => !Listed(reader) && !Saved(reader)));
+            }
+            finally
+            {
+                if (LedgerWriter.entries.Contains(reader)) Remove(reader);
+            }
+        }
+    }
+
+    [Fact]
+    public void RowMenuDeleteRemovesTheDownloadFromTheListAndItsFileFromTheDisk()
+    {
+        string file = Path.Combine(folder, "row.bin");
+        File.WriteAllBytes(file, new byte[] { 1, 2, 3 });
+        ArchiveReader reader = Add("http://127.0.0.1:9/row.bin", "row.bin");
+        try
+        {
+            Assert.True(Gui.WaitFor(() => Listed(reader)));
+            Assert.True(File.Exists(file));
+            int row = Gui.Run(() => ClientRouter.Clients.FindIndex(r => ((Accessor<Resource, object>)r).c(ClientRouterKey) == reader));
+            // The row is chosen and activated with Enter, as a user opens its menu.
+            Gui.Run(() => ClientRouter.Host.SetCursor(new Gtk.TreePath(new[] { row }), null, false));
+            Gui.Key(ClientRouter.Host, Gdk.Key.Return);
+            Contracts.Argument delete = null;
+            Assert.True(Gui.WaitFor(() => (delete = Gtk.Window.ListToplevels().Where(w => w.Visible).SelectMany(w => Widgets<Contracts.Argument>(w)).FirstOrDefault(i => i.GetItemId() == Converter2.FromEnum(Code.Code58))) != null));
+            // The user moves to the item and presses Enter.
+            Gui.Run(() => ((Gtk.MenuShell)delete.Parent).SelectItem(delete));
+            Gui.Key(delete.Parent, Gdk.Key.Return);
+            Assert.True(Gui.WaitFor(() => !LedgerWriter.entries.Contains(reader) && !Listed(reader)));
+            Assert.False(File.Exists(file));
+        }
+        finally
+        {
+            if (LedgerWriter.entries.Contains(reader)) Remove(reader);
+        }
+    }
+
+    [Fact]
+    public void RequestOfTheEngineFetchesAServedFileByteForByteInRangedSegments()
+    {
+        var content = new byte[300007];
+        new Random(3).NextBytes(content);
+        using (var server = new LocalServer().File("/engine.bin", content))
+        {
+            string address = server.Url("/engine.bin");
+            // The request RequestFactory.BuildRequest makes for an address (its first branch) on
+            // the HttpClient path of WebFetcher.
+            Func<AdapterScanner> request = () =>
+            {
+                var made = new AdapterScanner(address);
+                made.IsLoaded = false;
+                made.Reset();
+                made.SetBufferSize(15000);
+                made.SetRetryCount(15);
+                made.SetCacheEnabled(true);
+                return made;
+            };
+            AdapterScanner probe = request();
+            CodeEmitter.DrainQueue(probe, new ArchiveReader(Service, 0));
+            Assert.Equal(AdapterScanner.FirstCode, probe.GetStatus());
+            long size = probe.GetContentLength();
+            probe.uc();
+            Assert.Equal(content.Length, size);
+            string file = Path.Combine(folder, "engine.bin");
+            using (var output = new FileStream(file, FileMode.Create, FileAccess.Write))
+            {
+                long part = size / 4;
+                for (int slot = 0; slot < 4; slot++)
+                {
+                    long from = part * slot, to = slot == 3 ? size - 1 : part * (slot + 1) - 1;
+                    AdapterScanner segment = request();
+                    segment.AddHeader("Range", "bytes=" + from + "-" + to);
+                    segment.Send();
+                    Assert.Equal(AdapterScanner.SecondCode, segment.GetStatus());
+                    output.Seek(from, SeekOrigin.Begin);
+                    segment.GetResponse().CopyTo(output);
+                    segment.uc();
+                }
+            }
+            Assert.Equal(content, File.ReadAllBytes(file));
+            Assert.Equal(4, server.Requests.Count(r => r.Contains("bytes=")));
+        }
+    }
+
+    [Fact]
+    public void FormatsSizesDurationsClockTimesAndBigEndianNumbers()
+    {
+        // The unit is the largest one the size strictly exceeds (the unit texts are hidden
+        // strings, so sizes are told apart by the texts they share).
+        Func<long, string> size = bytes => (string)ValueConverter.FormatByteSize(bytes);
+        Assert.StartsWith("1024", size(1024));
+        Assert.Equal(size(0).Substring(1), size(1024).Substring(4));
+        Assert.Equal(size(1025), size(1048576));
+        Assert.NotEqual(size(1048576), size(1048577));
+        Assert.Equal(size(1048577), size(1073741824));
+        Assert.NotEqual(size(1073741824), size(1073741825));
+        Assert.NotEqual(size(0).Substring(1), size(-1));
+        // A duration is the time times its scale.
+        Assert.Equal((string)ValueConverter.FormatDuration(2000, 1.0), (string)ValueConverter.FormatDuration(4000, 0.5));
+        Assert.Equal((string)ValueConverter.FormatScaled(65000, 1.0), (string)ValueConverter.FormatScaled(130000, 0.5));
+        string clock = (string)ValueConverter.FormatClock((25 * 3600 + 20 * 60 + 30) * 1000L);
+        Assert.True(clock.IndexOf("25") < clock.IndexOf("20") && clock.IndexOf("20") < clock.LastIndexOf("30"), clock);
+        // Big-endian numbers read each byte unsigned.
+        Assert.Equal(258, ValueConverter.ReadShort(new byte[] { 1, 2 }));
+        Assert.Equal(4294967294L, ValueConverter.ReadInt32(new byte[] { 0xFF, 0xFF, 0xFF, 0xFE }));
+        Assert.Equal(long.MinValue + 0xFF, ValueConverter.ReadLong(new byte[] { 0x80, 0, 0, 0, 0, 0, 0, 0xFF }, 8));
+        Assert.Equal(0xFF000080L, ValueConverter.ReadInt32Array(new[] { 0x1FF, 0, 0, 0x80 }));
+        Assert.Equal(0x80FFL, ValueConverter.ReadBitsLong(new[] { 0x80, -1 }, 2));
+        Assert.Equal(new byte[] { 1, 2 }, ValueConverter.IntToBytes(258, 2));
+        Assert.Equal(-2L, ValueConverter.ReadLong(ValueConverter.LongToBytes(-2L, 8), 8));
+        var length = new int[1];
+        Assert.Equal(128L, ValueConverter.DecodeVarint(new byte[] { 0x81, 0x00 }, 0, length));
+        Assert.Equal(2, length[0]);
+    }
+
+    [Fact]
+    public void NameOfANewDownloadIsNumberedWhenTakenOnDiskOrByAQueuedDownload()
+    {
+        // The file name and the folder are joined with a hidden separator; a name already used is
+        // found again under it.
+        string separator = StringDecoder.LookupPrimary(1, null, 1138035152);
+        Resource first = CodeEmitter.ResolveWithLogging((Resource)folder, (Resource)"movie", null);
+        Assert.Contains("001", (string)first);
+        Assert.NotEqual("movie", (string)first);
+        var queued = new ClientTable<Resource, ArchiveReader>();
+        queued.Set((Resource)(folder + separator + (string)first), new ArchiveReader(Service, 0));
+        Resource second = CodeEmitter.ResolveWithLogging((Resource)folder, (Resource)"movie", queued);
+        Assert.Equal(((string)first).Replace("001", "002"), (string)second);
+        File.WriteAllBytes(folder + separator + (string)second, new byte[0]);
+        try
+        {
+            Assert.Equal(((string)first).Replace("001", "003"), (string)CodeEmitter.ResolveWithLogging((Resource)folder, (Resource)"movie", queued));
+        }
+        finally
+        {
+            File.Delete(folder + separator + (string)second);
+        }
+    }
+
+    [Fact]
+    public void SchemeTestRefusesAnAddressItDoesNotAllowWithANoticeNamingIt()
+    {
+        Gtk.Window main = Gui.Run(() => (Gtk.Window)((Contracts.Context)Gui.Main).Shell);
+        Func<Gtk.Window> notice = () => Gtk.Window.ListToplevels().FirstOrDefault(w => w.Type == Gtk.WindowType.Popup && w.Visible && w.Child is Gtk.VBox);
+        Gui.Run(() => { App.Core.AppContext.MainWindow = main; main.Present(); });
+        Assert.True(Gui.WaitFor(() => main.IsActive));
+        foreach (string address in new[] { "ftp://127.0.0.1/a.bin", "file:///etc/hostname" })
+        {
+            Assert.False((bool)Gui.Run(() => CodeEmitter.EvaluateState(Service, (Resource)address)));
+            Assert.True(Gui.WaitFor(() => notice() != null && Widgets<App.Ui.CustomTextView>(notice()).Any(t => t.Buffer.Text.Contains(address))));
+            Assert.True(Gui.WaitFor(() => notice() == null, 8000));
+        }
+    }
+
+    [Fact]
+    public void SegmentsSplitFillGapsCutWhatTheyOverlapAndComeBackFromTheLedger()
+    {
+        string file = Path.Combine(folder, "parts.bin");
+        Func<long, long, long, ArchiveReader, int, Downloader> segment = (start, end, done, owner, slot) =>
+            new Downloader(null, (Resource)file, Service, start, end, done, slot, 4096, start, owner);
+        Func<ArchiveReader> download = () =>
+        {
+            var made = new ArchiveReader(Service, 0);
+            made.Channel = (Resource)"http://127.0.0.1:9/parts.bin";
+            made.Position = 1000;
+            made.Advance(ErrorCodes.ItemState.Opened, (Flag)false);
+            return made;
+        };
+        // The segments made here have no thread (they only cover their range); a segment that
+        // BuildSegment starts is stopped at once (its request would stop at BuildRequest).
+        var reader = download();
+        // Gaps: the first byte no segment covers, up to the next segment or the end of the file.
+        reader.Items = new[] { segment(0, 299, 0, reader, 0), segment(600, 999, 0, reader, 1) };
+        Chunk gap = reader.BuildRange();
+        Assert.Equal(300, gap.Offset);
+        Assert.Equal(600, gap.Length);
+        reader.BuildSegment(2, -1, -1, gap.Offset, gap.Length);
+        reader.Items[2].Finish((Flag)true);
+        Assert.Equal(300, reader.Items[2].StartOffset);
+        Assert.Equal(599, reader.Items[2].EndOffset);
+        Assert.Null(reader.BuildRange());
+        reader.Items = new[] { segment(0, 299, 0, reader, 0) };
+        Assert.Equal(300, reader.BuildRange().Offset);
+        Assert.Equal(999, reader.BuildRange().Length);
+        // A split takes the second half of what the segment still has to fetch; once it has data
+        // the segment it came from ends just before it.
+        reader = download();
+        reader.Items = new[] { segment(0, 999, 200, reader, 0) };
+        reader.BuildSegment(1, 0, 0, -1, -1);
+        reader.Items[1].Finish((Flag)true);
+        Assert.Equal(600, reader.Items[1].StartOffset);
+        Assert.Equal(999, reader.Items[1].EndOffset);
+        reader.MergeSegments(1);
+        Assert.Equal(599, reader.Items[0].EndOffset);
+        // A run restored from the ledger starts the saved segments only: one that had fetched its
+        // whole range covers it without a thread, one that had not goes on from where it was.
+        reader = download();
+        reader.Items = new Downloader[2];
+        reader.Items2 = new ItemList<Bounds> { new Bounds(500, 499, 500, 0), new Bounds(600, 999, 100, 500) };
+        for (int slot = 0; slot < 3; slot++) reader.BuildSegment(slot, -1, -1, -1, -1);
+        reader.Items[1].Finish((Flag)true);
+        Assert.True((bool)reader.Items[0].Succeeded && !(bool)reader.Items[0].Resuming);
+        Assert.Equal(500, reader.Items[1].Mark);
+        Assert.Equal(100, reader.Items[1].GetBytesDone());
+        Assert.Equal(2, reader.Items.Count(item => item != null));
+        // A paused download starts no segment.
+        reader.Advance(ErrorCodes.ItemState.Active, (Flag)false);
+        int places = reader.Items.Length;
+        reader.BuildSegment(places, 1, 1, -1, -1);
+        Assert.Equal(places, reader.Items.Length);
+    }
+
+    [Fact]
+    public void RetryWaitsLongerAfterEachRefusalAndStopsAtTheFirstAnswer()
+    {
+        using (var server = new LocalServer().Busy("/busy.bin", 1, 503, new byte[10]).File("/ready.bin", new byte[10]))
+        {
+            foreach (string path in new[] { "/busy.bin", "/ready.bin" })
+            {
+                var request = new AdapterScanner(server.Url(path));
+                var clock = Stopwatch.StartNew();
+                CodeEmitter.DrainQueue(request, new ArchiveReader(Service, 0));
+                clock.Stop();
+                Assert.Equal(AdapterScanner.FirstCode, request.GetStatus());
+                request.uc();
+                int tries = server.Requests.Count(r => r.Contains(path));
+                Assert.Equal(path == "/busy.bin" ? 2 : 1, tries);
+                // The first wait is one to two seconds; an answer at once is not waited on.
+                Assert.True(path == "/busy.bin" ? clock.ElapsedMilliseconds >= 1000 : clock.ElapsedMilliseconds < 1000, path + " " + clock.ElapsedMilliseconds);
+            }
+        }
+    }
+
+    [Fact]
+    public void LimitsOfQueuedAndRunningDownloadsHold()
+    {
+        // Downloads that count as running (the service's queue holds them; none of them has a
+        // thread).
+        var running = Enumerable.Range(0, 100).Select(i =>
+        {
+            var fake = new ArchiveReader(Service, 0);
+            fake.Channel = (Resource)("http://127.0.0.1:9/running" + i);
+            fake.Header = (Resource)("running" + i);
+            fake.Advance(ErrorCodes.ItemState.Opened, (Flag)false);
+            return fake;
+        }).ToList();
+        var waiting = new ArchiveReader(Service, 0);
+        waiting.Channel = (Resource)"http://127.0.0.1:9/waiting.bin";
+        waiting.Header = (Resource)"waiting.bin";
+        waiting.Advance(ErrorCodes.ItemState.Active, (Flag)false);
+        lock (LedgerWriter.syncRoot) { LedgerWriter.entries.AddRange(running); LedgerWriter.entries.Add(waiting); }
+        try
+        {
+            // The service starts a download put back in the queue only below its limit.
+            int limit = LedgerWriter.SelectActive().Count;
+            Gui.Run(() => LedgerWriter.Host.TraverseNode(waiting, limit));
+            Assert.Equal(ErrorCodes.ItemState.Ready, waiting.Mode);
+            // The list sends no new download while the queued and running ones reach
+            // Latches.gs, and no parallel one while the running ones reach Latches.gz.
+            Assert.True(LedgerWriter.SelectActive().Count >= Latches.gs(Service));
+            foreach (var kind in new[] { ArchiveReader.Cursor2.Normal, ArchiveReader.Cursor2.Parallel })
+            {
+                var record = new ArchiveReader(Service, 0);
+                record.Channel = (Resource)"http://127.0.0.1:9/limit.bin";
+                record.Header = record.Alias = (Resource)("limit-" + kind + ".bin");
+                record.Kind = kind;
+                Gui.Run(() => List.CheckDownloadState(record));
+                Thread.Sleep(500);
+                Assert.Null(Queued("limit-" + kind + ".bin"));
+            }
+        }
+        finally
+        {
+            lock (LedgerWriter.syncRoot) { foreach (var fake in running) LedgerWriter.entries.Remove(fake); LedgerWriter.entries.Remove(waiting); }
+            Gui.Run(() => ClientRouter.ProcessClients());
+        }
+    }
+}
