@@ -35,8 +35,7 @@ public class DownloadTests : IDisposable
     public void Dispose()
     {
         Gui.Run(() => Latches.SetOptionsText(Service, savedFolder));
-        // The dialogs and notices a test left; the main window stays.
-        Gui.Run(() => { foreach (Gtk.Window window in Gtk.Window.ListToplevels()) if (window.Visible && window != ((Contracts.Context)Gui.Main).Shell) window.Hide(); });
+        Gui.HideAll();
         Directory.Delete(folder, true);
     }
 
@@ -52,9 +51,10 @@ public class DownloadTests : IDisposable
         return found.ToArray();
     }
 
-    static ArchiveReader Queued(string name)
+    /// <summary>The download of the service's queue for the address, or null.</summary>
+    static ArchiveReader Queued(string address)
     {
-        lock (LedgerWriter.syncRoot) return LedgerWriter.entries.FirstOrDefault(r => (string)r.Header == name);
+        lock (LedgerWriter.syncRoot) return LedgerWriter.entries.FirstOrDefault(r => (string)r.Channel == address);
     }
 
     static bool Listed(ArchiveReader reader) =>
@@ -81,7 +81,7 @@ public class DownloadTests : IDisposable
             CodeEmitter.StartWorker((Context2)(object)List, reader, (Flag)false);
         });
         ArchiveReader added = null;
-        Assert.True(Gui.WaitFor(() => (added = Queued(name)) != null));
+        Assert.True(Gui.WaitFor(() => (added = Queued(address)) != null));
         return added;
     }
 
@@ -116,7 +116,7 @@ public class DownloadTests : IDisposable
             // nothing reaches the service.
             Assert.True(Gui.WaitFor(() => !dialog.Visible));
             Thread.Sleep(500);
-            Assert.Null(Queued("big.bin"));
+            Assert.Null(Queued(address));
             Assert.Empty(server.Requests);
         }
     }
@@ -137,6 +137,9 @@ public class DownloadTests : IDisposable
                 Assert.True(Gui.WaitFor(() => reader.Mode == ErrorCodes.ItemState.Active));
                 Gui.Run(() => CodeEmitter.Submit(Service, reader, (Flag)false));
                 Assert.True(Gui.WaitFor(() => reader.Mode != ErrorCodes.ItemState.Active));
+                Gui.Run(() => CodeEmitter.Commit(List, reader));
+                Assert.True(Gui.WaitFor(() => reader.Mode == ErrorCodes.ItemState.Active && reader.CountItems() == 0));
+                Gui.Settle();
                 Remove(reader);
                 Assert.True(Gui.WaitFor(() => !Listed(reader) && !Saved(reader)));
             }
@@ -152,7 +155,7 @@ public class DownloadTests : IDisposable
     {
         string file = Path.Combine(folder, "row.bin");
         File.WriteAllBytes(file, new byte[] { 1, 2, 3 });
-        ArchiveReader reader = Add("http://127.0.0.1:9/row.bin", "row.bin");
+        ArchiveReader reader = Add("http://127.0.0.1:9/" + Guid.NewGuid().ToString("N") + "/row.bin", "row.bin");
         try
         {
             Assert.True(Gui.WaitFor(() => Listed(reader)));
@@ -401,12 +404,12 @@ public class DownloadTests : IDisposable
             foreach (var kind in new[] { ArchiveReader.Cursor2.Normal, ArchiveReader.Cursor2.Parallel })
             {
                 var record = new ArchiveReader(Service, 0);
-                record.Channel = (Resource)"http://127.0.0.1:9/limit.bin";
+                record.Channel = (Resource)("http://127.0.0.1:9/limit-" + kind + ".bin");
                 record.Header = record.Alias = (Resource)("limit-" + kind + ".bin");
                 record.Kind = kind;
                 Gui.Run(() => List.CheckDownloadState(record));
                 Thread.Sleep(500);
-                Assert.Null(Queued("limit-" + kind + ".bin"));
+                Assert.Null(Queued("http://127.0.0.1:9/limit-" + kind + ".bin"));
             }
         }
         finally

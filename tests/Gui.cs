@@ -125,11 +125,12 @@ static class Gui
     }
 
     /// <summary>
-    /// Hides every window that an earlier test left on the screen.
+    /// Hides every window that an earlier test left on the screen; the program's main window
+    /// (Main) stays.
     /// </summary>
     public static void HideAll()
     {
-        Run(() => { foreach (Gtk.Window window in Gtk.Window.ListToplevels()) if (window.Visible) window.Hide(); });
+        Run(() => { foreach (Gtk.Window window in Gtk.Window.ListToplevels()) if (window.Visible && (main == null || window != ((Contracts.Context)main).Shell)) window.Hide(); });
         Settle();
     }
 

@@ -344,19 +344,24 @@ namespace App.Pages
 		}
 
 		/// <summary>
-		/// Stops a download (the NoticeText action, a pause, and the removal of a running one):
-		/// its segments stop and it stays Active (paused) with what it has fetched. A download
-		/// marked IsLinked (removed together with its file) loses its file once stopped. Then
-		/// the next download of the queue may start.
+		/// Stops a download (the NoticeText action, a pause, and the removal of one that is not
+		/// waiting): its segments stop and it stays Active (paused) with what it has fetched. A
+		/// download marked IsLinked (removed together with its file) loses its file once
+		/// stopped. Then the next download of the queue may start. The change is announced either
+		/// way (notify is the flag of the command: true for a pause, the "with its file" flag for
+		/// a removal): the update saves the download, or takes it out of the ledger when the
+		/// removal has taken it out of the queue meanwhile. A complete download only gets that
+		/// update.
 		/// </summary>
 		internal void HandleAction(ArchiveReader reader, Flag notify)
 		{
 			if (reader.Mode == ErrorCodes.ItemState.Idle || reader.Mode == ErrorCodes.ItemState.Empty)
 			{
+				reader.Advance(reader.Mode, (Flag)true);
 				return;
 			}
 			reader.Advance(ErrorCodes.ItemState.Fading, (Flag)false);
-			reader.Advance(ErrorCodes.ItemState.Active, notify);
+			reader.Advance(ErrorCodes.ItemState.Active, (Flag)true);
 			if ((bool)reader.IsLinked)
 			{
 				CodeEmitter.Finish(reader);

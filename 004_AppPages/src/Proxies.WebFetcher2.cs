@@ -267,7 +267,7 @@ namespace App.Pages
 		internal static void r(Context2 context, Resource node)
 		{
 			Resource path = ResolveFullPath(node);
-			Launch((string)((object)path ?? node), null);
+			Launch((string)(path ?? node), null);
 		}
 
 		/// <summary>Opens the download folder of the settings in the desktop's file manager.</summary>
