@@ -390,6 +390,7 @@ public class DownloadTests : IDisposable
         var waiting = new ArchiveReader(Service, 0);
         waiting.Channel = (Resource)"http://127.0.0.1:9/waiting.bin";
         waiting.Header = (Resource)"waiting.bin";
+        waiting.all = (Resource)folder;
         waiting.Advance(ErrorCodes.ItemState.Active, (Flag)false);
         lock (LedgerWriter.syncRoot) { LedgerWriter.entries.AddRange(running); LedgerWriter.entries.Add(waiting); }
         try
@@ -415,7 +416,9 @@ public class DownloadTests : IDisposable
         finally
         {
             lock (LedgerWriter.syncRoot) { foreach (var fake in running) LedgerWriter.entries.Remove(fake); LedgerWriter.entries.Remove(waiting); }
-            Gui.Run(() => ClientRouter.ProcessClients());
+            // The download put back in the queue was saved; it leaves the ledger again.
+            Gui.Run(() => waiting.Advance(ErrorCodes.ItemState.Empty, (Flag)true));
+            Assert.True(Gui.WaitFor(() => !Saved(waiting)));
         }
     }
 }
