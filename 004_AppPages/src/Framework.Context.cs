@@ -9,7 +9,7 @@ using Interop;
 // setResult is Context.SetResult(code, intent); finish is Context.Finish (also Dismiss, pi);
 // setContentView is Context.dg(layoutId); findViewById is Context.GetChild(id); getIntent and
 // setIntent are Context.pv() and SetSource(intent); getApplicationContext is
-// Context.GetApplicationContext(); getTheme is Context.GetTheme(); getSystemService is
+// Context2.GetApplicationContext(); getTheme is Context.GetTheme(); getSystemService is
 // Context2.FindService(name); registerReceiver and unregisterReceiver are Context2.d(receiver,
 // filter) and Context2.UnregisterReceiver(receiver); onResume and onPause are OnShow() and
 // OnHide(); invalidateOptionsMenu is Context.ResetView(); getResources and getString are
@@ -497,12 +497,6 @@ namespace Contracts
 		{
 			resultCode = code;
 			resultData = data;
-		}
-
-		/// <summary>The context of the program as a whole (getApplicationContext).</summary>
-		public Context2 GetApplicationContext()
-		{
-			return Context2.Application;
 		}
 
 		/// <summary>The theme of the window (getTheme).</summary>

@@ -67,6 +67,18 @@ namespace Interop
 		/// </summary>
 		public static readonly Context2 Application = new Context2();
 
+		/// <summary>The context of the program as a whole (getApplicationContext).</summary>
+		public Context2 GetApplicationContext()
+		{
+			return Application;
+		}
+
+		/// <summary>The package manager (getPackageManager).</summary>
+		public Options GetPackageManager()
+		{
+			return new Options();
+		}
+
 		/// <summary>
 		/// The broadcast receivers registered through d, with their filters, in registration order.
 		/// </summary>

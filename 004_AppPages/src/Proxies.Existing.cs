@@ -132,7 +132,7 @@ namespace App.Pages
 			[System.Security.SecuritySafeCritical]
 			internal static Context2 ResolveOwner<T0>(T0 context, int key, int seed) where T0 : Context2
 			{
-				return Context2.Application;
+				return context.GetApplicationContext();
 			}
 
 			[System.Security.SecuritySafeCritical]
@@ -179,7 +179,7 @@ namespace App.Pages
 		[System.Security.SecuritySafeCritical]
 		internal static Options GetResult<T0>(T0 context, int key, int seed) where T0 : Context2
 		{
-			return new Options();
+			return context.GetPackageManager();
 		}
 
 		[System.Security.SecuritySafeCritical]

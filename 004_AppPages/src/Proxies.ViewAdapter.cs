@@ -31,7 +31,7 @@ namespace App.Pages
 		[System.Security.SecuritySafeCritical]
 		internal static IContainerSource CreateContainer<T0>(T0 source, int key, int seed) where T0 : IContainerSource
 		{
-			return source;
+			return source.GetContainer();
 		}
 
 		/// <summary>The runtime of the program (Runtime.getRuntime).</summary>
