@@ -320,6 +320,13 @@ public class BrowseTests : IDisposable
                 {
                     string start = Contracts.Evaluable.TextOfHtml((string)(StringHelper.DecodeCachedString(null, 'ª', 649111192, 4) + page.q().x(StringTable.Keys.PageTemplate) + StringDecoder.LookupSecondary(8, 1186526863, 4)));
                     Assert.Equal(start, (string)(Resource)page.Browser.viewer.uh());
+                    // Two local pages in the page view; going back shows the first again.
+                    string first = Path.GetTempFileName(), second = Path.GetTempFileName();
+                    page.Browser.document.LoadUrl(first);
+                    page.Browser.document.LoadUrl(second);
+                    Assert.Equal(second, (string)page.Browser.ResolveLocation(page));
+                    page.Browser.GoBack();
+                    Assert.Equal(first, (string)page.Browser.ResolveLocation(page));
                     page.Browser.hostWindow.Store(server.Url("/file.bin"), null, null, null);
                 });
                 Assert.True(Gui.WaitFor(() => Shown<Contracts.IWidgetHost>() != null));

@@ -65,10 +65,13 @@ namespace App.Pages
 		}
 
 		protected void ShowError (string message) {
+			// The message goes to the status line of the page view.
+			if (document != null)
+				document.SetStatus ((Resource)message, (Flag)false);
 		}
 
 		protected Resource GetCurrentLocation () {
-			return null;
+			return document == null ? null : document.Location;
 		}
 
 		public virtual void Load () {
@@ -88,6 +91,8 @@ namespace App.Pages
 		}
 
 		public void GoBack () {
+			if (document != null && document.CanGoBack)
+				document.GoBack ();
 		}
 
 		public void OnClosed (object sender, EventArgs args) {
@@ -124,7 +129,8 @@ namespace App.Pages
 		}
 
 		public Resource ResolveLocation (MainPage2 page) {
-			return null;
+			// The page's own browser tells where it is.
+			return page.Browser == null ? null : page.Browser.GetCurrentLocation ();
 		}
 
 		private void FinishRequest () {
