@@ -7,10 +7,10 @@ namespace App.Pages
 {
 	/// <summary>
 	/// The new-download dialog (J14): an address and a file name. Confirm checks the scheme
-	/// (CodeEmitter.EvaluateState), picks a free name in the download folder
-	/// (CodeEmitter.ResolveWithLogging, name001 … name999), then either asks how to treat a
-	/// file that already exists (CodeEmitter.ConfigureRowHandlers, rename or resume) or sends
-	/// the download to the service (CodeEmitter.StartWorker, EventRegistrar). Without a download
+	/// (CodeEmitter.EvaluateState), then either asks how to treat a name that a file or a queued
+	/// download already holds (CodeEmitter.ConfigureRowHandlers: resume, or rename to a free name
+	/// through CodeEmitter.ResolveWithLogging, name001 … name999) or sends the download to the
+	/// service (CodeEmitter.StartWorker, EventRegistrar). Without a download
 	/// folder the user is asked to choose one first (CodeEmitter.BindTitle).
 	/// </summary>
 	internal partial class DownloadDialog
@@ -165,15 +165,7 @@ namespace App.Pages
 			reader.any = file;
 			reader.Header = file;
 			bool exists = File.Exists(Path.Combine((string)folder, (string)file));
-			ClientTable<Resource, Resource> pending = new ClientTable<Resource, Resource>();
-			lock (LedgerWriter.syncRoot)
-			{
-				foreach (ArchiveReader other in LedgerWriter.entries)
-				{
-					pending.Set(other.FindNode(), other.Header);
-				}
-			}
-			bool queued = pending.ContainsKey(reader.FindNode());
+			bool queued = LedgerWriter.ActiveNames().ContainsKey(reader.FindNode());
 			if (exists || queued)
 			{
 				Interop.Dispatcher handler = ClientRouter.ActiveContext is ClientRouter ? ((ClientRouter)ClientRouter.ActiveContext).act : null;

@@ -300,7 +300,7 @@ namespace App.Pages
 		}
 
 		/// <summary>The target paths of the downloads in the queue (for CodeEmitter.ResolveWithLogging).</summary>
-		private static ClientTable<Resource, ArchiveReader> ActiveNames()
+		internal static ClientTable<Resource, ArchiveReader> ActiveNames()
 		{
 			ClientTable<Resource, ArchiveReader> names = new ClientTable<Resource, ArchiveReader>();
 			foreach (ArchiveReader reader in Snapshot())
