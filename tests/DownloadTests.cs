@@ -150,6 +150,37 @@ public class DownloadTests : IDisposable
         }
     }
 
+    /// <summary>
+    /// Opens the row menu of a listed download as a user does (the row chosen, then Enter) and
+    /// returns its items.
+    /// </summary>
+    static Contracts.Argument[] RowMenu(ArchiveReader reader)
+    {
+        Assert.True(Gui.WaitFor(() => Listed(reader)));
+        int row = Gui.Run(() => ClientRouter.Clients.FindIndex(r => ((Accessor<Resource, object>)r).c(ClientRouterKey) == reader));
+        Gui.Run(() => ClientRouter.Host.SetCursor(new Gtk.TreePath(new[] { row }), null, false));
+        Gui.Key(ClientRouter.Host, Gdk.Key.Return);
+        Contracts.Argument[] items = null;
+        Assert.True(Gui.WaitFor(() => (items = Gtk.Window.ListToplevels().Where(w => w.Visible && w.Type == Gtk.WindowType.Popup).SelectMany(w => Widgets<Contracts.Argument>(w)).ToArray()).Length > 0));
+        return items;
+    }
+
+    [Fact]
+    public void RowMenuOffersEveryCommandThatTheListHandles()
+    {
+        ArchiveReader reader = Add("http://127.0.0.1:9/" + Guid.NewGuid().ToString("N") + "/menu.bin", "menu.bin");
+        try
+        {
+            // The cases of ClientRouter.ProcessCommand.
+            var handled = new[] { Code.Code3, Code.Code11, Code.Code12, Code.Code13, Code.Code14, Code.Code15, Code.Code18, Code.Code20, Code.Code21, Code.Code25, Code.Code36, Code.Code44, Code.Code45, Code.Code46, Code.Code47, Code.Code55, Code.Code58, Code.Code59, Code.Code65, Code.Code70, Code.Code100, Code.Code109, Code.Code119, Code.Code127, Code.Code138 };
+            Assert.Equal(handled.Select(code => Converter2.FromEnum(code)).OrderBy(id => id), RowMenu(reader).Select(item => item.GetItemId()).OrderBy(id => id));
+        }
+        finally
+        {
+            Remove(reader);
+        }
+    }
+
     [Fact]
     public void RowMenuDeleteRemovesTheDownloadFromTheListAndItsFileFromTheDisk()
     {
@@ -158,14 +189,8 @@ public class DownloadTests : IDisposable
         ArchiveReader reader = Add("http://127.0.0.1:9/" + Guid.NewGuid().ToString("N") + "/row.bin", "row.bin");
         try
         {
-            Assert.True(Gui.WaitFor(() => Listed(reader)));
             Assert.True(File.Exists(file));
-            int row = Gui.Run(() => ClientRouter.Clients.FindIndex(r => ((Accessor<Resource, object>)r).c(ClientRouterKey) == reader));
-            // The row is chosen and activated with Enter, as a user opens its menu.
-            Gui.Run(() => ClientRouter.Host.SetCursor(new Gtk.TreePath(new[] { row }), null, false));
-            Gui.Key(ClientRouter.Host, Gdk.Key.Return);
-            Contracts.Argument delete = null;
-            Assert.True(Gui.WaitFor(() => (delete = Gtk.Window.ListToplevels().Where(w => w.Visible).SelectMany(w => Widgets<Contracts.Argument>(w)).FirstOrDefault(i => i.GetItemId() == Converter2.FromEnum(Code.Code58))) != null));
+            Contracts.Argument delete = RowMenu(reader).First(i => i.GetItemId() == Converter2.FromEnum(Code.Code58));
             // The user moves to the item and presses Enter.
             Gui.Run(() => ((Gtk.MenuShell)delete.Parent).SelectItem(delete));
             Gui.Key(delete.Parent, Gdk.Key.Return);
@@ -399,19 +424,14 @@ public class DownloadTests : IDisposable
             int limit = LedgerWriter.SelectActive().Count;
             Gui.Run(() => LedgerWriter.Host.TraverseNode(waiting, limit));
             Assert.Equal(ErrorCodes.ItemState.Ready, waiting.Mode);
-            // The list sends no new download while the queued and running ones reach
-            // Latches.gs, and no parallel one while the running ones reach Latches.gz.
-            Assert.True(LedgerWriter.SelectActive().Count >= Latches.gs(Service));
-            foreach (var kind in new[] { ArchiveReader.Cursor2.Normal, ArchiveReader.Cursor2.Parallel })
-            {
-                var record = new ArchiveReader(Service, 0);
-                record.Channel = (Resource)("http://127.0.0.1:9/limit-" + kind + ".bin");
-                record.Header = record.Alias = (Resource)("limit-" + kind + ".bin");
-                record.Kind = kind;
-                Gui.Run(() => List.CheckDownloadState(record));
-                Thread.Sleep(500);
-                Assert.Null(Queued("http://127.0.0.1:9/limit-" + kind + ".bin"));
-            }
+            // The list sends no parallel download while the running ones reach Latches.gz.
+            var record = new ArchiveReader(Service, 0);
+            record.Channel = (Resource)"http://127.0.0.1:9/limit-parallel.bin";
+            record.Header = record.Alias = (Resource)"limit-parallel.bin";
+            record.Kind = ArchiveReader.Cursor2.Parallel;
+            Gui.Run(() => List.CheckDownloadState(record));
+            Thread.Sleep(500);
+            Assert.Null(Queued("http://127.0.0.1:9/limit-parallel.bin"));
         }
         finally
         {
@@ -420,5 +440,55 @@ public class DownloadTests : IDisposable
             Gui.Run(() => waiting.Advance(ErrorCodes.ItemState.Empty, (Flag)true));
             Assert.True(Gui.WaitFor(() => !Saved(waiting)));
         }
+    }
+
+    [Fact]
+    public void ConfirmedDownloadWaitsWhileTheQueuedAndRunningOnesReachTheLimitAndStartsUnderIt()
+    {
+        int saved = Gui.Run(() => Latches.gs(Service));
+        Action<int> limit = value => Gui.Run(() => Contracts.HandleSource.Shared.Edit().r((Resource)"Latches.gs", (Resource)value.ToString()).qh());
+        var running = new ArchiveReader(Service, 0);
+        running.Channel = (Resource)"http://127.0.0.1:9/running.bin";
+        running.Advance(ErrorCodes.ItemState.Opened, (Flag)false);
+        string address = "http://127.0.0.1:9/" + Guid.NewGuid().ToString("N") + "/confirmed.bin";
+        Func<ArchiveReader> confirmed = () =>
+        {
+            var record = new ArchiveReader(Service, 0);
+            record.Channel = (Resource)address;
+            record.all = record.Location = (Resource)folder;
+            record.Header = record.Alias = (Resource)"confirmed.bin";
+            return record;
+        };
+        limit(1);
+        lock (LedgerWriter.syncRoot) LedgerWriter.entries.Add(running);
+        try
+        {
+            Assert.Equal(1, Gui.Run(() => Latches.gs(Service)));
+            Gui.Run(() => List.CheckDownloadState(confirmed()));
+            Thread.Sleep(500);
+            Assert.Null(Queued(address));
+            lock (LedgerWriter.syncRoot) LedgerWriter.entries.Remove(running);
+            Gui.Run(() => List.CheckDownloadState(confirmed()));
+            ArchiveReader started = null;
+            Assert.True(Gui.WaitFor(() => (started = Queued(address)) != null));
+            Remove(started);
+        }
+        finally
+        {
+            lock (LedgerWriter.syncRoot) LedgerWriter.entries.Remove(running);
+            limit(saved);
+        }
+    }
+
+    [Fact]
+    public void ServiceTakesThePowerAndNetworkLocksThroughItsSessionAndGivesThemBack()
+    {
+        Func<string, object> session = name => typeof(SessionManager).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+        Gui.Run(() => LedgerWriter.SetLocked((Flag)true));
+        var network = (Collection)session("collection");
+        var power = (Factory.Store)session("store");
+        Assert.True(network.IsHeld() && power.r());
+        Gui.Run(() => LedgerWriter.SetLocked((Flag)false));
+        Assert.False(network.IsHeld() || power.r());
     }
 }

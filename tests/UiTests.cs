@@ -146,6 +146,8 @@ public class UiTests : IDisposable
 
 public class UiTests2 : IDisposable
 {
+    public UiTests2() => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "app-tests"));
+
     public void Dispose() => Gui.HideAll();
 
     static string Records()

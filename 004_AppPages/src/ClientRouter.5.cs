@@ -228,62 +228,38 @@ namespace App.Pages
 		}
 
 		/// <summary>
-		/// The context menu of a row: the commands that apply to the state of its download. The
-		/// chosen item goes to ProcessCommand with the row position.
+		/// The commands of ProcessCommand, in its order. Every row offers each of them; the
+		/// handlers' own checks decide what a command does in the state of the download.
+		/// </summary>
+		private static readonly CodeConstants.ErrorCode[] RowCommands =
+		{
+			CodeConstants.ErrorCode.Code3, CodeConstants.ErrorCode.Code11, CodeConstants.ErrorCode.Code12,
+			CodeConstants.ErrorCode.Code13, CodeConstants.ErrorCode.Code14, CodeConstants.ErrorCode.Code15,
+			CodeConstants.ErrorCode.Code18, CodeConstants.ErrorCode.Code20, CodeConstants.ErrorCode.Code21,
+			CodeConstants.ErrorCode.Code25, CodeConstants.ErrorCode.Code36, CodeConstants.ErrorCode.Code44,
+			CodeConstants.ErrorCode.Code45, CodeConstants.ErrorCode.Code46, CodeConstants.ErrorCode.Code47,
+			CodeConstants.ErrorCode.Code55, CodeConstants.ErrorCode.Code58, CodeConstants.ErrorCode.Code59,
+			CodeConstants.ErrorCode.Code65, CodeConstants.ErrorCode.Code70, CodeConstants.ErrorCode.Code100,
+			CodeConstants.ErrorCode.Code109, CodeConstants.ErrorCode.Code119, CodeConstants.ErrorCode.Code127,
+			CodeConstants.ErrorCode.Code138
+		};
+
+		/// <summary>
+		/// The context menu of a row: every command of RowCommands. The chosen item goes to
+		/// ProcessCommand with the row position.
 		/// </summary>
 		private static void ShowRowMenu(int position)
 		{
-			ArchiveReader reader = ReaderAt(position);
-			if (reader == null)
+			if (ReaderAt(position) == null)
 			{
 				return;
 			}
 			IRefreshable menu = new IRefreshable();
-			List<CodeConstants.ErrorCode> codes = new List<CodeConstants.ErrorCode>();
-			switch (reader.Mode)
-			{
-				case ErrorCodes.ItemState.Idle:
-					codes.Add(CodeConstants.ErrorCode.Code11);
-					codes.Add(CodeConstants.ErrorCode.Code15);
-					codes.Add(CodeConstants.ErrorCode.Code127);
-					codes.Add(CodeConstants.ErrorCode.Code20);
-					break;
-				case ErrorCodes.ItemState.Opened:
-					codes.Add(CodeConstants.ErrorCode.Code14);
-					codes.Add(CodeConstants.ErrorCode.Code46);
-					codes.Add(CodeConstants.ErrorCode.Code12);
-					break;
-				case ErrorCodes.ItemState.Active:
-				case ErrorCodes.ItemState.Pending:
-					codes.Add(CodeConstants.ErrorCode.Code3);
-					codes.Add(CodeConstants.ErrorCode.Code46);
-					break;
-				case ErrorCodes.ItemState.Ready:
-				case ErrorCodes.ItemState.Timeout:
-					codes.Add(CodeConstants.ErrorCode.Code65);
-					break;
-			}
-			codes.Add(CodeConstants.ErrorCode.Code15);
-			codes.Add(CodeConstants.ErrorCode.Code25);
-			codes.Add(CodeConstants.ErrorCode.Code44);
-			codes.Add(CodeConstants.ErrorCode.Code119);
-			codes.Add(CodeConstants.ErrorCode.Code45);
-			codes.Add(CodeConstants.ErrorCode.Code47);
-			codes.Add(CodeConstants.ErrorCode.Code59);
-			codes.Add(CodeConstants.ErrorCode.Code55);
-			codes.Add(CodeConstants.ErrorCode.Code18);
-			codes.Add(CodeConstants.ErrorCode.Code58);
 			ResponseWriter.ItemEntry info = new ResponseWriter.ItemEntry();
 			info.i = position;
 			int order = 0;
-			List<CodeConstants.ErrorCode> added = new List<CodeConstants.ErrorCode>();
-			foreach (CodeConstants.ErrorCode code in codes)
+			foreach (CodeConstants.ErrorCode code in RowCommands)
 			{
-				if (added.Contains(code))
-				{
-					continue;
-				}
-				added.Add(code);
 				Argument item = menu.AddItem(0, Converter2.FromEnum((Enum)code), order++, (Codec)(Resource)code.ToString());
 				item.MenuInfo = info;
 				item.Activated += delegate

@@ -145,7 +145,10 @@ namespace App.Pages {
 					return (Flag)false;
 			}
 		}
-		internal static void ResetRecord(ArchiveReader record) { }
+		internal static void ResetRecord(ArchiveReader record) {
+			// The service's reset command (StringTable2.DebugText) for the download.
+			new CodeEmitter.ChannelFlusher { Context = ActiveContext, Sink = record }.FlushChannel();
+		}
 		static void NotifyEntry(Context sender, Resource entry, IValueSource2 handler) {
 			// Only a ClientRouter sender forwards the change, and it is delivered to the current
 			// ActiveContext instead of to the sender.

@@ -9,8 +9,9 @@ namespace App.Pages
 	/// The new-download dialog (J14): an address and a file name. Confirm checks the scheme
 	/// (CodeEmitter.EvaluateState), then either asks how to treat a name that a file or a queued
 	/// download already holds (CodeEmitter.ConfigureRowHandlers: resume, or rename to a free name
-	/// through CodeEmitter.ResolveWithLogging, name001 … name999) or sends the download to the
-	/// service (CodeEmitter.StartWorker, EventRegistrar). Without a download
+	/// through CodeEmitter.ResolveWithLogging, name001 … name999) or hands the download to the
+	/// list's limit check (ClientRouter.CheckDownloadState), which sends it to the service
+	/// (CodeEmitter.StartWorker, EventRegistrar). Without a download
 	/// folder the user is asked to choose one first (CodeEmitter.BindTitle).
 	/// </summary>
 	internal partial class DownloadDialog
@@ -162,7 +163,6 @@ namespace App.Pages
 			reader.all = folder;
 			reader.Location = folder;
 			reader.Alias = file;
-			reader.any = file;
 			reader.Header = file;
 			bool exists = File.Exists(Path.Combine((string)folder, (string)file));
 			bool queued = LedgerWriter.ActiveNames().ContainsKey(reader.FindNode());
@@ -172,7 +172,7 @@ namespace App.Pages
 				CodeEmitter.ConfigureRowHandlers(reader, context, ClientRouter.ClientPool, (Flag)false, (Flag)true, handler ?? new Interop.Dispatcher(), (Flag)false);
 				return;
 			}
-			CodeEmitter.StartWorker(owner, reader, (Flag)false);
+			((ClientRouter)ClientRouter.ActiveContext).CheckDownloadState(reader);
 		}
 	}
 }

@@ -32,13 +32,13 @@ namespace App.Pages
 		/// <summary>The foreground notice of the service.</summary>
 		internal static BindingInfo Handler;
 
-		/// <summary>The power lock held while downloads run (a wake lock).</summary>
+		/// <summary>The power lock the service makes at its start (a wake lock); Shutdown gives it back.</summary>
 		internal static Factory Store;
 
-		/// <summary>The network lock held while downloads run (a wifi lock).</summary>
+		/// <summary>The network lock the service makes at its start (a wifi lock); Shutdown gives it back.</summary>
 		internal static Collection Collection;
 
-		/// <summary>The tag of the network lock.</summary>
+		/// <summary>The tag of the network locks.</summary>
 		internal static Resource DefaultKey = (Resource)typeof(LedgerWriter).FullName;
 
 		/// <summary>True while the service holds its locks for running downloads.</summary>
@@ -578,8 +578,8 @@ namespace App.Pages
 		}
 
 		/// <summary>
-		/// Takes (true) or releases (false) the power lock (Store) and the network lock
-		/// (Collection).
+		/// Takes (true) or releases (false) the power and network locks of the session
+		/// (SessionManager), asked of the window of the list (BaseWindow.ActiveContext).
 		/// </summary>
 		internal static void SetLocked(Flag locked)
 		{
@@ -594,25 +594,11 @@ namespace App.Pages
 				{
 					if ((bool)locked)
 					{
-						if ((object)Store != null && !Store.IsOpen())
-						{
-							Store.Open();
-						}
-						if ((object)Collection != null && !Collection.j())
-						{
-							Collection.Open();
-						}
+						SessionManager.ConfigureSession(BaseWindow.ActiveContext, DefaultKey);
 					}
 					else
 					{
-						if ((object)Store != null && Store.IsOpen())
-						{
-							Store.Close();
-						}
-						if ((object)Collection != null && Collection.j())
-						{
-							Collection.Clear();
-						}
+						SessionManager.EnsureInitialized();
 					}
 				}
 				catch (Exception ex)

@@ -15,7 +15,7 @@ namespace App.Pages
 {
   internal sealed partial class SharedBuffers
   {
-    internal static char[] ScratchChars;
+    internal static char[] ScratchChars = new char[54];
     internal void Reset() { }
   }
 
