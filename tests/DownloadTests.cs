@@ -182,6 +182,33 @@ public class DownloadTests : IDisposable
     }
 
     [Fact]
+    public void MarkColumnHeaderTicksEveryRowOfTheListThenClearsThem()
+    {
+        ArchiveReader first = Add("http://127.0.0.1:9/" + Guid.NewGuid().ToString("N") + "/first.bin", "first.bin");
+        ArchiveReader second = Add("http://127.0.0.1:9/" + Guid.NewGuid().ToString("N") + "/second.bin", "second.bin");
+        // The selection mode of the options menu, chosen as a click chooses it.
+        Action selectionMode = () => Gui.Run(() => Widgets<Contracts.Argument>(((Contracts.Context)Gui.Main).Shell).First(item => item.GetItemId() == Converter2.FromEnum(Code.Code64)).Activate());
+        Func<Gtk.TreeViewColumn> mark = () => ClientRouter.Host.Columns.FirstOrDefault(column => column.CellRenderers.Any(cell => cell is Gtk.CellRendererToggle));
+        Func<ArchiveReader, bool> ticked = reader => ClientRouter.ClientPool.Pending.d(reader.Index);
+        try
+        {
+            Gui.Run(() => { TabbedWindow.Pages.CurrentPage = 0; ((Contracts.Context)Gui.Main).ResetView(); });
+            selectionMode();
+            Assert.True(Gui.WaitFor(() => mark() != null && Listed(first) && Listed(second)));
+            Gui.Run(() => mark().Click());
+            Assert.True(Gui.WaitFor(() => ticked(first) && ticked(second)));
+            Gui.Run(() => mark().Click());
+            Assert.True(Gui.WaitFor(() => !ticked(first) && !ticked(second)));
+        }
+        finally
+        {
+            if ((bool)ClientRouter.ClientPool.IsCanceled) selectionMode();
+            Remove(first);
+            Remove(second);
+        }
+    }
+
+    [Fact]
     public void RowMenuDeleteRemovesTheDownloadFromTheListAndItsFileFromTheDisk()
     {
         string file = Path.Combine(folder, "row.bin");

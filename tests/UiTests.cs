@@ -119,6 +119,26 @@ public class UiTests : IDisposable
     }
 
     [Fact]
+    public void SingleChoiceDialogPreselectsALaterItemWithoutCallingBackUntilAClick()
+    {
+        var host = Gui.Run(() => new HostContainer());
+        var picked = new System.Collections.Generic.List<int>();
+        ConfigWindow dialog = Gui.Run(() =>
+        {
+            var builder = new ConfigWindow.WindowBuilder(host);
+            builder.BuildButtons(new TextValue[] { "x", "y", "z" }, 2, new EditorHelpers.ButtonCallbackHolder(s => picked.Add(((RadioItem)s).GetValue())));
+            var d = builder.Create();
+            d.ShowContents();
+            return d;
+        });
+        var radios = Gui.Run(() => Of<RadioItem>((Gtk.Table)Of<Gtk.Table>(dialog.contentTable)[0]).OrderBy(r => r.GetValue()).ToArray());
+        Assert.True(Gui.Run(() => radios[2].Active && !radios[0].Active));
+        Assert.Empty(picked);
+        Gui.Click(radios[1], 1);
+        Assert.Equal(1, picked.Last());
+    }
+
+    [Fact]
     public void ConfirmWaitsForAScrollOfTheTextWhenScrollingIsHooked()
     {
         var host = Gui.Run(() => new HostContainer());

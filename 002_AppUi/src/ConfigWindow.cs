@@ -103,15 +103,19 @@ public class ConfigWindow: DialogWindow
                 RowEventHandler.SetWidgetName<string, Gtk.Widget>(item, EditorHelpers.EventHandlerHolder.GetSourceText<Core.TextValue>(items[index], 'ò', 231), 1023, 970);
                 RoutedTable.SetDrawIndicator<Gtk.ToggleButton>(item, true, 871, 850);
                 WidgetBuilder.SetUseUnderline<Gtk.Button>(item, true, 793, '\u036A');
-                // The item is set active before the click handler is attached, so the initial
-                // selection does not invoke radioCallback.
                 if (selected == index)
                 {
                     EventForwarder.SetToggleActive<Gtk.ToggleButton>(item, true, 392, 'ǰ');
                 }
-                item.Clicked += new System.EventHandler(OnRadioClicked);
                 item.SetValue(index);
                 radioItems[index] = item;
+            }
+            // The click handlers are attached once every item is built and the selection is set:
+            // making the selected item active turns item 0 off, which must not invoke
+            // radioCallback.
+            foreach (RadioItem item in radioItems)
+            {
+                item.Clicked += new System.EventHandler(OnRadioClicked);
             }
         }
 

@@ -325,7 +325,7 @@ public void AddColumn(string name, Type type, string kind, object data, int widt
 /// ConnectBefore lets this handler run ahead of the default click handling on the header.
 /// </summary>
 [GLib.ConnectBefore]
-private void OnColumnClicked(object sender, EventArgs args)
+protected void OnColumnClicked(object sender, EventArgs args)
 {
     TreeViewColumn column = (TreeViewColumn)sender;
     int row = 0;

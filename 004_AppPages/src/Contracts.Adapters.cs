@@ -615,6 +615,12 @@ namespace Contracts
 				column.MinWidth = width;
 			}
 			column.Resizable = modelType == typeof(string);
+			if (modelType == typeof(bool))
+			{
+				// The header of a check column ticks or clears every row.
+				column.Clickable = true;
+				column.Clicked += OnColumnClicked;
+			}
 			modelTypes.Add(modelType);
 			columns.Set((TextValue)(name ?? string.Empty), index);
 		}
