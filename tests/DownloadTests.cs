@@ -151,15 +151,14 @@ public class DownloadTests : IDisposable
     }
 
     /// <summary>
-    /// Opens the row menu of a listed download as a user does (the row chosen, then Enter) and
-    /// returns its items.
+    /// Opens the row menu of a listed download as a user does (the row activated, which Enter or
+    /// a double click does) and returns its items.
     /// </summary>
     static Contracts.Argument[] RowMenu(ArchiveReader reader)
     {
         Assert.True(Gui.WaitFor(() => Listed(reader)));
         int row = Gui.Run(() => ClientRouter.Clients.FindIndex(r => ((Accessor<Resource, object>)r).c(ClientRouterKey) == reader));
-        Gui.Run(() => ClientRouter.Host.SetCursor(new Gtk.TreePath(new[] { row }), null, false));
-        Gui.Key(ClientRouter.Host, Gdk.Key.Return);
+        Gui.Run(() => ClientRouter.Host.ActivateRow(new Gtk.TreePath(new[] { row }), ClientRouter.Host.Columns[0]));
         Contracts.Argument[] items = null;
         Assert.True(Gui.WaitFor(() => (items = Gtk.Window.ListToplevels().Where(w => w.Visible && w.Type == Gtk.WindowType.Popup).SelectMany(w => Widgets<Contracts.Argument>(w)).ToArray()).Length > 0));
         return items;
