@@ -33,8 +33,24 @@ public class DataTests
         Assert.Equal("2", (string)rows.GetValue(2));
         rows.MoveNext();
         Assert.True(rows.IsPastEnd());
+        // A value for a ? placeholder is bound, quote and all.
+        runner.ExecuteNonQuery(new TextValue("UPDATE jobs SET name = 'it''s.txt' WHERE id = 2"));
+        rows = runner.ExecuteForEach<object>(new TextValue("SELECT id FROM jobs WHERE name = ?"), new[] { new TextValue("it's.txt") });
+        Assert.Equal(1, rows.RowCount());
+        Assert.Equal(2, rows.GetInt32(0));
+        rows.Close();
         runner.Disconnect();
+        Assert.Equal(System.Data.ConnectionState.Closed, runner.Connection.Native.State);
         Assert.True(File.Exists(file));
+    }
+
+    [Fact]
+    public void TheVersionedFileLivesInTheProgramFolderAndAFailedVersionWriteIsReported()
+    {
+        Assert.Equal(Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location), Driver.d);
+        var runner = new QueryRunner2(new TextValue("Data Source=" + Path.Combine(NewFolder(), "v.db")));
+        runner.Disconnect();
+        Assert.ThrowsAny<Exception>(() => new QueryRunner(runner.Connection, new TextValue("v"), null, 3).Execute(runner, 3));
     }
 
     [Fact]

@@ -6,7 +6,7 @@ namespace App.Data {
   public class DbConnector {
     public Mono.Data.Sqlite.SqliteConnection	Native;
     public string                ConnectionString;
-    public static string BaseDirectory = Path.GetDirectoryName((string)System.Reflection.Assembly.GetEntryAssembly().CodeBase);
+    public static string BaseDirectory = Path.GetDirectoryName(new System.Uri((string)System.Reflection.Assembly.GetEntryAssembly().CodeBase).LocalPath);
     
     public DbConnector(string connectionstring) { 
       ConnectionString = connectionstring;

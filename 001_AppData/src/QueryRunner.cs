@@ -78,6 +78,7 @@ ProcessBatch(runner, currentVersion, targetVersion);
 }
 else if (targetVersion < currentVersion)
 {
+runner.Disconnect();
 throw new Exception(QueryRunner2.TextHelpers.StringDecoder.DecodeString(null, 5, 1732449028));
 }
 return runner;
@@ -117,6 +118,8 @@ result = runner.RunWithParameters(DataReaderWrapper.WrapString<string>(tableName
 }
 catch (Exception)
 {
+// Prepare must not run the upgrade steps over a version that was not stored.
+throw;
 }
 return result;
 }

@@ -20,6 +20,7 @@ namespace App.Data
         {
             QueryCommand command = new QueryCommand(Connection);
             command.CommandText = query;
+            Bind(command, parameters);
             return new ResultSet(command.ExecuteReader());
         }
 
@@ -33,6 +34,7 @@ namespace App.Data
             IValue query = Combine<string, IValue>(TextHelpers.StringDecoder.DecodeString(null, 0, 1732448969), table, '\u01A1', 465);
             IValue columns = DataReaderWrapper.WrapString<string>(TextHelpers.StringDecoder.DecodeString(null, 6, 1732449022), 747, 644);
             IValue values = DataReaderWrapper.WrapString<string>(TextHelpers.StringDecoder.DecodeString(null, 2, 1732449089), 915, 1020);
+            List<object> arguments = new List<object>();
             bool first = true;
             foreach (KeyValuePair<IValue, object> pair in ((IPairSource<IValue, object>)record).l())
             {
@@ -41,10 +43,11 @@ namespace App.Data
                     columns = DataReaderWrapper.Combine<IValue, string>(columns, TextHelpers.StringDecoder.DecodeString(null, 1, 1732448995), 627, 618);
                     values = DataReaderWrapper.Combine<IValue, string>(values, TextHelpers.StringDecoder.DecodeString(null, 1, 1732448995), 78, 87);
                 }
-                columns = TextHelpers.AddValues<IValue, IValue>(columns, pair.Key, 858, 785);
+                columns = TextHelpers.AddValues<IValue, IValue>(columns, QuoteName(pair.Key), 858, 785);
                 if (pair.Value != null)
                 {
-                    values = DataReaderWrapper.WrapString<string>(TextHelpers.StringDecoder.ConcatPair<object, object>(Utility.ToStringValue<IValue>(values, 978, 932), pair.Value, '\u0011', 114), 934, 969);
+                    values = DataReaderWrapper.WrapString<string>(TextHelpers.StringDecoder.ConcatPair<object, object>(Utility.ToStringValue<IValue>(values, 978, 932), "?", '\u0011', 114), 934, 969);
+                    arguments.Add(pair.Value);
                 }
                 else
                 {
@@ -57,7 +60,7 @@ namespace App.Data
             query += columns;
             query += values;
             query += TextHelpers.StringDecoder.DecodeString(null, 1, 1732449111);
-            new QueryCommand(Connection) { CommandText = query }.ExecuteNonQuery();
+            Bind(new QueryCommand(Connection) { CommandText = query }, arguments).ExecuteNonQuery();
             return (int)Connection.ExecuteScalarLong();
         }
 
@@ -70,7 +73,7 @@ namespace App.Data
                         TextHelpers.StringDecoder.DecodeString(null, 0, 1732448771), 874, 883),
                     condition, 265, 322),
                 TextHelpers.StringDecoder.DecodeString(null, 4, 1732448781), 682, 691);
-            return new QueryCommand(Connection) { CommandText = query }.ExecuteNonQuery();
+            return Bind(new QueryCommand(Connection) { CommandText = query }, parameters).ExecuteNonQuery();
         }
 
         public int RunWithParameters(IValue table, IRecordSink record, IValue condition, IValue[] parameters)
@@ -78,6 +81,7 @@ namespace App.Data
             IValue query = Combine<string, IValue>(TextHelpers.StringDecoder.DecodeString(null, 0, 1732448819), table, '\u01AC', 476);
             IValue assignments = DataReaderWrapper.WrapString<string>(TextHelpers.StringDecoder.DecodeString(null, 6, 1732448831), 480, 399);
             IValue filter = Combine<string, IValue>(TextHelpers.StringDecoder.DecodeString(null, 0, 1732448771), condition, '\u039F', 1007);
+            List<object> arguments = new List<object>();
             bool first = true;
             foreach (KeyValuePair<IValue, object> pair in ((IPairSource<IValue, object>)record).l())
             {
@@ -85,10 +89,11 @@ namespace App.Data
                 {
                     assignments = DataReaderWrapper.Combine<IValue, string>(assignments, TextHelpers.StringDecoder.DecodeString(null, 2, 1732448992), 257, 280);
                 }
-                assignments = TextHelpers.AddValues<IValue, IValue>(assignments, DataReaderWrapper.Combine<IValue, string>(pair.Key, TextHelpers.StringDecoder.DecodeString(null, 8, 1732448809), 568, 545), 516, 591);
+                assignments = TextHelpers.AddValues<IValue, IValue>(assignments, DataReaderWrapper.Combine<IValue, string>(QuoteName(pair.Key), TextHelpers.StringDecoder.DecodeString(null, 8, 1732448809), 568, 545), 516, 591);
                 if (pair.Value != null)
                 {
-                    assignments = DataReaderWrapper.WrapString<string>(TextHelpers.StringDecoder.ConcatPair<object, object>(Utility.ToStringValue<IValue>(assignments, 18, 100), pair.Value, '\u01E9', 394), 656, 767);
+                    assignments = DataReaderWrapper.WrapString<string>(TextHelpers.StringDecoder.ConcatPair<object, object>(Utility.ToStringValue<IValue>(assignments, 18, 100), "?", '\u01E9', 394), 656, 767);
+                    arguments.Add(pair.Value);
                 }
                 else
                 {
@@ -100,9 +105,36 @@ namespace App.Data
             if ((object)condition != null)
             {
                 query += filter;
+                if (parameters != null)
+                {
+                    arguments.AddRange(parameters);
+                }
             }
             query += TextHelpers.StringDecoder.DecodeString(null, 8, 1732449118);
-            return new QueryCommand(Connection) { CommandText = query }.ExecuteNonQuery();
+            return Bind(new QueryCommand(Connection) { CommandText = query }, arguments).ExecuteNonQuery();
+        }
+
+        /// <summary>
+        /// Binds the values, in order, to the command's ? placeholders.
+        /// </summary>
+        private static QueryCommand Bind(QueryCommand command, IEnumerable<object> values)
+        {
+            if (values != null)
+            {
+                foreach (object value in values)
+                {
+                    command.Command.Parameters.AddWithValue(null, value is IValue ? (string)(IValue)value : value);
+                }
+            }
+            return command;
+        }
+
+        /// <summary>
+        /// A column name as a quoted SQL identifier.
+        /// </summary>
+        private static IValue QuoteName(IValue name)
+        {
+            return (IValue)("\"" + ((string)name).Replace("\"", "\"\"") + "\"");
         }
 
         public void Disconnect()
