@@ -62,6 +62,8 @@ public class CoreTests
         string hash = HashingHelper.ComputeFileHash(file);
         // The pair separator is replaced by a hidden string; the digits are the MD5 of "abc".
         Assert.Equal("900150983cd24fb0d6963f7d28e17f72", hash.Replace("-", ""));
+        // The hash gives the file back: it can be opened again with no sharing.
+        new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
     }
 
     class Doubler : ProcessorBase<int, int, int>
@@ -122,6 +124,7 @@ public class CoreTests
         Assert.Equal(-12L, (long)new TextValue("-12"));
         Assert.Equal(12, text.ToBytes().Length);
         Assert.True(text.HasMatch("c+a"));
+        Assert.Equal("caf\u00e9", (string)new TextValue(new byte[] { 0x63, 0x61, 0x66, 0xE9 }, "ISO-8859-1"));
     }
 
     [Fact]
@@ -137,6 +140,15 @@ public class CoreTests
         Assert.Equal(1, evaluated);
         Assert.True((bool)(yes == true));
         Assert.True(!no);
+    }
+
+    [Fact]
+    public void FlagsOfTheSameValueAreEqual()
+    {
+        Flag yes = true;
+        Assert.True(yes.Equals((Flag)true));
+        Assert.False(yes.Equals((Flag)false));
+        Assert.Contains((Flag)true, new System.Collections.Generic.HashSet<Flag> { yes });
     }
 
     [Fact]

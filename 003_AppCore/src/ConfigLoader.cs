@@ -123,7 +123,7 @@ namespace App.Core
                 }
                 // Placeholder replacements run in this order. Reordering changes the output if one
                 // replacement produces text that a later one matches.
-                result = result.Combine(PathInfo.ResolveText(1513277462, null, null, 7), Timestamp.DecodeText(typeof(Extensions), null, 145800514, 1)).Combine(SettingsStore.TextEntry.DecodeText(3L, 1901170569, 3, typeof(TypeRegistry)), Timestamp.DecodeText(typeof(FileState), null, 145800644, 8)).Combine(TextHelpers.DecodeString(0, null, 977478103), Timestamp.DecodeText(typeof(WorkerThread.ThreadState), null, 145800645, 5)).Combine(Timestamp.DecodeText(typeof(AttributeReader), null, 145800526, 1), ChunkDecoder.DecodeChunk(1225587471, 1, typeof(SyncStringBuilder), 2L));
+                result = result?.Combine(PathInfo.ResolveText(1513277462, null, null, 7), Timestamp.DecodeText(typeof(Extensions), null, 145800514, 1)).Combine(SettingsStore.TextEntry.DecodeText(3L, 1901170569, 3, typeof(TypeRegistry)), Timestamp.DecodeText(typeof(FileState), null, 145800644, 8)).Combine(TextHelpers.DecodeString(0, null, 977478103), Timestamp.DecodeText(typeof(WorkerThread.ThreadState), null, 145800645, 5)).Combine(Timestamp.DecodeText(typeof(AttributeReader), null, 145800526, 1), ChunkDecoder.DecodeChunk(1225587471, 1, typeof(SyncStringBuilder), 2L));
             }
             catch (Exception ex)
             {
@@ -209,7 +209,7 @@ namespace App.Core
                         }
                         else if (AssemblyLocator2.GetNodeName<XmlReader>(reader, 'Ä', 147).Equals(ChunkDecoder.DecodeChunk(1225587467, 1, typeof(FileMover), 10L)))
                         {
-                            string item = reader.ReadElementContentAsString();
+                            string item = reader.ReadString();
                             values.Add(item);
                         }
                     }
@@ -252,7 +252,7 @@ namespace App.Core
                             string valueName = reader.GetAttribute(PathInfo.ResolveText(1513277468, null, null, 2));
                             // Stored as a boxed int, which LookupEntry and BuildEntry do not treat
                             // as text.
-                            int number = reader.ReadElementContentAsInt();
+                            int number = XmlConvert.ToInt32(reader.ReadString());
                             ObjectCache.Add(string.Concat(fileName, TextDecoder.Decode(0, null, 1297452796), valueName), (object)number);
                         }
                     }

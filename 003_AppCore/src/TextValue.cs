@@ -222,7 +222,7 @@ namespace App.Core {
 			return (TextValue)RegexMatchCursor.SafeSubstring<string>(this.Value, start, end - start, '̇', 790);
 		}
 		public TextValue(byte[] bytes, string encodingName) {
-			this.Value = HashingHelper.GetEncoding(747, 690).GetString(bytes);
+			this.Value = System.Text.Encoding.GetEncoding(encodingName).GetString(bytes);
 		}
 		public TextValue Skip(int count) {
 			return (TextValue)StreamException.GetSubstring<string>(this.Value, count, 'Ł', 267);

@@ -238,7 +238,7 @@ namespace App.Core {
             return new Flag(a.value ? true : b.value);
         }
         public override bool Equals(object a) {
-            return false;
+            return a is Flag && ((Flag)a).value == this.value;
         }
         /// <summary>
         /// Equal values hash alike: 1 for true, 0 for false.
