@@ -229,7 +229,7 @@ namespace App.Pages {
                         string j = StringHelper.ToText<Resource>(Dispatcher.RequestComparer.Evaluate<Resource, Interop.Options, object>(new Interop.Options(), EndpointParser.ConvertFromString<string>(StringDecoder.LookupPrimary(0, null, 1138035179), 3, 'R'), null, 1001, '\u038D').Content, 857, '̚');
                         string head = Dispatcher.StringTable.SplitStrings<string>(j, new string[] { StringDecoder.LookupPrimary(7, null, 1138034704) }, System.StringSplitOptions.None, '`', 62)[0];
                         // Index 1 throws when the separator is absent. The catch below then skips
-                        // the comparison without reporting anything.
+                        // the comparison and shows the error when d is set.
                         string tail = Dispatcher.StringTable.SplitStrings<string>(j, new string[] { StringDecoder.LookupPrimary(3, null, 1138034708) }, System.StringSplitOptions.None, 'Ġ', 382)[1];
                         j = NativeBridge2.MethodComparer.ConcatKeys<string, string, string>(head, StringDecoder.LookupPrimary(3, null, 1138034708), tail, 508, 'Ǻ');
 
@@ -245,7 +245,10 @@ namespace App.Pages {
                         } else if (MiscUtilities.ConvertToBool(d, '͐', 856)) {
                             ShowUpToDate(a, j);
                         }
-                    } catch (System.Exception) {
+                    } catch (System.Exception z) {
+                        if ((bool)d) {
+                            ShowUpdateError(a, z);
+                        }
                     }
                 }
                 // Extracts the per-platform download links. This runs whether or not c was set.

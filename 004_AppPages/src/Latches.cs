@@ -251,8 +251,10 @@ namespace App.Pages
 			// count summary is still refreshed at the end.
 			if (resultCode == CodeConstants.ValueCd) {
 				ActionParams extras = Dispatch.FetchOperation<ConfigSource>(data, 'ʺ', 739);
-				if (extras == null)
+				if (extras == null) {
+					UpdateCountSummary();
 					return;
+				}
 
 				Resource value = Dispatcher.RequestComparer.SelectItem<ActionParams, Resource>(extras, (Resource)StringHelper.DecodeCachedString(null, '¬', 649110725, 6), 'ı', 266);
 				// The returned value is stored only when it is present and passes the check that

@@ -701,8 +701,9 @@ namespace App.Pages {
         }
 
         /// <summary>
-        /// When FlagThree is set, the store is skipped and a fixed state is returned. Otherwise the
-        /// fetched content is appended to prefix to form the key, which is set to true.
+        /// When FlagThree is set, or the query fails, the store is skipped and a fixed state is
+        /// returned. Otherwise the fetched content is appended to prefix to form the key, whose flag
+        /// is read (true when none is stored).
         /// </summary>
         internal static Flag ResolveValue(Interop.Context2 context, Resource prefix) {
             if (ResourceTable.FlagThree) {
@@ -713,6 +714,7 @@ namespace App.Pages {
                 response = Dispatcher.RequestComparer.Evaluate<Resource, Interop.Options, object>(PageWindow.GetResult<Interop.Context2>(context, 971, 'Ϫ'), HelperBase.ReadItem<Interop.Key>(Dispatch.ExtractValue<Interop.IValueSource2>(Latches.ReadSource<object>(context, 'Ł', 'ŋ'), 737, 727), 527, 569), (object)Interop.Options.Default, 127, '\u001B');
             } catch (Interop.ServiceException ex) {
                 Interop.Converter2.Report(ex);
+                return ControlHost.ResolveState(false, 94, 113);
             }
             return Contracts.SettingsStore.Of(context).Put((string)(prefix + (response == null ? null : response.Content)), (Flag)true);
         }

@@ -84,7 +84,7 @@ namespace App.Pages {
                 mimetypes = 2131034114;
                 mediareaderlicense = 2131034115;
                 sqlitenetplclicense = 2131034116;
-                sqlitenetwp8license = 2131034116;
+                sqlitenetwp8license = 2131034117;
             }
         }
 		public static partial class ResourceIndex {
