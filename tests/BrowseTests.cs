@@ -297,7 +297,7 @@ public class BrowseTests : IDisposable
             var reader = new RecordReader(server.Url("/page.html"), (Flag)false);
             // RequestFactory.BuildRequest compares the scheme with hidden strings: no request class
             // is chosen, so nothing is sent.
-            Assert.Throws<NullReferenceException>(() => reader.LoadItems((Contracts.Context)Gui.Main, server.Url("/page.html"), null, (Flag)true, null, null));
+            Assert.Throws<NotSupportedException>(() => reader.LoadItems((Contracts.Context)Gui.Main, server.Url("/page.html"), null, (Flag)true, null, null));
             Assert.Empty(server.Requests);
         }
     }

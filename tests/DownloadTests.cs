@@ -277,6 +277,48 @@ public class DownloadTests : IDisposable
     }
 
     [Fact]
+    public void RequestOfTheEngineGivesTheBodyAndTheContentTypeOfItsAnswer()
+    {
+        using (var server = new LocalServer().Page("/page.html", "<p>page</p>"))
+        {
+            var request = new AdapterScanner(server.Url("/page.html"));
+            request.IsLoaded = false;
+            request.Reset();
+            request.Send();
+            Assert.Equal("text/html", (string)request.FindHeaderValue("content-type"));
+            using (var body = new StreamReader(request.GetContentStream())) Assert.Equal("<p>page</p>", body.ReadToEnd());
+            request.uc();
+        }
+    }
+
+    [Fact]
+    public void RawSocketClientAsksWithTheQueryAndClosesAConnectionThatStaysSilent()
+    {
+        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            var client = new RawSocketHttpClient(new System.Net.Http.HttpClientHandler());
+            client.Timeout = TimeSpan.FromSeconds(1);
+            string address = "http://127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port + "/file.bin?part=2";
+            // The server takes the connection and never answers: the request fails at the
+            // receive timeout, and its connection is closed.
+            Assert.ThrowsAny<Exception>(() => client.ExecuteRequest(new Uri(address), System.Net.Http.HttpCompletionOption.ResponseHeadersRead));
+            using (var peer = listener.AcceptTcpClient())
+            {
+                peer.ReceiveTimeout = 5000;
+                var sent = new MemoryStream();
+                peer.GetStream().CopyTo(sent);
+                Assert.Contains("/file.bin?part=2", System.Text.Encoding.ASCII.GetString(sent.ToArray()));
+            }
+        }
+        finally
+        {
+            listener.Stop();
+        }
+    }
+
+    [Fact]
     public void FormatsSizesDurationsClockTimesAndBigEndianNumbers()
     {
         // The unit is the largest one the size strictly exceeds (the unit texts are hidden

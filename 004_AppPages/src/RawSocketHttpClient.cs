@@ -120,26 +120,33 @@ namespace App.Pages
 
         public HttpResponseMessage SendRequest(Uri u, HttpCompletionOption n)
         {
+            var previous = method;
             method = HttpMethod.Head;
-            return ExecuteRequest(u, n);
+            try
+            {
+                return ExecuteRequest(u, n);
+            }
+            finally
+            {
+                method = previous;
+            }
         }
 
         public HttpResponseMessage ExecuteRequest(Uri u, HttpCompletionOption n)
         {
             completionOption = n;
             var current = u;
-            while (true)
+            for (var redirects = 0; ; redirects++)
             {
                 var result = SendOverSocket(current);
-                if (!handler.AllowAutoRedirect || !IsRedirect(result))
+                if (!handler.AllowAutoRedirect || !IsRedirect(result) || result.Headers.Location == null || redirects >= handler.MaxAutomaticRedirections)
                     return result;
 
                 CloseConnections();
+                var location = result.Headers.Location;
+                current = !location.IsAbsoluteUri ? new Uri(current, location) : location;
                 if (!string.Equals(u.Scheme, current.Scheme))
                     throw new Exception(StringDecoder.LookupPrimary(3, null, 1138035179));
-
-                var location = result.Headers.Location;
-                current = location != null && !location.IsAbsoluteUri ? new Uri(current, location) : location;
             }
         }
 
@@ -171,6 +178,8 @@ namespace App.Pages
 
             addresses = Array.FindAll(Dns.GetHostAddresses(string.Empty), ip => ip.AddressFamily == AddressFamily.InterNetwork);
             filteredAddresses = Array.FindAll(Dns.GetHostAddresses(u.Host), ip => ip.AddressFamily == AddressFamily.InterNetwork);
+            if (filteredAddresses.Length == 0)
+                throw new SocketException((int)SocketError.NoData);
             address = filteredAddresses[0];
             var e = new IPEndPoint(address, u.Port);
 
@@ -242,9 +251,10 @@ namespace App.Pages
                 catch (SocketException socketException)
                 {
                     if (socketException.SocketErrorCode != SocketError.TimedOut)
-                        throw;
+                        exception = socketException;
+                    else
+                        exception = new ProtocolException(StringDecoder2.DecodeString(1479466828, 8, typeof(Bounds)), socketException);
 
-                    exception = new ProtocolException(StringDecoder2.DecodeString(1479466828, 8, typeof(Bounds)), socketException);
                     if (socket != null)
                         try
                         {
@@ -295,10 +305,11 @@ namespace App.Pages
             }
             catch (SocketException socketException)
             {
+                CloseConnections();
                 if (socketException.SocketErrorCode != SocketError.TimedOut)
                     throw;
 
-                exception = new ProtocolException(StringDecoder2.DecodeString(1479466828, 8, typeof(Dispatcher)), socketException);
+                throw new ProtocolException(StringDecoder2.DecodeString(1479466828, 8, typeof(Dispatcher)), socketException);
             }
 
             return response;
@@ -344,7 +355,7 @@ namespace App.Pages
             {
                 method.Method,
                 NativeBridge.DecodeString(0, 1286139259, null),
-                requestUri.AbsolutePath,
+                requestUri.PathAndQuery,
                 StringDecoder.LookupPrimary(5, null, 1138035191),
                 requestUri.Host,
                 portText,
@@ -422,7 +433,7 @@ namespace App.Pages
                 }
                 else
                 {
-                    var header = rec.Split(new[] { StringTable.DecodeString(typeof(SessionController.SearchStarter), null, 422490960, 1) }, 2, StringSplitOptions.RemoveEmptyEntries);
+                    var header = rec.Split(new[] { StringTable.DecodeString(typeof(SessionController.SearchStarter), null, 422490960, 1) }, 2, StringSplitOptions.None);
                     if (string.Equals(header[0], NativeBridge.DecodeString(3, 1286139245, null)))                    
                         requestContent.Headers.TryAddWithoutValidation(header[0].Trim(), header[1].Trim());                                            
                     else                    
@@ -468,8 +479,8 @@ namespace App.Pages
 
             protected override bool TryComputeLength(out long result)
             {
-                result = length;
-                return true;
+                result = Client.contentLength;
+                return result > 0;
             }
         }
     }

@@ -412,15 +412,15 @@ namespace App.Pages {
 			// A search result of zero or less means the marker was not found past index 0 and is
 			// ignored when choosing the earliest cut.
 			if (second > 0) {
-				end = WidgetInitializer.ComputeValue(first, second, 619, 576);
+				end = end > 0 ? WidgetInitializer.ComputeValue(first, second, 619, 576) : second;
 			}
 
 			if (third > 0) {
-				end = WidgetInitializer.ComputeValue(end, third, 465, 506);
+				end = end > 0 ? WidgetInitializer.ComputeValue(end, third, 465, 506) : third;
 			}
 
 			if (end > 0) {
-				head = NetworkUtils.FetchItem<Resource>(text, end, 'ȱ', 562);
+				head = text.a(0, end);
 				CheckLink(head, location, results);
 				if (!Helpers.MatchesName<string, Resource>(text, NativeBridge.DecodeString(5, 1286139496, null), 'Ǩ', 'Ƽ')) {
 					head = text.o(end);

@@ -39,6 +39,10 @@ namespace App.Pages
 			{
 				request = new EndpointParser(StringHelper.ToText<Resource>(target, 300, 'ů'));
 			}
+			else
+			{
+				throw new NotSupportedException("No request class for the scheme of " + (string)target);
+			}
 			// Flag converts to bool here; flags that test true are kept as given, otherwise they
 			// are combined with AppSettings.c.
 			Flag combined = flags ? flags : flags | (Flag)AppSettings.c;

@@ -88,7 +88,7 @@ return client.GetAsync((Uri)new IHandle((ItemKey)url), HttpCompletionOption.Resp
 if (method.ToUpper().Equals("HEAD"))
 {
 if (IsLoaded) return ((RawSocketHttpClient)client).SendRequest(new IHandle((ItemKey)url), HttpCompletionOption.ResponseHeadersRead);
-return client.GetAsync((Uri)new IHandle((ItemKey)url), HttpCompletionOption.ResponseHeadersRead).Result;
+return client.SendAsync(new HttpRequestMessage(HttpMethod.Head, (Uri)new IHandle((ItemKey)url)), HttpCompletionOption.ResponseHeadersRead).Result;
 }
 if (method.ToUpper().Equals("UNSUPPORTED")) throw new Exception("E.G.");
 // Any method other than GET or HEAD leaves Response null, so the getters that check it will throw
@@ -104,7 +104,7 @@ return CreateContentStream();
 
 public IChannel CreateContentStream()
 {
-return new IChannel(new HttpRequestMessage(MethodLookup.GetMethod(432, 387), url).Content.ReadAsStreamAsync().Result);
+return new IChannel(CreateResult());
 }
 
 public string GetResponseText()
@@ -261,10 +261,9 @@ public ItemKey FindHeaderValue(string name)
 try
 {
 IEnumerable<string> values = null;
-// Content-Disposition is a content header, not a response header. The name comparison is
-// case-sensitive, so other casings are looked up among response headers.
-if (name.Equals("content-disposition")) Response.Content.Headers.TryGetValues(name, out values);
-else Response.Headers.TryGetValues(name, out values);
+// Content headers (type, length, disposition) are among the content's headers, the others among
+// the response's; names match in any casing.
+if (!Response.Content.Headers.TryGetValues(name, out values)) Response.Headers.TryGetValues(name, out values);
 if (values != null)
 {
 foreach (string value in values)
