@@ -160,6 +160,25 @@ public class BrowseTests : IDisposable
     }
 
     [Fact]
+    public void ChooserWithNothingTickedStaysOpenAndAnswersNothing()
+    {
+        string folder = NewFolder("noticks");
+        File.WriteAllText(Path.Combine(folder, "a.txt"), "a");
+        // The program's main window is open, so the chooser is not the window that ends the program.
+        Assert.NotNull(Gui.Main);
+        var caller = Gui.Run(() => new Caller());
+        FolderChooser chooser = Gui.Run(() => OpenChooser(caller, folder, true));
+        Gui.Click(All<Contracts.ButtonControl>(chooser.Content)[1], 1);
+        Gui.Settle();
+        Gui.Run(() =>
+        {
+            Assert.False(chooser.IsFinished);
+            Assert.Equal(int.MinValue, caller.Code);
+            chooser.Finish();
+        });
+    }
+
+    [Fact]
     public void ChooserKeepsFoldersApartFromFilesEachByNameAndDropsMissingEntries()
     {
         string folder = NewFolder("sort");

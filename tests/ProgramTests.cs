@@ -47,6 +47,23 @@ public class ProgramTests
     }
 
     [Fact]
+    public void FocusWindowBringsTheMainWindowToTheFront()
+    {
+        Gtk.Window shell = (Gtk.Window)((Contracts.Context)Gui.Main).Shell;
+        Gtk.Window other = Gui.Run(() => { var window = new Gtk.Window("other"); window.ShowAll(); window.Present(); return window; });
+        try
+        {
+            Assert.True(Gui.WaitFor(() => other.IsActive));
+            Gui.Run(() => Gui.Main.FocusWindow());
+            Assert.True(Gui.WaitFor(() => shell.IsActive && shell.Visible && !other.IsActive));
+        }
+        finally
+        {
+            Gui.Run(() => other.Destroy());
+        }
+    }
+
+    [Fact]
     public void EscapeInTheMainWindowEndsTheProgram()
     {
         string folder = Path.GetDirectoryName(typeof(Program).Assembly.Location);

@@ -107,8 +107,8 @@ namespace App.Pages {
 			// AND-combined with the value taken from the context, so the context can only narrow
 			// it.
 			Flag combined = PageWindow.HasFlag(state, 'ő', 289) ? state : ItemViewer.AndFlags(state, Latches.of(context), 'ŧ', 299);
-			// AppSettings.n is replaced by the result of this conversion, which is a bool rather
-			// than the method that ApplyPlatformArguments calls.
+			// AppSettings.n is the bool of the lookup feature; ApplyPlatformArguments calls
+			// AppSettings.ApplyArguments, a different member.
 			AppSettings.n = MiscUtilities.ConvertToBool(combined, 'Ì', 196);
 			ResourceTable.ToggleFour = ControlHost.ResolveState(false, 361, 326);
 			ResourceTable.ToggleEleven = ControlHost.ResolveState(false, 591, 608);

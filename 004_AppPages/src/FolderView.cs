@@ -171,8 +171,8 @@ namespace App.Pages
 
             if (MiscUtilities.ConvertToBool(this.Enabled, 'Ɍ', 580))
             {
-                _ = (string)((Accessor<Resource, object>)row).Get(EndpointParser.ConvertFromString<string>(StringDecoder.LookupSecondary(7, 1186528054, 25), 17, '@'));
-                Dispatcher.RequestComparer.Register<Dialog2, object, string>(base.Binder, position, StringDecoder2.DecodeString(1479466595, 0, typeof(StringTable.drawable)), (object)this.DefaultWidth, 297, 358);
+                string detail = (string)((Accessor<Resource, object>)row).Get(EndpointParser.ConvertFromString<string>(StringDecoder.LookupSecondary(7, 1186528054, 25), 17, '@'));
+                Dispatcher.RequestComparer.Register<Dialog2, object, string>(base.Binder, position, StringDecoder2.DecodeString(1479466595, 0, typeof(StringTable.drawable)), (object)detail, 297, 358);
             }
 
             // Rows whose name is a key in Entries get their mark set to true. All other rows are

@@ -19,8 +19,8 @@ namespace App.Pages
 		}
 
 		/// <summary>
-		/// Minimizes the window (Android moveTaskToBack): the back action of the main window and
-		/// of its history page leaves the program running in the background.
+		/// Minimizes the window (Android moveTaskToBack): the back action of the history page of
+		/// the main window leaves the program running in the background.
 		/// </summary>
 		[System.Security.SecuritySafeCritical]
 		internal static void MinimizeWindow<T0>(T0 window, int key, int seed) where T0 : Gtk.Window

@@ -387,7 +387,7 @@ namespace App.Pages
 		
 		public override void FocusWindow()
 		{
-			MiscUtilities.MinimizeWindow<Gtk.Window>(((Context)Instance).Shell, '\u0012', 'm');
+			App.Ui.WidgetActions.PresentWindow<Gtk.Window>(((Context)Instance).Shell, '\u0012', 'm');
 		}
 		
 		/// <summary>

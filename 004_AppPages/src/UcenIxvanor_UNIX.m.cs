@@ -333,8 +333,8 @@ namespace App.Pages
         }
 
         /// <summary>
-        /// Handlers are attached only for buttons that exist. Calling this again, as Reload does,
-        /// adds the handlers a second time.
+        /// Handlers are attached only for buttons that exist. Calling this again adds the handlers
+        /// a second time, so it runs once, from Attach.
         /// </summary>
         public virtual void Subscribe()
         {
@@ -587,7 +587,7 @@ namespace App.Pages
             if (MiscUtilities.ConvertToBool(selectionEnabled, '͍', 837))
             {
                 ConfigSource result = new ConfigSource();
-                ControlHost.WriteMessage<object, string, ConfigSource>(result, Dispatcher.StringTable.DecodeLabel(5, '\u000B', 0, 1054163740), Dispatcher.RequestComparer.GetName<AppOptions>(options, 'ϙ', 940), 55, 6);
+                ControlHost.WriteMessage<object, string, ConfigSource>(result, Dispatcher.StringTable.DecodeLabel(5, '\u000B', 0, 1054163740), node.GetOwner(), 55, 6);
                 StringTables.Dispatch<Context, ConfigSource>(this, GetCommandId(), result, 19, 123);
                 PageBuilder.ShowDetails((Context2)azp, RemoteConnection.JoinText<Resource, string>(Dispatcher.EndpointComparer.ResolveValue<Binding>(NativeBridge2.Resolve<Context2>(this, 'ɿ', 576), ResponseHelpers.ResourceIndex.ResourceIdYx, 999, 997), StringDecoder.LookupPrimary(4, null, 1138035138), 'ú', 235) + node.GetAttribute());
                 base.pi();
@@ -604,14 +604,16 @@ namespace App.Pages
         }
 
         /// <summary>
-        /// A null selection shows a notice but still goes on to send the result and close the page.
+        /// With nothing ticked (ToArray gives an empty array) a notice is shown and the page stays
+        /// open; otherwise the ticked names are sent and the page closes.
         /// </summary>
         public void ShowDetails()
         {
             selection = layout.ToArray();
-            if (selection == null)
+            if (selection == null || selection.Length == 0)
             {
                 PageBuilder.ShowLegal((Context2)azp, Dispatcher.EndpointComparer.ResolveValue<Binding>(NativeBridge2.Resolve<Context2>(this, 'ƪ', 405), ResponseHelpers.ResourceIndex.ResourceIdXt, 393, 395));
+                return;
             }
             ConfigSource result = new ConfigSource();
             ControlHost.WriteMessage<object, string, ConfigSource>(result, StringTable.DecodeString(typeof(ContainerHelpers), null, 422492058, 5), selection, 619, 602);
@@ -642,7 +644,6 @@ namespace App.Pages
             }
             dataSource = new NodeWrapper(ResourceTable.PoolEleven);
             ApplyNavigation((Flag)false);
-            Subscribe();
             ShowItems(dataSource.GetChildren(), (Flag)false);
             layout = BuildLayout();
             Flush((Flag)true);
