@@ -57,6 +57,25 @@ public class UiTests : IDisposable
     }
 
     [Fact]
+    public void LockedNoticeWithoutIconShowsItsMessageInTheSharedPopup()
+    {
+        var host = Gui.Run(() => new HostContainer());
+        Gui.Run(() =>
+        {
+            MainWindow2 notice = MainWindow2.Create(host, "Plain", MainWindow2.StateOpening);
+            notice.IsLocked = true;
+            notice.Initialize();
+        });
+        Gui.Run(() =>
+        {
+            Assert.True(MainWindow2.MainPopup.Visible);
+            Assert.Equal("Plain", ((CustomTextView)((Gtk.VBox)MainWindow2.MainPopup.Child).Children[0]).Buffer.Text);
+        });
+        Gui.Click(MainWindow2.MainPopup, 1);
+        Assert.True(Gui.WaitFor(() => !MainWindow2.MainPopup.Visible));
+    }
+
+    [Fact]
     public void TimedNoticeShowsWhileTheProgramIsActiveAndClosesAfterItsDelay()
     {
         var host = Gui.Run(() => { var h = new HostContainer(); h.ShowContents(); return h; });
@@ -341,6 +360,8 @@ public class TableTests : IDisposable
             Gtk.TreeIter iter;
             tree.store.GetIterFirst(out iter);
             Assert.Same(second, tree.GetRowItem(iter));
+            tree.RemoveRow(0);
+            Assert.Equal(0, tree.store.IterNChildren());
         });
     }
 }

@@ -494,12 +494,14 @@ public class ConfigWindow: DialogWindow
         buttons[1].Clicked += new System.EventHandler(OnButtonClicked);
     }
     /// <summary>
-    /// Touches buttons[0] without a null check. Scroll hooking is only useful once a confirm button
-    /// exists.
+    /// Without a confirm button there is nothing to enable, as in HookScrolling.
     /// </summary>
     private void EnableFirstButton()
     {
-        WidgetHelpers2.ApplyWidgetState<Gtk.Widget>(buttons[0], true, 'ɋ', 614);
+        if (buttons[0] != null)
+        {
+            WidgetHelpers2.ApplyWidgetState<Gtk.Widget>(buttons[0], true, 'ɋ', 614);
+        }
     }
     /// <summary>
     /// Destroys the pane on the close request without invoking any callback.

@@ -3,8 +3,9 @@ namespace App.Ui {
         public static ImageHolder LoadImage(Core.ResourceItem item, int index) {
             // The file path is built from Core.ResourceItem.s, a cached string and the entry
             // chosen by index. Image.FromFile throws when the file is missing or is not a valid
-            // image.
-            return new ImageHolder(((System.Drawing.Bitmap)(((ImageHolder)(((System.Drawing.Bitmap)(System.Drawing.Image.FromFile(SettingsPanel.ReadText<Core.TextValue>(EventBinder.ConcatValues<string, Core.TextValue>(ImageTreeView.ToggleCell.ConcatStrings<string, string>(Core.ResourceItem.s, WidgetUtilities.ReadCachedString(null, 4, 752660500), 31, 73), Core.ResourceItem.g.c(index), 'Π', 916), 640, 760)))))))), true);
+            // image. The holder gets a copy; the loaded bitmap is disposed.
+            using (System.Drawing.Image loaded = System.Drawing.Image.FromFile(SettingsPanel.ReadText<Core.TextValue>(EventBinder.ConcatValues<string, Core.TextValue>(ImageTreeView.ToggleCell.ConcatStrings<string, string>(Core.ResourceItem.s, WidgetUtilities.ReadCachedString(null, 4, 752660500), 31, 73), Core.ResourceItem.g.c(index), 'Π', 916), 640, 760)))
+                return new ImageHolder(((System.Drawing.Bitmap)(((ImageHolder)(((System.Drawing.Bitmap)(loaded)))))), true);
         }
         
         public class RenderHelper {

@@ -48,7 +48,8 @@ namespace App.Ui
 
         public void SaveTo(string b)
         {
-            ItemMenu.SaveImage<System.Drawing.Image, string>((System.Drawing.Bitmap)this, b, 'u', 51);
+            using (System.Drawing.Bitmap copy = this)
+                ItemMenu.SaveImage<System.Drawing.Image, string>(copy, b, 'u', 51);
         }
         public static ImageHolder FromFile(string b, bool c)
         {
@@ -79,12 +80,13 @@ namespace App.Ui
             if (c == null)
                 return null;
 
-            // Only the first load for a key is stored; a miss returns a new holder around a bitmap
-            // copy.
+            // Only the first load for a key is stored, and a new holder around a bitmap copy is
+            // returned; a load that is not stored is returned itself.
             if (Cache != null && !Cache.ContainsKey((string)b)) {
                 Cache.Set((string)b, c);
+                return new ImageHolder((System.Drawing.Bitmap)c);
             }
-            return new ImageHolder((System.Drawing.Bitmap)c);
+            return c;
         }
         public static object Lookup(ValueValidator b, int c)
         {

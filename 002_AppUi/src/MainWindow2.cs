@@ -30,6 +30,7 @@ namespace App.Ui
 
         private Gtk.Window window;
         public static MainWindow2.PopupWindow MainPopup = null;
+        private static MainWindow2 popupOwner;
         private CustomTextView textView;
         public Gtk.Image Image;
         private Flag widthAdjusted;
@@ -58,7 +59,7 @@ namespace App.Ui
 
         public void Initialize()
         {
-            // Any failure while building or showing is swallowed, and then no close timer is
+            // Any failure while building or showing is logged, and then no close timer is
             // scheduled.
             try
             {
@@ -85,8 +86,9 @@ namespace App.Ui
                 // against a built window.
                 new Scheduler(TreeModelBuilder.CreateInstance(535, '\u0264')).Schedule(() => { CloseLater(); }, this.closeDelay);
             }
-            catch (System.Exception)
+            catch (System.Exception e)
             {
+                ErrorLogger.Log(e);
             }
         }
 
@@ -146,6 +148,13 @@ namespace App.Ui
                     {
                         MainPopup = new MainWindow2.PopupWindow();
                     }
+                    else if(popupOwner != null)
+                    {
+                        // The handlers of the instance whose row is replaced go with it.
+                        MainPopup.ButtonPressEvent -= new Gtk.ButtonPressEventHandler(popupOwner.OnButtonPress);
+                        MainPopup.SizeAllocated -= new Gtk.SizeAllocatedHandler(popupOwner.OnSizeAllocated);
+                    }
+                    popupOwner = this;
 
                     if(WidgetAccessException.GetBinChild<Gtk.Bin>(MainPopup, 486, 492) != null)
                     {

@@ -234,7 +234,11 @@ namespace App.Ui
 			// the selection lookup.
 			string path = EventBinder.GetTreeModel<Gtk.TreeView>(view, 181, 'í').GetStringFromIter(iter);
 			// A new RowEventHandler is created on every call and replaces the previous Selection
-			// object of the view.
+			// object of the view, which is destroyed.
+			if (view.Selection != null)
+			{
+				((Gtk.Widget)view.Selection).Destroy();
+			}
 			view.Selection = new RowEventHandler(this);
 			view.Selection.Style.Index = uj.v((TextValue)path);
 			view.activated.Invoke(view, null);

@@ -85,7 +85,8 @@ namespace App.Ui
 				// Closes the window 6000 ms after it starts, that is six seconds.
 				new Scheduler (Factory.Create ()).Schedule (new Action (CloseWindow), 6000L);
 			}
-			catch (Exception) {
+			catch (Exception EE) {
+				ErrorLogger.Log (EE);
 			}
 		}
 		

@@ -144,7 +144,9 @@ public void RemoveRow(int index)
     TreePath path = store.GetPath(iter);
     if (path != null)
     {
-        store.EmitRowChanged(path, iter);
+        // The key goes with the row, as RowBinding.Refresh drops it.
+        rowMap.Remove((int)iter.UserData.ToInt64());
+        store.Remove(ref iter);
     }
 }
 
