@@ -277,6 +277,81 @@ public class BrowseTests : IDisposable
         }
     }
 
+    static T Field<T>(Type type, object owner, string name) => (T)type.GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+
+    /// <summary>The thread of the loader's worker, which shows when it waits for the pending stack's lock.</summary>
+    static System.Threading.Thread WorkerThreadOf(ResourceLoader loader) => Field<System.Threading.Thread>(typeof(WorkerThread), Field<object>(typeof(ResourceLoader), loader, "worker"), "thread");
+
+    static bool Waits(System.Threading.Thread thread) => (thread.ThreadState & System.Threading.ThreadState.WaitSleepJoin) != 0;
+
+    /// <summary>A thumbnail loader as the chooser makes it, with its pending stack and its memory cache.</summary>
+    static ResourceLoader Loader(out ResourceLoader.RequestQueue queue, out Interop.Accessor<Resource, Contracts.Converter> cache)
+    {
+        KnowPictures();
+        var main = (Interop.Context2)(Contracts.Context)Gui.Main;
+        ResourceLoader loader = Gui.Run(() => new ResourceLoader(main, 48) { AllowFallback = (Flag)true });
+        queue = Field<ResourceLoader.RequestQueue>(typeof(ResourceLoader), loader, "queue");
+        cache = Field<Interop.Accessor<Resource, Contracts.Converter>>(typeof(ResourceLoader), loader, "cache");
+        return loader;
+    }
+
+    static Contracts.IHandler Row() => Gui.Run(() => new Contracts.IHandler((Interop.Context2)(Contracts.Context)Gui.Main));
+
+    [Fact]
+    public void ThumbnailWorkerTakesARequestMadeAsItTurnsToWaitAndGoesOnWhenOneIsWithdrawn()
+    {
+        string folder = NewFolder("pending");
+        string first = Path.Combine(folder, "first.png"), second = Path.Combine(folder, "second.png");
+        Picture(first, 200, 200);
+        Picture(second, 200, 200);
+        ResourceLoader.RequestQueue idleQueue, queue;
+        Interop.Accessor<Resource, Contracts.Converter> idleCache, cache;
+        ResourceLoader idle = Loader(out idleQueue, out idleCache), loader = Loader(out queue, out cache);
+        Contracts.IHandler row = Row();
+        try
+        {
+            // The running worker has found the stack empty and waits for its lock, to wait for a
+            // push: the request pushed meanwhile is served.
+            lock (idleQueue.Pending)
+            {
+                Field<Interop.Dispatcher2>(typeof(ResourceLoader), idle, "worker").x();
+                Assert.True(Gui.WaitFor(() => Waits(WorkerThreadOf(idle))));
+                idle.ProcessRequest(first, Row(), (Flag)true);
+            }
+            Assert.True(Gui.WaitFor(() => idleCache.b((Resource)first)));
+            // Holding the stack's lock stops the worker just before it takes the row's request.
+            lock (queue.Pending)
+            {
+                loader.ProcessRequest(first, row, (Flag)true);
+                Assert.True(Gui.WaitFor(() => Waits(WorkerThreadOf(loader))));
+                // A withdrawal on another thread waits for the lock too.
+                var withdrawal = System.Threading.Tasks.Task.Run(() => queue.RemoveRequests(row));
+                Assert.False(withdrawal.Wait(500));
+                Assert.Equal(1, queue.Pending.Count());
+                queue.RemoveRequests(row);
+            }
+            // The worker finds the stack empty and serves the next request.
+            loader.ProcessRequest(second, Row(), (Flag)true);
+            Assert.True(Gui.WaitFor(() => cache.b((Resource)second)));
+            Assert.False(cache.b((Resource)first));
+        }
+        finally
+        {
+            idle.StopWorker();
+            loader.StopWorker();
+        }
+    }
+
+    [Fact]
+    public void DecodingAPictureLeavesItsFileClosed()
+    {
+        string path = Path.Combine(NewFolder("closed"), "pic.png");
+        Picture(path, 300, 200);
+        Assert.Equal(150, ResourceLoader.BuildDocument(new Interop.AppOptions(path), 70).Width);
+        // No reader is left open on the file: it opens for writing with no sharing.
+        new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+    }
+
     [Fact]
     public void PicturesAreHalvedWhileBothSidesStayAtLeastTheMinimum()
     {

@@ -350,6 +350,15 @@ public class DownloadTests : IDisposable
     }
 
     [Fact]
+    public void LabelPaintOfAFailedStateTakesTheFaceOfTheLastBranchNotTheIdleOne()
+    {
+        // Idle labels get the plain face; every state past idle and loading, failed as ready,
+        // gets the bold one.
+        Assert.False(LabelFactory.Create(0, LabelFactory.StateIdle, 14).Canvas.Typeface.Bold);
+        Assert.True(LabelFactory.Create(0, LabelFactory.StateFailed, 14).Canvas.Typeface.Bold);
+    }
+
+    [Fact]
     public void NameOfANewDownloadIsNumberedWhenTakenOnDiskOrByAQueuedDownload()
     {
         // The file name and the folder are joined with a hidden separator; a name already used is

@@ -49,7 +49,7 @@ namespace App.Pages
 		internal static int StateIdle = 1;
 		internal static int StateLoading = 2;
 		internal static int StateReady = 3;
-		internal static int StateFailed = 1;
+		internal static int StateFailed = 4;
 	}
 
 	internal sealed partial class VertexWriter
@@ -234,8 +234,6 @@ namespace App.Pages
 					sl.f(Canvas, 2f, 'Ř', 341);
 				}
 				Target.i(bounds, startAngle, sweepAngle, false, Canvas);
-				// The saved mode is restored only after the draw call itself returns.
-				Canvas.y(saved);
 			}
 			catch (System.Exception ex)
 			{
@@ -243,6 +241,11 @@ namespace App.Pages
 				{
 					Interop.Converter2.q(ex);
 				}
+			}
+			finally
+			{
+				// The saved mode is restored whether or not the draw call throws.
+				Canvas.y(saved);
 			}
 		}
 

@@ -329,21 +329,28 @@ namespace App.Pages
             // The loop tests the running total before each read, so at most one more 32768-byte
             // chunk is written once the total passes 3145728. For example, at a total of exactly
             // 3145728 one more read runs, and the file can reach 3178496 bytes.
-            while (total <= maxLength)
+            try
             {
-                int read = StateMachineHelpers.LookupIndex<ILengthSource>(source, buffer, 'Ɛ', 428);
-                if (read <= 0)
+                while (total <= maxLength)
                 {
-                    break;
-                }
+                    int read = StateMachineHelpers.LookupIndex<ILengthSource>(source, buffer, 'Ɛ', 428);
+                    if (read <= 0)
+                    {
+                        break;
+                    }
 
-                ItemViewer.WriteBytes<IReader2>(output, buffer, 0, read, 605, 548);
-                total += read;
+                    ItemViewer.WriteBytes<IReader2>(output, buffer, 0, read, 605, 548);
+                    total += read;
+                }
+            }
+            finally
+            {
+                // The writer is closed, also when a read or write fails, before the saved file
+                // is decoded, so the decode reads every byte written; the saved file is deleted
+                // afterwards.
+                output.a();
             }
 
-            // The writer is closed before the saved file is decoded, so the decode reads every
-            // byte written; the saved file is deleted afterwards.
-            output.a();
             Converter document = Contracts.cs.k(file.g(), limit);
             file.w();
             return document;
@@ -352,13 +359,16 @@ namespace App.Pages
         internal static Converter BuildDocument(AppOptions file, int minSize)
         {
             Converter document;
+            IReader reader = null;
             try
             {
                 Gateway.IQueryKey bounds = new Gateway.IQueryKey();
                 // This first pass only reads the bounds. The second pass decodes with the computed
-                // scale, so the file is opened twice.
+                // scale, so the file is opened twice; each reader is closed after its pass.
                 bounds.s = true;
-                Latches.ib<object, Gateway.IQueryKey, IReader>(new IReader(file), null, bounds, 143, 141);
+                reader = new IReader(file);
+                Latches.ib<object, Gateway.IQueryKey, IReader>(reader, null, bounds, 143, 141);
+                reader.f();
                 int width = bounds.f;
                 int height = bounds.k;
                 int scale = 1;
@@ -375,12 +385,20 @@ namespace App.Pages
 
                 Gateway.IQueryKey options = new Gateway.IQueryKey();
                 options.e = scale;
-                document = Latches.ib<object, Gateway.IQueryKey, IReader>(new IReader(file), null, options, 751, 749);
+                reader = new IReader(file);
+                document = Latches.ib<object, Gateway.IQueryKey, IReader>(reader, null, options, 751, 749);
             }
             catch (tf ex)
             {
                 ex.x();
                 return null;
+            }
+            finally
+            {
+                if ((object) reader != null)
+                {
+                    reader.f();
+                }
             }
 
             return document;
@@ -450,13 +468,22 @@ namespace App.Pages
         {
             oh store = Dispatcher.ResolveItem<Context2>(context, '[', 'q');
             Converter document;
+            ILengthSource stream = null;
             try
             {
-                document = DnsHelper.QueryResult<ILengthSource>(StringDecoder3.ResolveItem<oh, Resource>(store, key, 884, 858), 548, 629);
+                stream = StringDecoder3.ResolveItem<oh, Resource>(store, key, 884, 858);
+                document = DnsHelper.QueryResult<ILengthSource>(stream, 548, 629);
             }
             catch (Exception)
             {
                 return null;
+            }
+            finally
+            {
+                if ((object) stream != null)
+                {
+                    stream.f();
+                }
             }
 
             return document;
@@ -505,33 +532,37 @@ namespace App.Pages
                 }
 
                 // The index is not advanced after a discard, because the next entry shifts into
-                // the same slot. An entry that cannot be read is treated as null and skipped.
-                int index = 0;
-                while (index < Pending.Count())
+                // the same slot. An entry that cannot be read is treated as null and skipped. The
+                // walk runs under the lock on the stack, as the worker's take does.
+                lock (Pending)
                 {
-                    PendingRequest request = null;
-                    try
+                    int index = 0;
+                    while (index < Pending.Count())
                     {
-                        request = Pending.GetAt(index);
-                    }
-                    catch (Exception)
-                    {
-                    }
-
-                    if (request != null && (object) request.Sink == (object) handler)
-                    {
+                        PendingRequest request = null;
                         try
                         {
-                            Pending.Discard(index);
+                            request = Pending.GetAt(index);
                         }
                         catch (Exception)
                         {
                         }
 
-                        continue;
-                    }
+                        if (request != null && (object) request.Sink == (object) handler)
+                        {
+                            try
+                            {
+                                Pending.Discard(index);
+                            }
+                            catch (Exception)
+                            {
+                            }
 
-                    index++;
+                            continue;
+                        }
+
+                        index++;
+                    }
                 }
             }
         }
@@ -558,8 +589,9 @@ namespace App.Pages
                     {
                         ItemStack<PendingRequest> pending;
                         bool locked;
-                        // When the stack is empty it is flushed under the lock. The check is
-                        // repeated below, because a request may arrive between the two checks.
+                        // When the stack is empty the worker waits under the lock for the next
+                        // push. The check is repeated under the lock, so a request pushed (and its
+                        // wake-up sent) just before the lock is taken is not waited past.
                         if (owner.queue.Pending.Count() == 0)
                         {
                             pending = owner.queue.Pending;
@@ -567,7 +599,10 @@ namespace App.Pages
                             try
                             {
                                 SocketHelpers.EnterLock<object>(pending, ref locked, 405, 392);
-                                owner.queue.Pending.Flush();
+                                if (owner.queue.Pending.Count() == 0)
+                                {
+                                    owner.queue.Pending.Flush();
+                                }
                             }
                             finally
                             {
@@ -590,8 +625,15 @@ namespace App.Pages
                         try
                         {
                             // Take runs under the same lock as EnqueueRequest's push, so an entry
-                            // is never taken while it is half added.
+                            // is never taken while it is half added. A stack emptied since the
+                            // check above (a request withdrawn by RemoveRequests) goes back to
+                            // the loop condition.
                             SocketHelpers.EnterLock<object>(pending, ref locked, 440, 421);
+                            if (owner.queue.Pending.Count() == 0)
+                            {
+                                continue;
+                            }
+
                             request = owner.queue.Pending.Take();
                         }
                         finally

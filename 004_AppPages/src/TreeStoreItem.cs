@@ -91,8 +91,9 @@ namespace App.Pages
 								RequestFactory.InvokeHandler<HandlerKey, ICalculator, EventData>(calculator, index, null, null, 'ʽ', 720);
 							}
 						}
-						catch (Exception)
+						catch (Exception ex)
 						{
+							Converter2.q(ex);
 						}
 					}
 				}
