@@ -456,6 +456,69 @@ public class DownloadTests : IDisposable
     }
 
     [Fact]
+    public void SplitWhileFinishedSegmentsLeaveTheTableHalvesTheChosenSegmentWhenItIsLastOrStopping()
+    {
+        // A segment with its data flowing and no thread; a done one has fetched its whole range.
+        Func<ArchiveReader, long, long, bool, bool, Downloader> part = (owner, start, end, done, stopping) =>
+        {
+            var made = new Downloader(null, (Resource)Path.Combine(folder, "compact.bin"), Service, start, end, 0, 0, 4096, start, owner);
+            made.Resuming = (Flag)false;
+            made.Retrieved = (Flag)true;
+            made.Finished = made.Succeeded = (Flag)done;
+            made.Seeking = (Flag)stopping;
+            return made;
+        };
+        bool nesting = (bool)StringTable2.EnableNesting;
+        StringTable2.EnableNesting = (Flag)true;
+        try
+        {
+            // The first segment ends; the one with the most left is split, also when it is the
+            // last of the table or is stopping.
+            foreach (bool stopping in new[] { false, true })
+            {
+                var reader = new ArchiveReader(Service, 0);
+                reader.Position = 1000;
+                reader.Depth = 4;
+                reader.Guard2 = (Flag)true;
+                reader.Advance(ErrorCodes.ItemState.Opened, (Flag)false);
+                Downloader chosen = part(reader, 300, 799, false, stopping);
+                reader.Items = new[] { part(reader, 0, 299, true, false), chosen }.Concat(stopping ? new[] { part(reader, 800, 999, false, false) } : new Downloader[0]).ToArray();
+                reader.CopyEntries(0);
+                foreach (Downloader item in reader.Items) if (item != null) item.Finish((Flag)true);
+                Assert.Same(chosen, reader.Items[0]);
+                Assert.Equal(550, reader.Items[1].StartOffset);
+                Assert.Equal(799, reader.Items[1].EndOffset);
+            }
+        }
+        finally
+        {
+            StringTable2.EnableNesting = (Flag)nesting;
+        }
+    }
+
+    [Fact]
+    public void ProgressBarKeepsOnePartPerStartAndShowsNothingOfAnUnknownSize()
+    {
+        Resource startKey = EndpointParser.ConvertFromString<string>(NativeBridge.DecodeString(6, 1286138615, null), 119, '&');
+        Resource endKey = EndpointParser.ConvertFromString<string>(StringDecoder.LookupPrimary(3, null, 1138036536), 825, 'ͨ');
+        var reader = new ArchiveReader(Service, 0);
+        reader.Position = 1000;
+        // Parts that start at 50 %, at 0 % and at 50 % again: the third one is not drawn.
+        reader.Items = new[] { 500L, 0L, 500L }.Select((mark, slot) => new Downloader(null, null, Service, mark, mark + 499, 100, slot, 4096, mark, reader)).ToArray();
+        var bar = CodeEmitter.ComputePercentages(reader, (Flag)true);
+        Assert.Equal(new[] { 0, 1 }, bar.Entries().Select(range => range.Key).OrderBy(slot => slot));
+        Assert.Equal(0, ((Accessor<Resource, object>)bar.i(1)).c(startKey));
+        Assert.Equal(10, ((Accessor<Resource, object>)bar.i(1)).c(endKey));
+        // With the size unknown, neither the bytes done nor the space reserved fill any of the bar.
+        reader = new ArchiveReader(Service, 0);
+        reader.Counter = 100;
+        Assert.Equal(0, ((Accessor<Resource, object>)CodeEmitter.ComputePercentages(reader, (Flag)false).i(0)).c(endKey));
+        reader.Extra2 = (Flag)true;
+        reader.Delay = 100;
+        Assert.Equal(0, ((Accessor<Resource, object>)CodeEmitter.ComputePercentages(reader, (Flag)false).i(0)).c(endKey));
+    }
+
+    [Fact]
     public void RetryWaitsLongerAfterEachRefusalAndStopsAtTheFirstAnswer()
     {
         using (var server = new LocalServer().Busy("/busy.bin", 1, 503, new byte[10]).File("/ready.bin", new byte[10]))

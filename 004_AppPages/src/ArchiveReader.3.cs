@@ -97,9 +97,9 @@ namespace App.Pages
 
         /// <summary>
         /// Rebuilds Items into a fresh array of length Depth, dropping skipIndex and every entry
-        /// that is null, Succeeded or Seeking. One empty slot is reserved just before position
-        /// afterIndex + 1; its new index is returned, or -1 if the loop never reached that
-        /// position.
+        /// that is null, Succeeded or Seeking, apart from afterIndex, which stays. One empty slot
+        /// is reserved right after afterIndex (at the end when afterIndex is the last entry); its
+        /// new index is returned.
         /// </summary>
         private int Compact(int skipIndex, int afterIndex)
         {
@@ -112,9 +112,6 @@ namespace App.Pages
 
                 for (int i = 0; i < Items.Length; i++)
                 {
-                    if (i == skipIndex)
-                        continue;
-
                     if (!placed && i == afterIndex + 1)
                     {
                         rebuilt[count] = null;
@@ -123,7 +120,10 @@ namespace App.Pages
                         placed = true;
                     }
 
-                    if (Items[i] != null && !(bool)Items[i].Succeeded && !(bool)Items[i].Seeking)
+                    if (i == skipIndex && i != afterIndex)
+                        continue;
+
+                    if (Items[i] != null && (i == afterIndex || !(bool)Items[i].Succeeded && !(bool)Items[i].Seeking))
                     {
                         rebuilt[count] = Items[i];
                         // Surviving entries are renumbered to their new position, so SlotIndex
@@ -133,6 +133,8 @@ namespace App.Pages
                     }
                 }
 
+                if (!placed)
+                    inserted = count;
                 Items = rebuilt;
                 return inserted;
             }

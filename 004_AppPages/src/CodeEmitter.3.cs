@@ -83,6 +83,7 @@ namespace App.Pages {
     /// </summary>
     internal static ClientTable<int, PropertyBag> ComputePercentages(ArchiveReader reader, Flag useCounter) {
       ClientTable<int, PropertyBag> table;
+      ClientTable<int, int> starts;
       int percent;
       PropertyBag record;
       Downloader item;
@@ -95,9 +96,9 @@ namespace App.Pages {
       if (reader == null) return null;
       table = new ClientTable<int, PropertyBag>();
       if (MiscUtilities.ConvertToBool(reader.Extra2, 'z', 114)) {
-        // Extra2 switches the single bar to Delay over Position; a zero Position gives an infinite
-        // or NaN ratio here, because this branch runs before any zero check.
-        percent = (int)((double)reader.Delay / (double)reader.Position * 100d);
+        // Extra2 switches the single bar to Delay over Position; a zero Position (size unknown)
+        // gives 0.
+        percent = reader.Position == 0L ? 0 : (int)((double)reader.Delay / (double)reader.Position * 100d);
         record = CreateRecord(0, percent, AdapterScanner.InterfaceCategory.Cellular, ControlHost.ResolveState(true, 118, 89));
         table.u(0, record);
         return table;
@@ -109,13 +110,14 @@ namespace App.Pages {
         return table;
       }
       // With useCounter set, one segment covers Counter over Position. For example, 250 of 1000
-      // gives 25. Position is not checked for zero on this path.
+      // gives 25; a zero Position (size unknown) gives 0.
       if (MiscUtilities.ConvertToBool(ProtocolHelpers.SelectByFlag(useCounter, 405, 'Ɵ'), '\u0015', 29)) {
-        percent = (int)((double)reader.Counter / (double)reader.Position * 100d);
+        percent = reader.Position == 0L ? 0 : (int)((double)reader.Counter / (double)reader.Position * 100d);
         record = CreateRecord(0, percent, AdapterScanner.InterfaceCategory.Cellular, ControlHost.ResolveState(false, 673, 654));
         table.u(0, record);
         return table;
       }
+      starts = new ClientTable<int, int>();
       if (reader.Items != null) {
         for (slot = 0; slot < reader.Items.Length; slot++) {
           item = reader.Items[slot];
@@ -128,9 +130,10 @@ namespace App.Pages {
           start = (int)((float)item.Mark / (float)reader.Position * 100f);
           end = (int)((float)(item.Mark + item.BytesDone) / (float)reader.Position * 100f);
           // Only the first part that starts at a given percent is kept. Overlapping starts would
-          // otherwise stack on the same map cell. Note that the test is against the start value
-          // while records are keyed by slot.
-          if (table.d(start)) continue;
+          // otherwise stack on the same map cell. Records are keyed by slot, so the starts already
+          // drawn are kept apart.
+          if (starts.d(start)) continue;
+          starts.u(start, slot);
           category = AdapterScanner.InterfaceCategory.Cellular;
           retrieved = item.Retrieved;
           if (!PageWindow.HasFlag(retrieved, 'Ϻ', 906))
@@ -159,7 +162,8 @@ namespace App.Pages {
           end = (int)((float)(bounds.Bottom + bounds.Right) / (float)reader.Position * 100f);
           // Ranges smaller than one percent round to an empty segment and are dropped.
           if (start == end) continue;
-          if (table.d(start)) continue;
+          if (starts.d(start)) continue;
+          starts.u(start, slot);
           record = CreateRecord(start, end, AdapterScanner.InterfaceCategory.Cellular, (Flag)false);
           table.u(slot, record);
         }

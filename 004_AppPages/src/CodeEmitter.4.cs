@@ -34,9 +34,9 @@ namespace App.Pages
 			internal void Run()
 			{
 				ConfigSource result = CodeEmitter.CreateDefaultResult((Context2)Source, StringTable2.TooltipText);
-				// Attaches Callback to a fresh ActionParams that is not added to result, so the
-				// record sent on the next line carries only its defaults.
-				IoHelpers.SetItem<ActionParams, Resource>(new ActionParams(), EndpointParser.ConvertFromString<string>(StringHelper.DecodeCachedString(null, 'Ñ', 649111255, 3), 143, 'Þ'), Callback, 'ȥ', 587);
+				ActionParams parameters = new ActionParams();
+				IoHelpers.SetItem<ActionParams, Resource>(parameters, EndpointParser.ConvertFromString<string>(StringHelper.DecodeCachedString(null, 'Ñ', 649111255, 3), 143, 'Þ'), Callback, 'ȥ', 587);
+				result.e(parameters);
 				((Context2)Source).v(result);
 			}
 		}
