@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Net.Http;
 using Interop;
 
 // The names that the HTTP fetcher (WebFetcher.cs) takes from "using App.Pages.u".
@@ -19,19 +18,6 @@ namespace App.Pages.u
 		public Resource GetText()
 		{
 			return Message;
-		}
-	}
-
-	/// <summary>
-	/// The HTTP method of the fetcher's body requests.
-	/// </summary>
-	public static partial class MethodLookup
-	{
-		/// <summary>The GET method; the two arguments are the usual ignored tags.</summary>
-		[System.Security.SecuritySafeCritical]
-		internal static HttpMethod GetMethod(int key, int seed)
-		{
-			return HttpMethod.Get;
 		}
 	}
 }
